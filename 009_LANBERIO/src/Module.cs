@@ -9,7 +9,7 @@ using System.Security;
 /// offsets and the 4-byte element steps assume a 32-bit process, since several addresses are stored
 /// in 32-bit ints.
 /// </summary>
-internal class Module
+internal partial class Module
 {
 	/// <summary>
 	/// With PreserveSig, each native result is kept as the return value. An error code is not

@@ -348,19 +348,18 @@ internal partial class Module {
     }
 
     /// <summary>
-    /// The getter inverts bit 0x00000020 but SetPrintToFile stores the value directly, so writing 1
-    /// and reading back gives 0; the two sides do not round-trip.
+    /// Reads bit 0x00000020 as SetPrintToFile stores it: a set bit means print to file.
     /// </summary>
     public static unsafe int GetPrintToFile(global::CCJXPrintDialog* p)
     {
         int p2;
         if (Module.bk(p, 0x00000020) != 0)
         {
-            p2 = 0;
+            p2 = 1;
         }
         else
         {
-            p2 = 1;
+            p2 = 0;
         }
         return p2;
     }
@@ -374,8 +373,7 @@ internal partial class Module {
     }
 
     /// <summary>
-    /// The wrapped CPrintDialog pointer is read from offset 4 of the object as a 32-bit value;
-    /// GetCopies uses the same slot, so the layout must keep it there.
+    /// The wrapped CPrintDialog pointer is read from offset 4 of the object as a 32-bit value.
     /// </summary>
     public static unsafe int GetDefaults(global::CCJXPrintDialog* p)
     {
@@ -384,7 +382,7 @@ internal partial class Module {
 
     public static unsafe int GetCopies(global::CCJXPrintDialog* p)
     {
-        return Module.PrintDialogGetCopies((global::CPrintDialog*)*(int*)((nint)p + 4));
+        return AlnoLin.PrintDialogStandIn.From(p).Copies;
     }
 
     public static unsafe void DestroyCommonDialog(global::CCommonDialog* p)

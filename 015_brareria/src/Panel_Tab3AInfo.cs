@@ -12,6 +12,8 @@ using NorvaNia;
 using brareria.VelvaFen;
 using brareria.LantaNor;
 using LANBERIO;
+using TabPage = LANBERIO.TabPage;
+using TabControl = LANBERIO.TabControl;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;

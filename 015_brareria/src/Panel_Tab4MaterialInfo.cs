@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
+using TabPage = LANBERIO.TabPage;
+using TabControl = LANBERIO.TabControl;
 
 namespace brareria
 {

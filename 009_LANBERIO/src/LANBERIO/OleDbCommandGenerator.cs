@@ -281,7 +281,7 @@ namespace LANBERIO
             }
         }
         [DescriptionAttribute("加入一些更新时强制加入的字段")]
-        public void AddRangeFUF(string[] strFUFs)
+        public void AddRangeFUF(params string[] strFUFs)
         {
             CreateFUFields(false);
             for (int i = 0; i < strFUFs.Length; i++)
@@ -327,7 +327,7 @@ namespace LANBERIO
             }
         }
         [DescriptionAttribute("加入一些忽略的字段")]
-        public void AddRangeIF(string[] strIFs)
+        public void AddRangeIF(params string[] strIFs)
         {
             CreateIFFields(false);
             for (int i = 0; i < strIFs.Length; i++)
@@ -348,7 +348,7 @@ namespace LANBERIO
             }
         }
         [DescriptionAttribute("根据使用的字段确定忽略的字段")]
-        public void SetIFFromUF(string[] strUFs)
+        public void SetIFFromUF(params string[] strUFs)
         {
             // Rebuilds the ignore list from scratch as every column not in strUFs. For example,
             // with columns A, B, C and used fields {"a"}, the ignored fields are B and C.
@@ -392,7 +392,7 @@ namespace LANBERIO
             }
         }
         [DescriptionAttribute("加入一些主键")]
-        public void AddRangePK(string[] strPKs)
+        public void AddRangePK(params string[] strPKs)
         {
             CreatePKFields(false);
             for (int i = 0; i < strPKs.Length; i++)

@@ -3,7 +3,7 @@ namespace NorvaNia
     /// <summary>
     /// Tool 概况
     /// </summary>
-    public class Tool
+    public partial class Tool
     {
         #region 成员
         private static string m_pTrueNetVersionProjectConnectionString = null;

@@ -9,7 +9,7 @@ namespace AlnoLin;
 /// Wraps a native print dialog behind the Windows Forms CommonDialog API; option properties forward
 /// to the native flags rather than keeping their own state.
 /// </summary>
-public class PrintDialog : CommonDialog
+public partial class PrintDialog : CommonDialog
 {
     private PrinterSettings m_pPrinterSettings;
 
@@ -85,8 +85,7 @@ public class PrintDialog : CommonDialog
                 printerSettings2.ToPage = Module.bq(m_pGARLETORPrintDialog);
             }
             PrinterSettings fileSettings = printerSettings2;
-            // Uses the inverted GetPrintToFile read of bit 0x00000020, so PrintToFile here
-            // reflects the cleared state of that bit.
+            // PrintToFile follows bit 0x00000020 as GetPrintToFile reads it.
             int printToFileValue = Module.GetPrintToFile(m_pGARLETORPrintDialog);
             bool printToFile;
             if (printToFileValue == 0)

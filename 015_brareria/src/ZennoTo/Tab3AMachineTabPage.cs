@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace brareria.ZennoTo
 {
-    internal class Tab3AMachineTabPage : TabPage
+    internal class Tab3AMachineTabPage : LANBERIO.TabPage
     {
         private IContainer components = null;
         private DevExpress.XtraGrid.GridControl gridControl_Machine = null;

@@ -22,7 +22,7 @@ using NorvaNia;
 
 
 namespace brareria.ZennoTo {
-    class Tab3AMaterialTabPage : TabPage {
+    class Tab3AMaterialTabPage : LANBERIO.TabPage {
         #region 控件声明
         internal DevExpress.XtraGrid.Views.Grid.GridView gridView_Material;
         private DevExpress.XtraGrid.Columns.GridColumn col材料编号;

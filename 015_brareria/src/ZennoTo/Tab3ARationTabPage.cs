@@ -25,7 +25,7 @@ using brareria.RenveZa;
 
 namespace brareria.ZennoTo
 {
-    internal class Tab3ARationTabPage : TabPage
+    internal class Tab3ARationTabPage : LANBERIO.TabPage
     {
         internal Panel_Tab3AInfo m_panelTab3a = null;
 
