@@ -121,7 +121,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// Without a key the generator builds no UPDATE that would reach every row.
+		/// No hardware key is present: the licence answer is refused.
 		/// </summary>
 		[Fact]
 		public void Table3AInfo_Refuses()
