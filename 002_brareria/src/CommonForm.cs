@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using QuameDex.Common.CommonFunc;
 using DevExpress.XtraEditors;
 
 namespace brareria
@@ -10,6 +9,14 @@ namespace brareria
     public sealed class CommonForm
     {
         public static string m_strRationLibVer = "";
+
+        /// <summary>
+        /// 出错提示窗口的错误号
+        /// </summary>
+        public sealed class EXCEPTIONINFO
+        {
+            public const int BASIC = 0;
+        }
 
         #region 显示关于窗口
         /// <summary>
@@ -67,6 +74,14 @@ namespace brareria
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// 显示出错提示窗口（基本错误号）
+        /// </summary>
+        public static void ShowExceptionInfoForm(string strDescription, string strSysInfo)
+        {
+            ShowExceptionInfoForm(EXCEPTIONINFO.BASIC, strDescription, strSysInfo);
         }
 
         #endregion

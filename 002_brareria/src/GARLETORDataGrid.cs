@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using GarneBex;
 namespace brareria
 {
     /// <summary>

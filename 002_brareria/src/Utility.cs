@@ -80,7 +80,7 @@ namespace brareria
 				{
 					m_strSoftPath = System.Windows.Forms.Application.ExecutablePath;
 
-					int nIndex = m_strSoftPath.LastIndexOf('\\');
+					int nIndex = m_strSoftPath.LastIndexOfAny(new char[]{'\\', '/'});
 					if (nIndex != -1)
 					{
 						m_strSoftPath = m_strSoftPath.Substring(0,nIndex);

@@ -158,6 +158,9 @@ namespace brareria
 			None,
 			OK,
 			Error,
+			PARSE__ERROR = Error,
+			preStatusError = Error,
+			VARIABLE_ERROR = Error,
 		}
 
 		/// <summary>
