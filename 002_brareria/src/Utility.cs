@@ -78,7 +78,7 @@ namespace brareria
 			{
 				if (m_strSoftPath == null)
 				{
-					m_strSoftPath = System.Windows.Forms.Application.ExecutablePath;
+					m_strSoftPath = AppDomain.CurrentDomain.BaseDirectory;
 
 					int nIndex = m_strSoftPath.LastIndexOfAny(new char[]{'\\', '/'});
 					if (nIndex != -1)

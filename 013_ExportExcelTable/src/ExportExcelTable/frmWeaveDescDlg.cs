@@ -15,11 +15,11 @@ namespace ExportExcelTable
 		private System.Windows.Forms.Button btnQuit;
 		private System.Windows.Forms.Button btnExportWord;
 		private System.Windows.Forms.DataGridTableStyle dataGridTableStyle1;
-		private brareria.CJXTextBoxColumn 原文字;
-		private brareria.CJXTextBoxColumn 新文字;
+		private brareria.GARLETORTextBoxColumn 原文字;
+		private brareria.GARLETORTextBoxColumn 新文字;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog_Out;
 		private System.Windows.Forms.DataGrid dataGridMain;
-		private brareria.CJXTextBoxColumn MyXH;
+		private brareria.GARLETORTextBoxColumn MyXH;
 
 		private string m_strOldHelp;
 		private string m_strFromFileName = "";
@@ -50,7 +50,7 @@ namespace ExportExcelTable
 
 		}
 
-		void SetIndexOfColumn(brareria.CJXTextBoxColumn column, bool bApplyAll)
+		void SetIndexOfColumn(brareria.GARLETORTextBoxColumn column, bool bApplyAll)
 		{
 			if( bApplyAll)
 			{
@@ -87,9 +87,9 @@ namespace ExportExcelTable
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.dataGridMain = new System.Windows.Forms.DataGrid();
 			this.dataGridTableStyle1 = new System.Windows.Forms.DataGridTableStyle();
-			this.MyXH = new brareria.CJXTextBoxColumn();
-			this.原文字 = new brareria.CJXTextBoxColumn();
-			this.新文字 = new brareria.CJXTextBoxColumn();
+			this.MyXH = new brareria.GARLETORTextBoxColumn();
+			this.原文字 = new brareria.GARLETORTextBoxColumn();
+			this.新文字 = new brareria.GARLETORTextBoxColumn();
 			this.btnExportWord = new System.Windows.Forms.Button();
 			this.btnQuit = new System.Windows.Forms.Button();
 			this.saveFileDialog_Out = new System.Windows.Forms.SaveFileDialog();

@@ -1,6 +1,5 @@
 using System;
 using System.Data.OleDb;
-using QuameDex.Common;
 using System.Windows.Forms;
 
 namespace brareria
@@ -33,7 +32,7 @@ namespace brareria
             // rate" from "failed".
             decimal decRatio = 0.0M;
             //  使用内插法计算
-            bool bInteriorDifference = utlLibrary.Utility.工程监理费费率使用内差法计算;
+            bool bInteriorDifference = Utility.工程监理费费率使用内差法计算;
             string strQuery;
             if (bInteriorDifference)
             {
@@ -77,7 +76,7 @@ namespace brareria
                                 // 工程区分 1 with a fee of 6,500,000 in the 5,000,000 to 8,000,000
                                 // bracket: 1.5/3 × (0.0017 − 0.0020) + 0.0020 = 0.00185, before
                                 // rounding to 4 decimals.
-                                decRatio = CJXMath.Round((decJanZhuAnZhuangFee - decFeeSmall) / (decFeeBig - decFeeSmall) * (decRatioBig - decRatioSmall) + decRatioSmall, 4);
+                                decRatio = GARLETORMath.Round((decJanZhuAnZhuangFee - decFeeSmall) / (decFeeBig - decFeeSmall) * (decRatioBig - decRatioSmall) + decRatioSmall, 4);
                             }
 
                         }
