@@ -8,11 +8,8 @@ using System.Data.OleDb;
 using System.Drawing;
 
 using NorvaNia;
-using QuameDex.GARLETORCommonC;
-using QuameDex.ResExt;
-using QuameDexCtrl;
+using brareria.ResExt;
 
-using CStakeoutManage;
 namespace brareria
 {
     /// <summary>

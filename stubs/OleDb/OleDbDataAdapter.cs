@@ -11,7 +11,28 @@ namespace System.Data.OleDb
         private OleDbCommand m_updateCommand;
         private OleDbCommand m_deleteCommand;
 
-        public event OleDbRowUpdatingEventHandler RowUpdating;
+        private OleDbRowUpdatingEventHandler m_rowUpdating;
+
+        /// <summary>
+        /// A command builder made on this adapter replaces the one made before it, as with Jet.
+        /// </summary>
+        public event OleDbRowUpdatingEventHandler RowUpdating
+        {
+            add
+            {
+                if (m_rowUpdating != null && value.Target is DbCommandBuilder)
+                {
+                    foreach (Delegate d in m_rowUpdating.GetInvocationList())
+                    {
+                        if (d.Target is DbCommandBuilder)
+                            m_rowUpdating -= (OleDbRowUpdatingEventHandler)d;
+                    }
+                }
+                m_rowUpdating += value;
+            }
+            remove { m_rowUpdating -= value; }
+        }
+
         public event OleDbRowUpdatedEventHandler RowUpdated;
 
         public OleDbDataAdapter()
@@ -83,7 +104,7 @@ namespace System.Data.OleDb
 
         protected override void OnRowUpdating(RowUpdatingEventArgs value)
         {
-            OleDbRowUpdatingEventHandler handler = RowUpdating;
+            OleDbRowUpdatingEventHandler handler = m_rowUpdating;
             if (handler != null) handler(this, (OleDbRowUpdatingEventArgs)value);
         }
 

@@ -65,7 +65,7 @@ namespace brareria.FeeBank {
         /// <param name="feeBankID">费率库ID</param>
         /// <param name="paramlist">查询参数集</param>
         /// <returns>查询结果数据集</returns>
-        public static DataTable QueryItem(string feeTableName, int feeBankID, object[] paramlist) {
+        public static DataTable QueryItem(string feeTableName, int feeBankID, params object[] paramlist) {
 
 
             //查询比率数据库，返回名称及比率
@@ -160,7 +160,7 @@ namespace brareria.FeeBank {
 
         }
 
-        public static DataTable QueryItem2(string feeTableName, int feeBankID, object[] paramlist) {
+        public static DataTable QueryItem2(string feeTableName, int feeBankID, params object[] paramlist) {
 
             //查询比率数据库，返回名称及比率
             if (paramlist.Length != 3) {

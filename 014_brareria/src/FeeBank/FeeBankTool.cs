@@ -17,7 +17,7 @@ namespace brareria.FeeBank
 		/// </summary>
 		public bool CopyFeeBank(OleDbConnection conSrc, OleDbConnection conDes, OleDbTransaction tranSrc, OleDbTransaction tranDes, int idSrc, int idDes)
 		{
-			if (!brareria.Tool.OleDbTool.CheckGYSLibSameVersion(conSrc, tranSrc, conDes, tranDes))
+			if (!NorvaNia.Tool.OleDbTool.CheckGYSLibSameVersion(conSrc, tranSrc, conDes, tranDes))
 			{
 				throw new Exception("不同库版本间不能拷贝费率库");
 			}
