@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using NorvaNia;
 using Xunit;
@@ -25,7 +24,7 @@ namespace brareria.Tests
 			string sql = "select 费率值 from 费率表表二 where 表名ID=? and 费率库ID=1 and 名称=?";
 			if (condition != null) sql += " and 条件=?";
 			if (basis != null) sql += " and 基数=?";
-			OleDbCommand cmd = Tool.GetRationCommand(sql);
+			var cmd = Tool.GetRationCommand(sql);
 			cmd.Parameters.AddWithValue("@表名ID", FeeBankInfo.FeeTableID(feeTable));
 			cmd.Parameters.AddWithValue("@名称", name);
 			if (condition != null) cmd.Parameters.AddWithValue("@条件", condition);
