@@ -78,7 +78,7 @@ namespace brareria
 			{
 				if (m_strSoftPath == null)
 				{
-					m_strSoftPath = AppDomain.CurrentDomain.BaseDirectory;
+					m_strSoftPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + "/";
 
 					int nIndex = m_strSoftPath.LastIndexOfAny(new char[]{'\\', '/'});
 					if (nIndex != -1)

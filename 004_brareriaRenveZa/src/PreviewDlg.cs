@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using QuameDex.PrintReport;
-using GARLETORCommonC.PublicClass;
 
 namespace brareria.RenveZa
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data.OleDb;
-using QuameDex.GARLETORCommonC;
 using QuameDex.PrintReport;
 using NorvaNia;
 using DevExpress.XtraPrinting;
