@@ -283,7 +283,7 @@ namespace brareria.ZennoTo
             if(e.Index < 0 || e.Index >= m_listText.Count)
                 return;
             string text = m_listText[e.Index] as string;
-            if(e.State == DrawItemState.Selected)
+            if(e.State == System.Windows.Forms.DrawItemState.Selected)
             {
                 e.Graphics.FillRectangle(Brushes.Blue, e.Bounds);
                 e.Graphics.DrawString(text, e.Style.Font, Brushes.White, e.Bounds);

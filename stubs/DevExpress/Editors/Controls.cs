@@ -36,6 +36,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : CollectionBase
     {
+        internal event EventHandler Changed;
+        protected override void OnInsertComplete(int index, object value) { Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void OnClearComplete() { Changed?.Invoke(this, EventArgs.Empty); }
         public EditorButton this[int i] { get { return (EditorButton)List[i]; } }
         public void Add(EditorButton b) { List.Add(b); }
         public void AddRange(EditorButton[] buttons) { foreach (EditorButton b in buttons) List.Add(b); }

@@ -43,7 +43,14 @@ namespace DevExpress.XtraEditors
         public virtual object EditValue
         {
             get { return editValue; }
-            set { editValue = value; ShowValue(value); OnValueChanged(); }
+            set
+            {
+                bool l = Loading;
+                Loading = true;
+                try { editValue = value; ShowValue(value); }
+                finally { Loading = l; }
+                OnValueChanged();
+            }
         }
 
         /// <summary>Puts a value in without raising change events (the grid opening the editor).</summary>
@@ -150,6 +157,7 @@ namespace DevExpress.XtraEditors
         internal ButtonEdit(RepositoryItemButtonEdit p, Control inner) : base(p, inner)
         {
             Controls.Add(strip);
+            p.Buttons.Changed += delegate { if (!Loading) ApplyProperties(); };
             ApplyProperties();
         }
 

@@ -30,7 +30,8 @@ namespace DevExpress.XtraGrid
         string dataMember = "";
         GridView mainView;
         BaseView focusView;
-        int updating;
+        int updating, initCount;
+        string detailKey = "";
         readonly TabControl details = new TabControl { Dock = DockStyle.Bottom, Height = 150, Visible = false };
         readonly Splitter splitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
 
@@ -109,15 +110,21 @@ namespace DevExpress.XtraGrid
             if (mainView != null) mainView.EndUpdate();
         }
 
-        public void BeginInit() { }
-        public void EndInit() { Rebind(); }
+        public void BeginInit() { initCount++; }
+        public void EndInit() { if (initCount > 0 && --initCount == 0) Rebind(); }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (mainView != null && mainView.Host.Grid.CanFocus) mainView.Host.Grid.Focus();
+        }
 
         protected override void OnBindingContextChanged(EventArgs e) { base.OnBindingContextChanged(e); Rebind(); }
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); Rebind(); }
 
         internal void Rebind()
         {
-            if (mainView == null) return;
+            if (mainView == null || initCount > 0) return;
             mainView.Bind(dataSource, dataMember);
             RefreshDetails();
         }
@@ -125,8 +132,11 @@ namespace DevExpress.XtraGrid
         /// <summary>Tabs for the detail levels whose relation the master list has; shown while master-detail mode is on.</summary>
         internal void RefreshDetails()
         {
-            List<string> names = mainView == null ? new List<string>() : mainView.DetailRelations();
+            List<string> names = mainView == null || initCount > 0 ? new List<string>() : mainView.DetailRelations();
             bool on = names.Count > 0;
+            string key = string.Join("\n", names.ToArray());
+            if (key == detailKey) { ShowDetails(); return; }
+            detailKey = key;
             details.SuspendLayout();
             foreach (TabPage p in details.TabPages) p.Controls.Clear();
             details.TabPages.Clear();

@@ -165,16 +165,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OpenEditor(BaseEdit ed, int h, GridColumn col)
         {
             EnsureVisible(h, col);
-            int r = view.DisplayIndex(h), c = ColumnOf(col);
-            Rectangle rect = r >= 0 && c >= 0 ? Grid.GetCellDisplayRectangle(c, r, false) : Rectangle.Empty;
-            if (rect.Width <= 0) rect = new Rectangle(0, 0, 1, 1);
-            ed.Bounds = new Rectangle(rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
+            Grid.PerformLayout();
+            PlaceEditor();
             ed.Visible = true;
             ed.BringToFront();
             ed.Inner.Focus();
             TextBoxBase tb = ed.Inner as TextBoxBase;
             if (tb != null) tb.SelectAll();
             Grid.Invalidate();
+        }
+
+        /// <summary>Lays the open editor over its cell (after scrolling or column resizing too).</summary>
+        internal void PlaceEditor()
+        {
+            BaseEdit ed = view.ActiveEditor;
+            if (ed == null) return;
+            int r = view.DisplayIndex(view.FocusedRowHandle), c = ColumnOf(view.FocusedColumn);
+            Rectangle rect = r >= 0 && c >= 0 ? Grid.GetCellDisplayRectangle(c, r, false) : Rectangle.Empty;
+            if (rect.Width <= 1 || rect.Height <= 1) { ed.Bounds = new Rectangle(-100, -100, 10, 10); return; }
+            ed.Bounds = new Rectangle(rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
         }
 
         internal void CloseEditor(BaseEdit ed)
@@ -275,6 +284,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         readonly GridView view;
         readonly ViewHost host;
         bool editOnUp;
+        Font bold;
 
         internal GridRenderer(GridView view, ViewHost host)
         {
@@ -391,7 +401,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.Graphics.DrawLine(SystemPens.ControlText, box.X + 2, box.Y + 4, box.X + 7, box.Y + 4);
             if (!gr.Expanded) e.Graphics.DrawLine(SystemPens.ControlText, box.X + 4, box.Y + 2, box.X + 4, box.Y + 7);
             ViewStyle gs = (host.Style("GroupRow") ?? new ViewStyle()).Merge(null);
-            if (gs.Font == null) gs.Font = new Font(Font, FontStyle.Bold);
+            if (gs.Font == null) gs.Font = bold ?? (bold = new Font(Font, FontStyle.Bold));
             Rectangle t = new Rectangle(x + 14, e.RowBounds.Y, Math.Max(1, DisplayRectangle.Width - x - 14), e.RowBounds.Height);
             gs.DrawString(e.Graphics, view.GroupText(gr), t);
             if (view.FocusedRowHandle == view.HandleAt(e.RowIndex) && Focused) ControlPaint.DrawFocusRectangle(e.Graphics, t);
@@ -432,10 +442,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override void OnScroll(ScrollEventArgs e)
         {
-            if (view.ActiveEditor != null && !view.ActiveEditor.ContainsFocus) view.CloseEditor();
-            else if (view.ActiveEditor != null) view.CloseEditor();
             base.OnScroll(e);
+            host.PlaceEditor();
             host.InvalidateAll();
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            if (host != null) host.PlaceEditor();
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
@@ -443,6 +458,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.OnColumnWidthChanged(e);
             GridColumn c = e.Column.Tag as GridColumn;
             if (c != null && !view.OptionsView.ColumnAutoWidth) c.SetWidthRaw(e.Column.Width);
+            host.PlaceEditor();
             host.InvalidateAll();
         }
 
@@ -478,10 +494,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             bool was = h == view.FocusedRowHandle && col != null && col == view.FocusedColumn;
             bool ctrl = (ModifierKeys & Keys.Control) != 0, shift = (ModifierKeys & Keys.Shift) != 0;
-            view.SelectionKeepsOnMove = ctrl || shift;
+            view.KeepSelection = ctrl || shift;
             bool moved;
             try { moved = view.MoveFocus(h, col); }
-            finally { view.SelectionKeepsOnMove = false; }
+            finally { view.KeepSelection = false; }
             if (!moved) return;
             view.ClickSelect(h, ctrl, shift);
             editOnUp = col != null && (was || e.Clicks > 1) && !ctrl && !shift;

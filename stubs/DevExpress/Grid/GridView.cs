@@ -64,6 +64,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         readonly List<object> selected = new List<object>();
         object anchorKey;
         bool rowModified;
+        internal bool KeepSelection;    // a Ctrl/Shift click: the focus moves, the selection stays
         int moving, syncing, updating, sorting, initCount;
         internal bool DetailAllowed;
 
@@ -439,7 +440,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             focused = h; focusKey = key;
             if (prev == h && Equals(prevKey, key)) return;
             SyncCm();
-            if (!selectionLocked)
+            if (!KeepSelection)
             {
                 selected.Clear();
                 if (key != null && h >= 0) selected.Add(key);
@@ -449,8 +450,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, h));
             if (grid != null && grid.MainView == this) CheckDetail();
         }
-
-        bool selectionLocked;
 
         void SyncCm()
         {
@@ -512,7 +511,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             RowAllowEventArgs a = new RowAllowEventArgs(focused, true);
             BeforeLeaveRow?.Invoke(this, a);
             if (!a.Allow) return false;
-            if (rowModified || newRow != null)
+            if (newRow != null && !rowModified) { CancelNewRow(); return true; }
+            if (rowModified)
             {
                 ValidateRowEventArgs v = new ValidateRowEventArgs(focused, row);
                 ValidateRow?.Invoke(this, v);
@@ -542,12 +542,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void CancelNewRow()
         {
-            if (newRow == null) return;
+            DataRowView nr = newRow;
+            if (nr == null) return;
             moving++;
-            try { cm.CancelCurrentEdit(); if (newRow.IsNew) newRow.CancelEdit(); }
+            try { cm.CancelCurrentEdit(); if (nr.IsNew) nr.CancelEdit(); }
             finally { moving--; }
             dirty = true;
             rowModified = false;
+            if (focused == NewItem) focusKey = null;
             Refresh();
         }
 
@@ -564,9 +566,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (newRow == null) return false;
             int prev = focused;
             focused = NewItem; focusKey = newRow.Row;
-            rowModified = true;
             if (prev != NewItem) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, NewItem));
             InitNewRow?.Invoke(this, new InitNewRowEventArgs(NewItem));
+            rowModified = false;
             Host.SyncRows();
             return true;
         }
@@ -595,6 +597,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             PropertyDescriptor pd = column == null ? null : Prop(column.FieldName);
             if (item == null || pd == null) return;
             pd.SetValue(item, value ?? DBNull.Value);
+            if (rowHandle == NewItem) rowModified = true;
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (ActiveEditor != null && column == editColumn && rowHandle == focused) ActiveEditor.LoadValue(GetRowCellValue(rowHandle, column));
             Host.InvalidateAll();
@@ -689,7 +692,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void CloseEditor()
         {
-            if (!PostEditor() || newRow == null) return;
+            if (!PostEditor() || newRow == null || !rowModified) return;
             moving++;
             try { CommitNewRow(); }
             finally { moving--; }
@@ -863,8 +866,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             Host.InvalidateAll();
         }
 
-        internal bool SelectionKeepsOnMove { set { selectionLocked = value; } }
-
         public void SelectAll()
         {
             EnsureRows();
@@ -903,7 +904,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (initCount == 0 || --initCount > 0) return;
             columns.Normalize();
             if (bindMember != null) Bind(bindSource, bindMember);
-            else OnColumnsChanged(true);
+            OnColumnsChanged(true);
         }
 
         public void ClearSorting() { foreach (GridColumn c in columns) c.SortOrder = 0; OnColumnsChanged(true); }
@@ -961,6 +962,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             dirty = true;
             if (updating > 0) return;
             Host.SyncLayout();
+            if (focusedColumn == null || !columns.Contains(focusedColumn)) focusedColumn = FirstColumn();
             Refresh();
             if (grid != null && grid.MainView == this) grid.RefreshDetails();
         }

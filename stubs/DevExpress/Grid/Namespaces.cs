@@ -1,4 +1,4 @@
-// Stand-in for DevExpress's namespaces the code only imports (XtraGrid.Blending, .Controls, .Customization, .Design, .Drawing, .Frames, .Registrator, .Repository, .Views.Grid.Handler, .Views.Layout, .Views.Printing; XtraEditors.DXErrorProvider, .ViewInfo, .Drawing): one placeholder each.
+// Stand-in for DevExpress's namespaces the code only imports (XtraGrid.Blending, .Controls, .Customization, .Design, .Drawing, .Frames, .Registrator, .Repository, .Views.Grid.Handler, .Views.Layout, .Views.Printing; XtraEditors.DXErrorProvider): one placeholder each.
 namespace DevExpress.XtraGrid.Blending { internal static class Placeholder { } }
 namespace DevExpress.XtraGrid.Controls { internal static class Placeholder { } }
 namespace DevExpress.XtraGrid.Customization { internal static class Placeholder { } }
@@ -11,5 +11,3 @@ namespace DevExpress.XtraGrid.Views.Grid.Handler { internal static class Placeho
 namespace DevExpress.XtraGrid.Views.Layout { internal static class Placeholder { } }
 namespace DevExpress.XtraGrid.Views.Printing { internal static class Placeholder { } }
 namespace DevExpress.XtraEditors.DXErrorProvider { internal static class Placeholder { } }
-namespace DevExpress.XtraEditors.ViewInfo { internal static class Placeholder { } }
-namespace DevExpress.XtraEditors.Drawing { internal static class Placeholder { } }
