@@ -1031,7 +1031,7 @@ namespace brareria
 				{
 					for ( int i = 0; i < dtRows.Length; i++ )
 					{
-						if ( strTemp.Equals( dtRows[i]["名称"] ) )
+						if ( strTemp.Equals( dtRows[i]["基数"] ) )
 						{
 							if ( i == 0 )
 							{
@@ -1080,7 +1080,7 @@ namespace brareria
 				{
 					for ( int i = 0; i < dtRows.Length; i++ )
 					{
-						if ( strTemp.Equals( dtRows[i]["名称"] ) )
+						if ( strTemp.Equals( dtRows[i]["基数"] ) )
 						{
 							if ( i == 0 )
 							{

@@ -62,9 +62,9 @@ namespace brareria
         #endregion
         #region 费率库和各库ID
         internal long m_nFeeRatioLibID;//工程费率库ID
-        internal long m_nMatterLibID;//机械库ID
-        internal long m_nDeviceLibID;//材料库ID
-        internal long m_nMachineLibID;//设备库ID
+        internal long m_nMatterLibID;//材料库ID
+        internal long m_nDeviceLibID;//设备库ID
+        internal long m_nMachineLibID;//机械库ID
         internal long m_nRationLibID;//定额库ID
         #endregion
         #region 内蒙区域特殊处理
@@ -479,9 +479,9 @@ namespace brareria
         #endregion
         #region 费率库和各库ID
         public long FeeRatioLibID { get { return this.m_nFeeRatioLibID; } }//工程费率库ID
-        public long MatterLibID { get { return this.m_nMatterLibID; } }//机械库ID
-        public long DeviceLibID { get { return this.m_nDeviceLibID; } }//材料库ID
-        public long MachineLibID { get { return this.m_nMachineLibID; } }//设备库ID
+        public long MatterLibID { get { return this.m_nMatterLibID; } }//材料库ID
+        public long DeviceLibID { get { return this.m_nDeviceLibID; } }//设备库ID
+        public long MachineLibID { get { return this.m_nMachineLibID; } }//机械库ID
         public long RationLibID { get { return this.m_nRationLibID; } }//定额库ID
         #endregion
         #region 调遣运距
@@ -892,9 +892,9 @@ namespace brareria
             // The placeholder ID 1 stays only if the constructor stops before the library lookups
             // below finish.
             m_nFeeRatioLibID = 1;//工程费率库ID
-            m_nMatterLibID = 1;//机械库ID
-            m_nDeviceLibID = 1;//材料库ID
-            m_nMachineLibID = 1;//设备库ID
+            m_nMatterLibID = 1;//材料库ID
+            m_nDeviceLibID = 1;//设备库ID
+            m_nMachineLibID = 1;//机械库ID
             m_nRationLibID = 1;//定额库ID
             #endregion
             #region 内蒙区域特殊处理
@@ -1124,10 +1124,10 @@ namespace brareria
                 // The library IDs come from the first row by ID in each name table. An empty table
                 // gives 0, which replaces the default of 1.
                 m_nFeeRatioLibID = GetDefaultLibID("费率库");//工程费率库ID
-                m_nMatterLibID = GetDefaultLibID("机械库");//机械库ID
-                m_nDeviceLibID = GetDefaultLibID("材料库");//材料库ID
-                m_nMachineLibID = GetDefaultLibID("定额库");//设备库ID
-                m_nRationLibID = GetDefaultLibID("设备库");//定额库ID
+                m_nMatterLibID = GetDefaultLibID("材料库");//材料库ID
+                m_nDeviceLibID = GetDefaultLibID("设备库");//设备库ID
+                m_nMachineLibID = GetDefaultLibID("机械库");//机械库ID
+                m_nRationLibID = GetDefaultLibID("定额库");//定额库ID
                 #endregion
             }
             catch (Exception e)
@@ -1171,9 +1171,9 @@ namespace brareria
             #endregion
             #region 费率库和个库ID
             m_nFeeRatioLibID = 1;//工程费率库ID
-            m_nMatterLibID = 1;//机械库ID
-            m_nDeviceLibID = 1;//材料库ID
-            m_nMachineLibID = 1;//设备库ID
+            m_nMatterLibID = 1;//材料库ID
+            m_nDeviceLibID = 1;//设备库ID
+            m_nMachineLibID = 1;//机械库ID
             m_nRationLibID = 1;//定额库ID
             #endregion
             #region 内蒙区域特殊处理
@@ -1400,10 +1400,10 @@ namespace brareria
             {
                 #region 费率库和个库ID
                 m_nFeeRatioLibID = GetDefaultLibID("费率库");//工程费率库ID
-                m_nMatterLibID = GetDefaultLibID("机械库");//机械库ID
-                m_nDeviceLibID = GetDefaultLibID("材料库");//材料库ID
-                m_nMachineLibID = GetDefaultLibID("定额库");//设备库ID
-                m_nRationLibID = GetDefaultLibID("设备库");//定额库ID
+                m_nMatterLibID = GetDefaultLibID("材料库");//材料库ID
+                m_nDeviceLibID = GetDefaultLibID("设备库");//设备库ID
+                m_nMachineLibID = GetDefaultLibID("机械库");//机械库ID
+                m_nRationLibID = GetDefaultLibID("定额库");//定额库ID
                 #endregion
             }
             catch (Exception e) 

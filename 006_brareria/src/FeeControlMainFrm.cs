@@ -7,7 +7,6 @@ using System.Data;
 
 using brareria.FeeBank;
 using brareria;
-using CommonDataSet;
 
 namespace brareria
 {

@@ -129,11 +129,12 @@ namespace brareria
 			this.NUD04.Value= m_clsMain.m_decChenJianZhiPuGongRatio*100;  
 			this.NUD05.Value= m_clsMain.m_nCableHeartYarn;
 			this.NUD06.Value= m_clsMain.m_decCableLength;
-			this.CB01.SelectedValue= m_clsMain.m_nFeeRatioLibID; 
-			this.CB02.SelectedValue= m_clsMain.m_nRationLibID;   
-			this.CB03.SelectedValue= m_clsMain.m_nMachineLibID;  
-			this.CB04.SelectedValue= m_clsMain.m_nMatterLibID;   
-			this.CB05.SelectedValue= m_clsMain.m_nDeviceLibID; 
+			// 库名表的 ID 列是 Int32，选定值要用同一类型才能找到对应的项
+			this.CB01.SelectedValue= (int)m_clsMain.m_nFeeRatioLibID; 
+			this.CB02.SelectedValue= (int)m_clsMain.m_nRationLibID;   
+			this.CB03.SelectedValue= (int)m_clsMain.m_nMachineLibID;  
+			this.CB04.SelectedValue= (int)m_clsMain.m_nMatterLibID;   
+			this.CB05.SelectedValue= (int)m_clsMain.m_nDeviceLibID; 
             //赋值前先把需要判断的数据分类，肯定默认值，以免屏蔽下列判断
 			if (m_clsMain.m_nShiGongDuiWuType<0 || m_clsMain.m_nShiGongDuiWuType>2)
 			{

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Collections.Generic;
 using NorvaNia;
-using GARLETORCommonC;
 
 
-using QuameDex.FeeCtrl;
 
 namespace brareria
 {
@@ -164,38 +162,38 @@ namespace brareria
 		private void InitializeComponent()
 		{
             this.P00 = new System.Windows.Forms.Panel();
-            this.dataGrid_Percent = new QuameDex.FeeCtrl.GARLETORDataGrid();
+            this.dataGrid_Percent = new GARLETORDataGrid();
             this.dataGridTableStyle_Percent = new System.Windows.Forms.DataGridTableStyle();
-            this.dataGridTextBoxColumn_Percent = new QuameDex.FeeCtrl.GARLETORTextBoxColumn();
-            this.dataGrid_DefaultSource = new QuameDex.FeeCtrl.GARLETORDataGrid();
+            this.dataGridTextBoxColumn_Percent = new GARLETORTextBoxColumn();
+            this.dataGrid_DefaultSource = new GARLETORDataGrid();
             this.dataGridTableStyle_Source = new System.Windows.Forms.DataGridTableStyle();
             this.GB01 = new System.Windows.Forms.GroupBox();
             this.P01 = new System.Windows.Forms.Panel();
             this.TXT01 = new System.Windows.Forms.TextBox();
             this.label59 = new System.Windows.Forms.Label();
-            this.CB01 = new QuameDex.FeeCtrl.QuameDexComboBox();
+            this.CB01 = new QuameDexComboBox();
             this.label79 = new System.Windows.Forms.Label();
             this.label82 = new System.Windows.Forms.Label();
-            this.CB02 = new QuameDex.FeeCtrl.QuameDexComboBox();
+            this.CB02 = new QuameDexComboBox();
             this.GB02 = new System.Windows.Forms.GroupBox();
             this.P02 = new System.Windows.Forms.Panel();
             this.TXT02 = new System.Windows.Forms.TextBox();
             this.label75 = new System.Windows.Forms.Label();
-            this.NUD03 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
+            this.NUD03 = new QuameDexNumericUpDown();
             this.label67 = new System.Windows.Forms.Label();
             this.label68 = new System.Windows.Forms.Label();
             this.label69 = new System.Windows.Forms.Label();
             this.label70 = new System.Windows.Forms.Label();
-            this.NUD04 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
-            this.NUD01 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
+            this.NUD04 = new QuameDexNumericUpDown();
+            this.NUD01 = new QuameDexNumericUpDown();
             this.label56 = new System.Windows.Forms.Label();
             this.label63 = new System.Windows.Forms.Label();
             this.label65 = new System.Windows.Forms.Label();
             this.label66 = new System.Windows.Forms.Label();
-            this.NUD02 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
-            this.NUD05 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
+            this.NUD02 = new QuameDexNumericUpDown();
+            this.NUD05 = new QuameDexNumericUpDown();
             this.label71 = new System.Windows.Forms.Label();
-            this.NUD06 = new QuameDex.FeeCtrl.QuameDexNumericUpDown();
+            this.NUD06 = new QuameDexNumericUpDown();
             this.label72 = new System.Windows.Forms.Label();
             this.label73 = new System.Windows.Forms.Label();
             this.label74 = new System.Windows.Forms.Label();

@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms; 
 using NorvaNia;
-using QuameDex.GARLETORCommonC;
-using QuameDex.FeeCtrl;
-using CStakeoutManage;
 
 namespace brareria
 {

@@ -1,0 +1,966 @@
+namespace brareria
+{
+    partial class UC_ZhiJieFee03
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.P00 = new System.Windows.Forms.Panel();
+            this.GB01 = new System.Windows.Forms.GroupBox();
+            this.P01 = new System.Windows.Forms.Panel();
+            this.GB02 = new System.Windows.Forms.GroupBox();
+            this.CHK01 = new QuameDexCheckBox();
+            this.NUD01 = new QuameDexNumericUpDown();
+            this.label1 = new System.Windows.Forms.Label();
+            this.CHK02 = new QuameDexCheckBox();
+            this.NUD02 = new QuameDexNumericUpDown();
+            this.label2 = new System.Windows.Forms.Label();
+            this.CHK03 = new QuameDexCheckBox();
+            this.NUD03 = new QuameDexNumericUpDown();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.TXT01 = new QuameDexTextBox();
+            this.CHK04 = new QuameDexCheckBox();
+            this.NUD04 = new QuameDexNumericUpDown();
+            this.label5 = new System.Windows.Forms.Label();
+            this.CHK05 = new QuameDexCheckBox();
+            this.NUD05 = new QuameDexNumericUpDown();
+            this.label6 = new System.Windows.Forms.Label();
+            this.CHK06 = new QuameDexCheckBox();
+            this.NUD06 = new QuameDexNumericUpDown();
+            this.label7 = new System.Windows.Forms.Label();
+            this.CHK07 = new QuameDexCheckBox();
+            this.NUD07 = new QuameDexNumericUpDown();
+            this.label8 = new System.Windows.Forms.Label();
+            this.CHK08 = new QuameDexCheckBox();
+            this.NUD08 = new QuameDexNumericUpDown();
+            this.label9 = new System.Windows.Forms.Label();
+            this.CHK09 = new QuameDexCheckBox();
+            this.NUD09 = new QuameDexNumericUpDown();
+            this.label10 = new System.Windows.Forms.Label();
+            this.GB03 = new System.Windows.Forms.GroupBox();
+            this.CHK10 = new QuameDexCheckBox();
+            this.NUD10 = new QuameDexNumericUpDown();
+            this.label11 = new System.Windows.Forms.Label();
+            this.CHK11 = new QuameDexCheckBox();
+            this.NUD11 = new QuameDexNumericUpDown();
+            this.label12 = new System.Windows.Forms.Label();
+            this.CHK12 = new QuameDexCheckBox();
+            this.NUD12 = new QuameDexNumericUpDown();
+            this.label13 = new System.Windows.Forms.Label();
+            this.CHK13 = new QuameDexCheckBox();
+            this.NUD13 = new QuameDexNumericUpDown();
+            this.label14 = new System.Windows.Forms.Label();
+            this.CHK14 = new QuameDexCheckBox();
+            this.NUD14 = new QuameDexNumericUpDown();
+            this.label15 = new System.Windows.Forms.Label();
+            this.CHK15 = new QuameDexCheckBox();
+            this.NUD15 = new QuameDexNumericUpDown();
+            this.label16 = new System.Windows.Forms.Label();
+            this.P00.SuspendLayout();
+            this.GB01.SuspendLayout();
+            this.P01.SuspendLayout();
+            this.GB02.SuspendLayout();
+            this.GB03.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD01)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD02)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD03)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD04)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD05)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD06)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD07)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD08)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD09)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD10)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD11)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD12)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD13)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD14)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD15)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // P00
+            // 
+            this.P00.Controls.Add(this.GB01);
+            this.P00.BackColor = System.Drawing.Color.GhostWhite;
+            this.P00.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.P00.Location = new System.Drawing.Point(0, 0);
+            this.P00.Name = "P00";
+            this.P00.Size = new System.Drawing.Size(620, 328);
+            this.P00.TabIndex = 0;
+            // 
+            // GB01
+            // 
+            this.GB01.Controls.Add(this.P01);
+            this.GB01.Location = new System.Drawing.Point(8, 8);
+            this.GB01.Name = "GB01";
+            this.GB01.Size = new System.Drawing.Size(604, 312);
+            this.GB01.TabIndex = 0;
+            this.GB01.TabStop = false;
+            this.GB01.Text = " 直接费(三) ";
+            // 
+            // P01
+            // 
+            this.P01.Controls.Add(this.GB02);
+            this.P01.Controls.Add(this.GB03);
+            this.P01.BackColor = System.Drawing.SystemColors.Control;
+            this.P01.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.P01.Location = new System.Drawing.Point(8, 20);
+            this.P01.Name = "P01";
+            this.P01.Size = new System.Drawing.Size(588, 284);
+            this.P01.TabIndex = 0;
+            // 
+            // GB02
+            // 
+            this.GB02.Controls.Add(this.CHK01);
+            this.GB02.Controls.Add(this.NUD01);
+            this.GB02.Controls.Add(this.label1);
+            this.GB02.Controls.Add(this.CHK02);
+            this.GB02.Controls.Add(this.NUD02);
+            this.GB02.Controls.Add(this.label2);
+            this.GB02.Controls.Add(this.CHK03);
+            this.GB02.Controls.Add(this.NUD03);
+            this.GB02.Controls.Add(this.label3);
+            this.GB02.Controls.Add(this.label4);
+            this.GB02.Controls.Add(this.TXT01);
+            this.GB02.Controls.Add(this.CHK04);
+            this.GB02.Controls.Add(this.NUD04);
+            this.GB02.Controls.Add(this.label5);
+            this.GB02.Controls.Add(this.CHK05);
+            this.GB02.Controls.Add(this.NUD05);
+            this.GB02.Controls.Add(this.label6);
+            this.GB02.Controls.Add(this.CHK06);
+            this.GB02.Controls.Add(this.NUD06);
+            this.GB02.Controls.Add(this.label7);
+            this.GB02.Controls.Add(this.CHK07);
+            this.GB02.Controls.Add(this.NUD07);
+            this.GB02.Controls.Add(this.label8);
+            this.GB02.Controls.Add(this.CHK08);
+            this.GB02.Controls.Add(this.NUD08);
+            this.GB02.Controls.Add(this.label9);
+            this.GB02.Controls.Add(this.CHK09);
+            this.GB02.Controls.Add(this.NUD09);
+            this.GB02.Controls.Add(this.label10);
+            this.GB02.Location = new System.Drawing.Point(8, 8);
+            this.GB02.Name = "GB02";
+            this.GB02.Size = new System.Drawing.Size(284, 268);
+            this.GB02.TabIndex = 0;
+            this.GB02.TabStop = false;
+            this.GB02.Text = " (一) 其他直接费 ";
+            // 
+            // CHK01
+            // 
+            this.CHK01.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK01.Location = new System.Drawing.Point(8, 16);
+            this.CHK01.Name = "CHK01";
+            this.CHK01.Size = new System.Drawing.Size(150, 20);
+            this.CHK01.TabIndex = 0;
+            this.CHK01.Text = "1.工地器材搬运费";
+            this.CHK01.CheckedChanged += new System.EventHandler(this.CHK01_CheckedChanged);
+            // 
+            // NUD01
+            // 
+            this.NUD01.DecimalPlaces = 2;
+            this.NUD01.DescName = "工地器材搬运费率";
+            this.NUD01.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD01.InterceptArrowKeys = false;
+            this.NUD01.Location = new System.Drawing.Point(172, 16);
+            this.NUD01.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD01.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD01.Name = "NUD01";
+            this.NUD01.Size = new System.Drawing.Size(68, 21);
+            this.NUD01.TabIndex = 1;
+            this.NUD01.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(244, 20);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(17, 14);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "%;";
+            // 
+            // CHK02
+            // 
+            this.CHK02.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK02.Location = new System.Drawing.Point(8, 38);
+            this.CHK02.Name = "CHK02";
+            this.CHK02.Size = new System.Drawing.Size(150, 20);
+            this.CHK02.TabIndex = 3;
+            this.CHK02.Text = "2.仪表使用费标准";
+            this.CHK02.CheckedChanged += new System.EventHandler(this.CHK02_CheckedChanged);
+            // 
+            // NUD02
+            // 
+            this.NUD02.DecimalPlaces = 2;
+            this.NUD02.DescName = "仪表使用费标准";
+            this.NUD02.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD02.InterceptArrowKeys = false;
+            this.NUD02.Location = new System.Drawing.Point(172, 38);
+            this.NUD02.Maximum = new decimal(new int[] {
+            10000000,
+            0,
+            0,
+            0});
+            this.NUD02.Minimum = new decimal(new int[] {
+            10000000,
+            0,
+            0,
+            -2147483648});
+            this.NUD02.Name = "NUD02";
+            this.NUD02.Size = new System.Drawing.Size(68, 21);
+            this.NUD02.TabIndex = 4;
+            this.NUD02.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(244, 42);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(23, 14);
+            this.label2.TabIndex = 5;
+            this.label2.Text = "元;";
+            // 
+            // CHK03
+            // 
+            this.CHK03.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK03.Location = new System.Drawing.Point(24, 60);
+            this.CHK03.Name = "CHK03";
+            this.CHK03.Size = new System.Drawing.Size(140, 20);
+            this.CHK03.TabIndex = 6;
+            this.CHK03.Text = "直接输入仪表使用费";
+            this.CHK03.CheckedChanged += new System.EventHandler(this.CHK03_CheckedChanged);
+            // 
+            // NUD03
+            // 
+            this.NUD03.DecimalPlaces = 2;
+            this.NUD03.DescName = "";
+            this.NUD03.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD03.InterceptArrowKeys = false;
+            this.NUD03.Location = new System.Drawing.Point(172, 60);
+            this.NUD03.Maximum = new decimal(new int[] {
+            10000000,
+            0,
+            0,
+            0});
+            this.NUD03.Minimum = new decimal(new int[] {
+            10000000,
+            0,
+            0,
+            -2147483648});
+            this.NUD03.Name = "NUD03";
+            this.NUD03.Size = new System.Drawing.Size(68, 21);
+            this.NUD03.TabIndex = 7;
+            this.NUD03.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(244, 64);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(23, 14);
+            this.label3.TabIndex = 8;
+            this.label3.Text = "元;";
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(24, 86);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(59, 14);
+            this.label4.TabIndex = 9;
+            this.label4.Text = "说  明:";
+            // 
+            // TXT01
+            // 
+            this.TXT01.Location = new System.Drawing.Point(80, 82);
+            this.TXT01.Name = "TXT01";
+            this.TXT01.Size = new System.Drawing.Size(196, 21);
+            this.TXT01.TabIndex = 10;
+            this.TXT01.Text = "";
+            // 
+            // CHK04
+            // 
+            this.CHK04.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK04.Location = new System.Drawing.Point(8, 106);
+            this.CHK04.Name = "CHK04";
+            this.CHK04.Size = new System.Drawing.Size(150, 20);
+            this.CHK04.TabIndex = 11;
+            this.CHK04.Text = "3.技工车辆使用费";
+            this.CHK04.CheckedChanged += new System.EventHandler(this.CHK04_CheckedChanged);
+            // 
+            // NUD04
+            // 
+            this.NUD04.DecimalPlaces = 2;
+            this.NUD04.DescName = "技工车辆使用费率";
+            this.NUD04.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD04.InterceptArrowKeys = false;
+            this.NUD04.Location = new System.Drawing.Point(172, 106);
+            this.NUD04.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD04.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD04.Name = "NUD04";
+            this.NUD04.Size = new System.Drawing.Size(68, 21);
+            this.NUD04.TabIndex = 12;
+            this.NUD04.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(244, 110);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(17, 14);
+            this.label5.TabIndex = 13;
+            this.label5.Text = "%;";
+            // 
+            // CHK05
+            // 
+            this.CHK05.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK05.Location = new System.Drawing.Point(8, 128);
+            this.CHK05.Name = "CHK05";
+            this.CHK05.Size = new System.Drawing.Size(150, 20);
+            this.CHK05.TabIndex = 14;
+            this.CHK05.Text = "4.普工车辆使用费";
+            this.CHK05.CheckedChanged += new System.EventHandler(this.CHK05_CheckedChanged);
+            // 
+            // NUD05
+            // 
+            this.NUD05.DecimalPlaces = 2;
+            this.NUD05.DescName = "普工车辆使用费率";
+            this.NUD05.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD05.InterceptArrowKeys = false;
+            this.NUD05.Location = new System.Drawing.Point(172, 128);
+            this.NUD05.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD05.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD05.Name = "NUD05";
+            this.NUD05.Size = new System.Drawing.Size(68, 21);
+            this.NUD05.TabIndex = 15;
+            this.NUD05.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(244, 132);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(17, 14);
+            this.label6.TabIndex = 16;
+            this.label6.Text = "%;";
+            // 
+            // CHK06
+            // 
+            this.CHK06.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK06.Location = new System.Drawing.Point(8, 150);
+            this.CHK06.Name = "CHK06";
+            this.CHK06.Size = new System.Drawing.Size(160, 20);
+            this.CHK06.TabIndex = 17;
+            this.CHK06.Text = "5.成建制普工车辆使用费";
+            this.CHK06.CheckedChanged += new System.EventHandler(this.CHK06_CheckedChanged);
+            // 
+            // NUD06
+            // 
+            this.NUD06.DecimalPlaces = 2;
+            this.NUD06.DescName = "成建制普工车辆使用费率";
+            this.NUD06.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD06.InterceptArrowKeys = false;
+            this.NUD06.Location = new System.Drawing.Point(172, 150);
+            this.NUD06.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD06.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD06.Name = "NUD06";
+            this.NUD06.Size = new System.Drawing.Size(68, 21);
+            this.NUD06.TabIndex = 18;
+            this.NUD06.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new System.Drawing.Point(244, 154);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(17, 14);
+            this.label7.TabIndex = 19;
+            this.label7.Text = "%;";
+            // 
+            // CHK07
+            // 
+            this.CHK07.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK07.Location = new System.Drawing.Point(8, 172);
+            this.CHK07.Name = "CHK07";
+            this.CHK07.Size = new System.Drawing.Size(160, 20);
+            this.CHK07.TabIndex = 20;
+            this.CHK07.Text = "6.技工工具用具使用费";
+            this.CHK07.CheckedChanged += new System.EventHandler(this.CHK07_CheckedChanged);
+            // 
+            // NUD07
+            // 
+            this.NUD07.DecimalPlaces = 2;
+            this.NUD07.DescName = "技工工具使用费率";
+            this.NUD07.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD07.InterceptArrowKeys = false;
+            this.NUD07.Location = new System.Drawing.Point(172, 172);
+            this.NUD07.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD07.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD07.Name = "NUD07";
+            this.NUD07.Size = new System.Drawing.Size(68, 21);
+            this.NUD07.TabIndex = 21;
+            this.NUD07.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(244, 176);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(17, 14);
+            this.label8.TabIndex = 22;
+            this.label8.Text = "%;";
+            // 
+            // CHK08
+            // 
+            this.CHK08.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK08.Location = new System.Drawing.Point(8, 194);
+            this.CHK08.Name = "CHK08";
+            this.CHK08.Size = new System.Drawing.Size(160, 20);
+            this.CHK08.TabIndex = 23;
+            this.CHK08.Text = "7.普工工具用具使用费";
+            this.CHK08.CheckedChanged += new System.EventHandler(this.CHK08_CheckedChanged);
+            // 
+            // NUD08
+            // 
+            this.NUD08.DecimalPlaces = 2;
+            this.NUD08.DescName = "普工工具使用费率";
+            this.NUD08.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD08.InterceptArrowKeys = false;
+            this.NUD08.Location = new System.Drawing.Point(172, 194);
+            this.NUD08.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD08.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD08.Name = "NUD08";
+            this.NUD08.Size = new System.Drawing.Size(68, 21);
+            this.NUD08.TabIndex = 24;
+            this.NUD08.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new System.Drawing.Point(244, 198);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(17, 14);
+            this.label9.TabIndex = 25;
+            this.label9.Text = "%;";
+            // 
+            // CHK09
+            // 
+            this.CHK09.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK09.Location = new System.Drawing.Point(8, 216);
+            this.CHK09.Name = "CHK09";
+            this.CHK09.Size = new System.Drawing.Size(160, 20);
+            this.CHK09.TabIndex = 26;
+            this.CHK09.Text = "8.工程点交及场地清理费";
+            this.CHK09.CheckedChanged += new System.EventHandler(this.CHK09_CheckedChanged);
+            // 
+            // NUD09
+            // 
+            this.NUD09.DecimalPlaces = 2;
+            this.NUD09.DescName = "场地清理费率";
+            this.NUD09.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD09.InterceptArrowKeys = false;
+            this.NUD09.Location = new System.Drawing.Point(172, 216);
+            this.NUD09.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD09.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD09.Name = "NUD09";
+            this.NUD09.Size = new System.Drawing.Size(68, 21);
+            this.NUD09.TabIndex = 27;
+            this.NUD09.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new System.Drawing.Point(244, 220);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(17, 14);
+            this.label10.TabIndex = 28;
+            this.label10.Text = "%;";
+            // 
+            // GB03
+            // 
+            this.GB03.Controls.Add(this.CHK10);
+            this.GB03.Controls.Add(this.NUD10);
+            this.GB03.Controls.Add(this.label11);
+            this.GB03.Controls.Add(this.CHK11);
+            this.GB03.Controls.Add(this.NUD11);
+            this.GB03.Controls.Add(this.label12);
+            this.GB03.Controls.Add(this.CHK12);
+            this.GB03.Controls.Add(this.NUD12);
+            this.GB03.Controls.Add(this.label13);
+            this.GB03.Controls.Add(this.CHK13);
+            this.GB03.Controls.Add(this.NUD13);
+            this.GB03.Controls.Add(this.label14);
+            this.GB03.Controls.Add(this.CHK14);
+            this.GB03.Controls.Add(this.NUD14);
+            this.GB03.Controls.Add(this.label15);
+            this.GB03.Controls.Add(this.CHK15);
+            this.GB03.Controls.Add(this.NUD15);
+            this.GB03.Controls.Add(this.label16);
+            this.GB03.Location = new System.Drawing.Point(296, 8);
+            this.GB03.Name = "GB03";
+            this.GB03.Size = new System.Drawing.Size(284, 268);
+            this.GB03.TabIndex = 1;
+            this.GB03.TabStop = false;
+            this.GB03.Text = " (二) 临时设施费、现场管理费 ";
+            // 
+            // CHK10
+            // 
+            this.CHK10.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK10.Location = new System.Drawing.Point(8, 20);
+            this.CHK10.Name = "CHK10";
+            this.CHK10.Size = new System.Drawing.Size(150, 20);
+            this.CHK10.TabIndex = 0;
+            this.CHK10.Text = "1.技工临时设施费";
+            this.CHK10.CheckedChanged += new System.EventHandler(this.CHK10_CheckedChanged);
+            // 
+            // NUD10
+            // 
+            this.NUD10.DecimalPlaces = 2;
+            this.NUD10.DescName = "技工临时设施费率";
+            this.NUD10.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD10.InterceptArrowKeys = false;
+            this.NUD10.Location = new System.Drawing.Point(172, 20);
+            this.NUD10.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD10.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD10.Name = "NUD10";
+            this.NUD10.Size = new System.Drawing.Size(68, 21);
+            this.NUD10.TabIndex = 1;
+            this.NUD10.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(244, 24);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(17, 14);
+            this.label11.TabIndex = 2;
+            this.label11.Text = "%;";
+            // 
+            // CHK11
+            // 
+            this.CHK11.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK11.Location = new System.Drawing.Point(8, 44);
+            this.CHK11.Name = "CHK11";
+            this.CHK11.Size = new System.Drawing.Size(150, 20);
+            this.CHK11.TabIndex = 3;
+            this.CHK11.Text = "2.普工临时设施费";
+            this.CHK11.CheckedChanged += new System.EventHandler(this.CHK11_CheckedChanged);
+            // 
+            // NUD11
+            // 
+            this.NUD11.DecimalPlaces = 2;
+            this.NUD11.DescName = "普工临时设施费率";
+            this.NUD11.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD11.InterceptArrowKeys = false;
+            this.NUD11.Location = new System.Drawing.Point(172, 44);
+            this.NUD11.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD11.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD11.Name = "NUD11";
+            this.NUD11.Size = new System.Drawing.Size(68, 21);
+            this.NUD11.TabIndex = 4;
+            this.NUD11.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new System.Drawing.Point(244, 48);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(17, 14);
+            this.label12.TabIndex = 5;
+            this.label12.Text = "%;";
+            // 
+            // CHK12
+            // 
+            this.CHK12.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK12.Location = new System.Drawing.Point(8, 68);
+            this.CHK12.Name = "CHK12";
+            this.CHK12.Size = new System.Drawing.Size(160, 20);
+            this.CHK12.TabIndex = 6;
+            this.CHK12.Text = "3.成建制普工临时设施费";
+            this.CHK12.CheckedChanged += new System.EventHandler(this.CHK12_CheckedChanged);
+            // 
+            // NUD12
+            // 
+            this.NUD12.DecimalPlaces = 2;
+            this.NUD12.DescName = "成建制普工临时设施费率";
+            this.NUD12.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD12.InterceptArrowKeys = false;
+            this.NUD12.Location = new System.Drawing.Point(172, 68);
+            this.NUD12.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD12.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD12.Name = "NUD12";
+            this.NUD12.Size = new System.Drawing.Size(68, 21);
+            this.NUD12.TabIndex = 7;
+            this.NUD12.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new System.Drawing.Point(244, 72);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(17, 14);
+            this.label13.TabIndex = 8;
+            this.label13.Text = "%;";
+            // 
+            // CHK13
+            // 
+            this.CHK13.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK13.Location = new System.Drawing.Point(8, 92);
+            this.CHK13.Name = "CHK13";
+            this.CHK13.Size = new System.Drawing.Size(150, 20);
+            this.CHK13.TabIndex = 9;
+            this.CHK13.Text = "4.技工现场管理费";
+            this.CHK13.CheckedChanged += new System.EventHandler(this.CHK13_CheckedChanged);
+            // 
+            // NUD13
+            // 
+            this.NUD13.DecimalPlaces = 2;
+            this.NUD13.DescName = "技工现场管理费率";
+            this.NUD13.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD13.InterceptArrowKeys = false;
+            this.NUD13.Location = new System.Drawing.Point(172, 92);
+            this.NUD13.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD13.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD13.Name = "NUD13";
+            this.NUD13.Size = new System.Drawing.Size(68, 21);
+            this.NUD13.TabIndex = 10;
+            this.NUD13.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new System.Drawing.Point(244, 96);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(17, 14);
+            this.label14.TabIndex = 11;
+            this.label14.Text = "%;";
+            // 
+            // CHK14
+            // 
+            this.CHK14.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK14.Location = new System.Drawing.Point(8, 116);
+            this.CHK14.Name = "CHK14";
+            this.CHK14.Size = new System.Drawing.Size(150, 20);
+            this.CHK14.TabIndex = 12;
+            this.CHK14.Text = "5.普工现场管理费";
+            this.CHK14.CheckedChanged += new System.EventHandler(this.CHK14_CheckedChanged);
+            // 
+            // NUD14
+            // 
+            this.NUD14.DecimalPlaces = 2;
+            this.NUD14.DescName = "普工现场管理费率";
+            this.NUD14.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD14.InterceptArrowKeys = false;
+            this.NUD14.Location = new System.Drawing.Point(172, 116);
+            this.NUD14.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD14.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD14.Name = "NUD14";
+            this.NUD14.Size = new System.Drawing.Size(68, 21);
+            this.NUD14.TabIndex = 13;
+            this.NUD14.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.Location = new System.Drawing.Point(244, 120);
+            this.label15.Name = "label15";
+            this.label15.Size = new System.Drawing.Size(17, 14);
+            this.label15.TabIndex = 14;
+            this.label15.Text = "%;";
+            // 
+            // CHK15
+            // 
+            this.CHK15.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.CHK15.Location = new System.Drawing.Point(8, 140);
+            this.CHK15.Name = "CHK15";
+            this.CHK15.Size = new System.Drawing.Size(160, 20);
+            this.CHK15.TabIndex = 15;
+            this.CHK15.Text = "6.成建制普工现场管理费";
+            this.CHK15.CheckedChanged += new System.EventHandler(this.CHK15_CheckedChanged);
+            // 
+            // NUD15
+            // 
+            this.NUD15.DecimalPlaces = 2;
+            this.NUD15.DescName = "成建制普工现场管理费率";
+            this.NUD15.Increment = new decimal(new int[] {
+            1,
+            0,
+            0,
+            131072});
+            this.NUD15.InterceptArrowKeys = false;
+            this.NUD15.Location = new System.Drawing.Point(172, 140);
+            this.NUD15.Maximum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            0});
+            this.NUD15.Minimum = new decimal(new int[] {
+            200,
+            0,
+            0,
+            -2147483648});
+            this.NUD15.Name = "NUD15";
+            this.NUD15.Size = new System.Drawing.Size(68, 21);
+            this.NUD15.TabIndex = 16;
+            this.NUD15.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.Location = new System.Drawing.Point(244, 144);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(17, 14);
+            this.label16.TabIndex = 17;
+            this.label16.Text = "%;";
+            // 
+            // UC_ZhiJieFee03
+            // 
+            this.Controls.Add(this.P00);
+            this.Name = "UC_ZhiJieFee03";
+            this.Size = new System.Drawing.Size(620, 328);
+            this.P00.ResumeLayout(false);
+            this.GB01.ResumeLayout(false);
+            this.P01.ResumeLayout(false);
+            this.GB02.ResumeLayout(false);
+            this.GB02.PerformLayout();
+            this.GB03.ResumeLayout(false);
+            this.GB03.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD01)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD02)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD03)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD04)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD05)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD06)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD07)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD08)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD09)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD10)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD11)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD12)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD13)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD14)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NUD15)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel P00;
+        private System.Windows.Forms.GroupBox GB01;
+        private System.Windows.Forms.Panel P01;
+        private System.Windows.Forms.GroupBox GB02;
+        private QuameDexCheckBox CHK01;
+        private QuameDexNumericUpDown NUD01;
+        private System.Windows.Forms.Label label1;
+        private QuameDexCheckBox CHK02;
+        private QuameDexNumericUpDown NUD02;
+        private System.Windows.Forms.Label label2;
+        private QuameDexCheckBox CHK03;
+        private QuameDexNumericUpDown NUD03;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private QuameDexTextBox TXT01;
+        private QuameDexCheckBox CHK04;
+        private QuameDexNumericUpDown NUD04;
+        private System.Windows.Forms.Label label5;
+        private QuameDexCheckBox CHK05;
+        private QuameDexNumericUpDown NUD05;
+        private System.Windows.Forms.Label label6;
+        private QuameDexCheckBox CHK06;
+        private QuameDexNumericUpDown NUD06;
+        private System.Windows.Forms.Label label7;
+        private QuameDexCheckBox CHK07;
+        private QuameDexNumericUpDown NUD07;
+        private System.Windows.Forms.Label label8;
+        private QuameDexCheckBox CHK08;
+        private QuameDexNumericUpDown NUD08;
+        private System.Windows.Forms.Label label9;
+        private QuameDexCheckBox CHK09;
+        private QuameDexNumericUpDown NUD09;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.GroupBox GB03;
+        private QuameDexCheckBox CHK10;
+        private QuameDexNumericUpDown NUD10;
+        private System.Windows.Forms.Label label11;
+        private QuameDexCheckBox CHK11;
+        private QuameDexNumericUpDown NUD11;
+        private System.Windows.Forms.Label label12;
+        private QuameDexCheckBox CHK12;
+        private QuameDexNumericUpDown NUD12;
+        private System.Windows.Forms.Label label13;
+        private QuameDexCheckBox CHK13;
+        private QuameDexNumericUpDown NUD13;
+        private System.Windows.Forms.Label label14;
+        private QuameDexCheckBox CHK14;
+        private QuameDexNumericUpDown NUD14;
+        private System.Windows.Forms.Label label15;
+        private QuameDexCheckBox CHK15;
+        private QuameDexNumericUpDown NUD15;
+        private System.Windows.Forms.Label label16;
+    }
+}
