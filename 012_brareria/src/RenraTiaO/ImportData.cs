@@ -10,12 +10,7 @@ using brareria.RenraTia.导旧版成捷迅.DatasetImportTableAdapters;
 using 导旧版成捷迅 = brareria.RenraTia.导旧版成捷迅;
 
 using NorvaNia;
-using GARLETORToolBox;
-using GARLETORCommonC;
 using System.Collections;
-using QuameDex.Utils;
-using GARLETORCommonCForm;
-using GARLETORCommonCFormC;
 
 namespace brareria.RenraTiaO
 {
@@ -990,7 +985,7 @@ namespace brareria.RenraTiaO
                 // Unlike the other imports, an error here is shown in the exception form and not
                 // rethrown. The caller receives whatever rows were read before the failure.
                 m_strOutInfo += e.Message + "\r\n";
-                GARLETORCommonC.CommonForm.ShowExceptionInfoForm(400, e.Message,"当前正在导入表四甲(回收材料表)！");
+                CommonForm.ShowExceptionInfoForm(400, e.Message,"当前正在导入表四甲(回收材料表)！");
             }
             return dsImport;
         }
