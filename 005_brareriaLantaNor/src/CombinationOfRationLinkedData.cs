@@ -6,7 +6,6 @@ using LANBERIO;
 using System.Collections.Specialized;
 
 using NorvaNia;
-using QuameDex.FeeCtrl;
 
 namespace brareria.LantaNor
 {
@@ -236,17 +235,17 @@ namespace brareria.LantaNor
                 foreach (DataRowView drv in dv)
                 {
                     drv.BeginEdit();
-                    CJXNumberInfo.ConvertMaterial(drv.Row, "单位", "总数量");
+                    GARLETORNumberInfo.ConvertMaterial(drv.Row, "单位", "总数量");
                     decimal nRealMaterial = (decimal)drv["总数量"];
                     foreach (string strSubFiles in strPhases)
                     {
-                        CJXNumberInfo.ConvertMaterial(drv.Row, "单位", strSubFiles + "数量");
+                        GARLETORNumberInfo.ConvertMaterial(drv.Row, "单位", strSubFiles + "数量");
                         nRealMaterial -= (decimal)drv[strSubFiles + "数量"];
                     }
                     nRealMaterial = nRealMaterial > 0 ? nRealMaterial : 0;
                     drv["实际总数量"] = nRealMaterial;
-                    CJXNumberInfo.ConvertMaterial(drv.Row, "单位", "实际总数量");
-                    drv["合价"] = CJXMath.Round(Decimal.Multiply((decimal)drv["单价"], (decimal)drv["实际总数量"]), 2);
+                    GARLETORNumberInfo.ConvertMaterial(drv.Row, "单位", "实际总数量");
+                    drv["合价"] = GARLETORMath.Round(Decimal.Multiply((decimal)drv["单价"], (decimal)drv["实际总数量"]), 2);
 
                     foreach (string strSubFiles in strPhases)
                     {
@@ -259,7 +258,7 @@ namespace brareria.LantaNor
                             drv[strSubFiles + "单价"] = drv["单价"];
                             v = drv[strSubFiles + "单价"];
                         }
-                        drv[strSubFiles + "合价"] = CJXMath.Round(Decimal.Multiply((decimal)v, (decimal)drv[strSubFiles + "数量"]), 2);
+                        drv[strSubFiles + "合价"] = GARLETORMath.Round(Decimal.Multiply((decimal)v, (decimal)drv[strSubFiles + "数量"]), 2);
                     }
 
                     drv.EndEdit();
@@ -313,8 +312,8 @@ namespace brareria.LantaNor
                     for (int i = 1; i < drs.Length; i++)
                     {
                         drNew["计算数量"] = Convert.ToDecimal(drNew["计算数量"]) + Convert.ToDecimal(drs[i]["计算数量"]);
-                        drNew["总数量"] = CJXMath.Round(drNew["定额数量"], drNew["计算数量"],3);
-                        drNew["合价"] = CJXMath.Round(drNew["单价"], drNew["总数量"], 2);
+                        drNew["总数量"] = GARLETORMath.Round(drNew["定额数量"], drNew["计算数量"],3);
+                        drNew["合价"] = GARLETORMath.Round(drNew["单价"], drNew["总数量"], 2);
                         if (alist != null)
                         {
                             if (alist.Contains(drs[i]))

@@ -144,7 +144,7 @@ namespace brareria.LantaNor
 			catch(Exception ex)
 			{
 				m_records.Clear();
-				brareria.GARLETORCommonC.CommonForm.ShowExceptionInfoForm(17,"读取表一数据表费用序列出错！",ex.Message);
+				CommonForm.ShowExceptionInfoForm(17,"读取表一数据表费用序列出错！",ex.Message);
 				return false;
 			}
 			return true;
@@ -364,7 +364,7 @@ namespace brareria.LantaNor
 			catch(Exception ex)
 			{
 				m_records.Clear();
-				brareria.GARLETORCommonC.CommonForm.ShowExceptionInfoForm(17,"读取表一数据表费用序列出错！",ex.Message);
+				CommonForm.ShowExceptionInfoForm(17,"读取表一数据表费用序列出错！",ex.Message);
 				return false;
 			}
 			// Display names are set before totals, because CalAllData leaves m_disname untouched.
@@ -881,7 +881,7 @@ namespace brareria.LantaNor
 				}
 				catch(Exception )
 				{}
-				brareria.GARLETORCommonC.CommonForm.ShowExceptionInfoForm(18,"将表一数据写回到数据库出错！",ex.Message);
+				CommonForm.ShowExceptionInfoForm(18,"将表一数据写回到数据库出错！",ex.Message);
 				return false;
 			}
 			return true;
@@ -1125,7 +1125,7 @@ namespace brareria.LantaNor
 				}
 				catch(Exception )
 				{}
-				brareria.GARLETORCommonC.CommonForm.ShowExceptionInfoForm(19,"将表一显示表数据写回到数据库出错！",ex.Message);
+				CommonForm.ShowExceptionInfoForm(19,"将表一显示表数据写回到数据库出错！",ex.Message);
 				return false;
 			}
 			return true;

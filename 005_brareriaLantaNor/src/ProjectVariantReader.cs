@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Collections;
-using CStakeoutManage;
 using LANBERIO;
 using brareria.FeeBank;
 

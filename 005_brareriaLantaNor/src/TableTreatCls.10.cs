@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using brareria.QXInterface;
-using brareria.GARLETORFeeRatio;
-using brareria.GARLETORPictureCtrl;
 
 namespace brareria.LantaNor
 {
@@ -139,7 +136,7 @@ namespace brareria.LantaNor
                 // below are then worked from the full base.
                 if (!ParseYHText.ParseYHString(this.m_strYHXS, this.PreDiscountBase))
                 {
-                    MessageBox.Show("优惠字符串\"" + this.m_strYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", QXInterface.GlobalVariant.TitleString,
+                    MessageBox.Show("优惠字符串\"" + this.m_strYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", GlobalVariant.TitleString,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.DiscountedBase = this.PreDiscountBase;
                 }
@@ -253,7 +250,7 @@ namespace brareria.LantaNor
                 // TotalAfterDiscount equals Total.
                 if (!ParseYHText.ParseYHString(this.m_strAfYHXS, this.Total))
                 {
-                    MessageBox.Show("优惠字符串\"" + this.m_strAfYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", QXInterface.GlobalVariant.TitleString,
+                    MessageBox.Show("优惠字符串\"" + this.m_strAfYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", GlobalVariant.TitleString,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.TotalAfterDiscount = this.Total;
                 }
@@ -291,7 +288,7 @@ namespace brareria.LantaNor
                 // that value is not rounded first in this method.
                 if (!ParseYHText.ParseYHString(this.m_strYHXS, this.PreDiscountBase))
                 {
-                    MessageBox.Show("优惠字符串\"" + this.m_strYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", QXInterface.GlobalVariant.TitleString,
+                    MessageBox.Show("优惠字符串\"" + this.m_strYHXS + "\"不符合规则！请修改！本次计算将不考虑优惠系数设置！", GlobalVariant.TitleString,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.DiscountedBase = this.PreDiscountBase;
                 }

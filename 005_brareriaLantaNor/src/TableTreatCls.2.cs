@@ -15,7 +15,7 @@ namespace brareria.LantaNor
 		///</summary>
 		private void GenerateTable3A()
 		{
-			string sBulidingChanageStatus= brareria.LantaNor.Utility.不自动加在定额编号上的状态;
+			string sBulidingChanageStatus= Utility.不自动加在定额编号上的状态;
 			string aScript;
 			bool bStandardCodePrefix = GlobalVariant.g_variantList.GetBoolValue("打印定额编号后缀", m_nCurrentSPID);
 			OleDbTransaction trans=null;

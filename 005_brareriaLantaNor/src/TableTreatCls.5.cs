@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data.OleDb;
 using System.Data;
-using CStakeoutManage;
 using NorvaNia;
 using System.Text;
 using System.Windows.Forms;

@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Data.OleDb;
-using QuameDex.FeeControl;
 using NorvaNia;
-using brareria.GARLETORFeeT;
 
-using brareria.GARLETORCommonC;
 
 namespace brareria.LantaNor
 {

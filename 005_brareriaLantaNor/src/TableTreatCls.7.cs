@@ -5,10 +5,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using LANBERIO;
 using System.Data;
-using ResultHandleClsLibary;
 using NorvaNia;
-using QuameDex.FeeCtrl;
-using QuameDex.FeeRatioControl;
 namespace brareria.LantaNor
 {
     /// <summary>

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using NorvaNia;
-using QuameDex.FeeRatioControl;
 
 namespace brareria.LantaNor
 {
@@ -18,7 +17,7 @@ namespace brareria.LantaNor
         /// </summary>
         static public void SaveControlDataToGlobalVariantList(int nSPID)
         {
-            CLongDistGetFeeRatio feeRatio = new QuameDex.FeeRatioControl.CLongDistGetFeeRatio(
+            CLongDistGetFeeRatio feeRatio = new CLongDistGetFeeRatio(
                 NorvaNia.Tool.ConnectionProject,nSPID);
 
             GlobalVariant.g_variantList.Add("冬雨季施工增加费控制", feeRatio.IsCalcDongYuJiShiGongZengJiaFee, DataType.BOOL, nSPID);

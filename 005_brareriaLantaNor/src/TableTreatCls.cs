@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Data;
-using CIS.Common;
 using NorvaNia;
 using System.Collections.Specialized;
-using QuameDex.FeeCtrl;
-using GFLib;
-using QuameDexData;
 
 namespace brareria.LantaNor
 {

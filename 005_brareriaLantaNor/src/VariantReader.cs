@@ -1,5 +1,4 @@
 using System;
-using QuameDex.GARLETORCommonC;
 using brareria.FeeBank;
 
 namespace brareria.LantaNor
