@@ -151,11 +151,11 @@ namespace brareria
 			{
 				// This handler turns off editing for every cell in the column; the grey brush
 				// alone does not.
-				column.CheckCellEnabled+=new LANBERIO.EnableCellEventHandler(this.SetEnableValues);
+				column.CheckCellEnabled+=new brareria.EnableCellEventHandler(this.SetEnableValues);
 			}
 		}
 
-		private void SetEnableValues(object sender,LANBERIO.DataGridEnableEventArgs e)
+		private void SetEnableValues(object sender,brareria.DataGridEnableEventArgs e)
 		{
 			e.EnableValue=false;
 		}
@@ -880,6 +880,16 @@ namespace brareria
 		private void dataGrid_Ration_DoubleClick(object sender, System.EventArgs e)
 		{
 					
+		}
+		/// <summary>
+		/// Records the button, the position in grid coordinates and what was hit, for the
+		/// CurrentCellChanged and Click handlers that follow the press.
+		/// </summary>
+		private void dataGrid_Ration_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			m_bRightMouse=(e.Button==MouseButtons.Right);
+			m_mousePosition=new Point(e.X,e.Y);
+			m_hittest=dataGrid_Ration.HitTest(m_mousePosition);
 		}
 		private void dataGrid_Ration_Click(object sender, EventArgs e)
 		{

@@ -182,7 +182,7 @@ namespace brareria
         /// Expects at least five captions, in the order model, total one, total two, cost one, cost
         /// two; fewer throws IndexOutOfRangeException. The first column keeps its caption.
         /// </summary>
-        internal void ResetHeader(string[] strHeader)
+        internal void ResetHeader(params string[] strHeader)
         {
             int paraCnt = 0;
             col型号.Caption = strHeader[paraCnt++];

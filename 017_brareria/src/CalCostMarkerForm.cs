@@ -176,13 +176,13 @@ namespace brareria
 			DataRow r = drs[0];
 			dTemp = Convert.ToDecimal(r["总和一"]);
 			if (dTemp > 0)
-				r["造价一"] = CJXMath.Round(Convert.ToDecimal(textEdit造价.EditValue)/dTemp,2).ToString("F02");
+				r["造价一"] = GARLETORMath.Round(Convert.ToDecimal(textEdit造价.EditValue)/dTemp,2).ToString("F02");
 			else
 				r["造价一"] = "";
 
 			dTemp = Convert.ToDecimal(r["总和二"]);
 			if (dTemp > 0)
-				r["造价二"] = CJXMath.Round(Convert.ToDecimal(textEdit造价.EditValue)/dTemp,2).ToString("F02");
+				r["造价二"] = GARLETORMath.Round(Convert.ToDecimal(textEdit造价.EditValue)/dTemp,2).ToString("F02");
 			else
 				r["造价二"] = "";
 		}
@@ -264,15 +264,15 @@ namespace brareria
 				newR["型号"] = r["技术参数"].ToString();
 				// Sums are built from the rounded row values, so the total row matches the rows
 				// shown.
-				sumQuantity = CJXMath.Round(r["数量"],2);
+				sumQuantity = GARLETORMath.Round(r["数量"],2);
 				newR["总和一"] = sumQuantity.ToString("F02");
 				sum1 += sumQuantity;
 				
-				sumTemp = CJXMath.Round(r["技术参数"],2);
+				sumTemp = GARLETORMath.Round(r["技术参数"],2);
 				// For cable, the pair count becomes hundreds of pairs, so 400 becomes 4, to match
 				// the hundred-pair-kilometre column.
 				if (nDoIndex == 1) sumTemp/= 100;
-				sumTemp = CJXMath.Round(sumQuantity,sumTemp,2);
+				sumTemp = GARLETORMath.Round(sumQuantity,sumTemp,2);
 				sum2 += sumTemp;
 				newR["总和二"] = sumTemp.ToString("F02");
 				
@@ -281,8 +281,8 @@ namespace brareria
 			newR = dt造价表.NewRow();
 			// Cal造价 finds this row by the '合计' value.
 			newR["序号"] = "合计";
-			newR["总和一"] = CJXMath.Round(sum1,2).ToString("F02");
-			newR["总和二"] = CJXMath.Round(sum2,2).ToString("F02");
+			newR["总和一"] = GARLETORMath.Round(sum1,2).ToString("F02");
+			newR["总和二"] = GARLETORMath.Round(sum2,2).ToString("F02");
 			dt造价表.Rows.Add(newR);
 
 			// The last category drops A_temp, and the others empty it for reuse.

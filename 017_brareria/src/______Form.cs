@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using GARLETORCommon;
 namespace brareria
 {
     public partial class 材料去向维护Form : System.Windows.Forms.Form
