@@ -226,23 +226,8 @@ namespace brareria.Tests
         [Fact]
         public void WeaveDescriptionExportHandsTheProjectTextsToTheWordExporter()
         {
+            // The document library Document.lib and the template 编制说明.doc are the ones shipped beside the program.
             string soft = Utility.SoftPath + "\\";
-            string lib;
-            new CDocumentControls.CDocumentControls(out lib);
-            bool ownLib = !File.Exists(lib), ownTemplate = !File.Exists(soft + "编制说明.doc");
-            if (ownLib)
-            {
-                File.WriteAllBytes(lib, new byte[0]);
-                using (DbConnection c = Open(lib))
-                {
-                    Exec(c, "Create Table D_文档替换对照_系统表 (序号 int, 原文字 varchar(100), 替换后文字 varchar(255), 内部编号 varchar(50))");
-                    Exec(c, "Insert Into D_文档替换对照_系统表 Values (1, '〔工程名称〕', '', '工程名称')");
-                    Exec(c, "Insert Into D_文档替换对照_系统表 Values (2, '〔编制人〕', '', '编制人01')");
-                    Exec(c, "Insert Into D_文档替换对照_系统表 Values (3, '〔建设单位〕', '', '建设单位')");
-                }
-            }
-            if (ownTemplate)
-                File.WriteAllText(soft + "编制说明.doc", "<?xml version=\"1.0\" encoding=\"utf-8\"?><document><p>〔工程名称〕编制说明</p></document>", Encoding.UTF8);
             string dir = TempDir();
             string outFile = Path.Combine(dir, "编制说明.doc");
             DataTable shown = null;
@@ -285,16 +270,14 @@ namespace brareria.Tests
                 }
                 string[] handOver = File.ReadAllLines(soft + "bgcjx.txt", Encoding.Default);
                 Assert.Equal(outFile, handOver[0]);
-                Assert.Contains(shown.Select("内部编号='工程名称'")[0]["原文字"] + "=光缆线路工程", handOver);
-                Assert.Contains(shown.Select("内部编号='编制人01'")[0]["原文字"] + "=赵六", handOver);
-                Assert.Contains(shown.Select("内部编号='建设单位'")[0]["原文字"] + "=某电信公司", handOver);
+                Assert.Contains("[工程名称]=光缆线路工程", handOver);
+                Assert.Contains("[编制人01]=赵六", handOver);
+                Assert.Contains("[建设单位]=某电信公司", handOver);
                 Assert.Equal(File.ReadAllText(soft + "编制说明.doc"), File.ReadAllText(outFile));
             }
             finally
             {
                 File.Delete(soft + "bgcjx.txt");
-                if (ownLib) File.Delete(lib);
-                if (ownTemplate) File.Delete(soft + "编制说明.doc");
             }
         }
 
