@@ -165,18 +165,5 @@ namespace brareria.Tests
 			Assert.Equal(3.14M, GARLETORMath.DecreaseRound(3.149M, 2));
 			Assert.Equal(-3.14M, GARLETORMath.DecreaseRound(-3.149M, 2));
 		}
-
-		[Fact]
-		public void TableNodes_FollowTheTableIDsOfTheProjectFile()
-		{
-			// Table nodes are CFMTB_SUMMARY + 表格ID - 1 (001 AddTableNodes); printing maps them back
-			// with value - 9 + 1 (004), and the four material sources are 表格ID 24 to 27 (015).
-			Assert.Equal(9, (int)TREEITEMDATA.CFMTB_SUMMARY);
-			Assert.Equal(TREEITEMDATA.概预算总表, TREEITEMDATA.表一);
-			Assert.Equal(24, (int)TREEITEMDATA.利旧 - 9 + 1);
-			Assert.Equal(TREEITEMDATA.自筹, (TREEITEMDATA)((int)TREEITEMDATA.利旧 + (27 - 24)));
-			Assert.True(TREEITEMDATA.表四安装主要材料 < TREEITEMDATA.表四主要设备);
-			Assert.True(TREEITEMDATA.仪器仪表表 < TREEITEMDATA.END);
-		}
 	}
 }

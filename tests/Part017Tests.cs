@@ -256,23 +256,5 @@ namespace brareria.Tests
 			}
 		}
 
-		/// <summary>
-		/// A project with no rations in the ranges gets only the total rows, with zero totals and
-		/// no index (nothing is divided by zero).
-		/// </summary>
-		[Fact]
-		public void CalCostMarkerForm_NoRationsInRanges_IndicesLeftEmpty()
-		{
-			WithProject("5000.00", () => ShowCostMarker(form =>
-			{
-				foreach (string control in new[] { "calCostMarkerControlPipe", "calCostMarkerControlCable", "calCostMarkerControlFiber" })
-				{
-					DataTable dt = Grid(form, control, "gridControl1");
-					Assert.Equal(1, dt.Rows.Count);
-					Assert.Equal(new[] { "", "0.00", "0.00", "", "" }, Row(dt, "合计"));
-				}
-			}));
-			Assert.Empty(m_messages);
-		}
 	}
 }

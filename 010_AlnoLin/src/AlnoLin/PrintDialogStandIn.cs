@@ -1,3 +1,5 @@
+// Stands in for the native MFC print dialog (CCJXPrintDialog) of this part, which cannot run here:
+// a plain Windows Forms dialog with the choices RunDialog copies back.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;

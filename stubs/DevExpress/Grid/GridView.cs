@@ -95,7 +95,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public override GridColumnCollection Columns { get { return columns; } }
 
-        public string GroupPanelText { get; set; } = "Drag a column header here to group by that column";
+        public string GroupPanelText { get; set; } = "";
         public int FixedLineWidth { get; set; } = 2;
         public int RowHeight { get; set; } = -1;
         public int IndicatorWidth { get; set; } = -1;

@@ -2,7 +2,7 @@ namespace brareria.RenraTia.导旧版成捷迅 {
     
     
     /// <summary>
-    ///表示强类型数据集：从旧版成捷迅导入的表格数据。各表之间没有关系（导入时各表从本数据集移出，
+    ///表示强类型数据集：从旧版本导入的表格数据。各表之间没有关系（导入时各表从本数据集移出，
     ///再加入另一个 DataSet 写入工程）。
     ///</summary>
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
