@@ -64,7 +64,9 @@ namespace brareria
 					AW_SLIDE | AW_VER_NEGATIVE,
 				};
 			Random rand = new Random((int)DateTime.Now.Ticks);
-			return AnimateWindow(ctrl.Handle, dwTime, dwFlags[rand.Next(dwFlags.Length)]);
+			// Where the window system has no AnimateWindow (Mono's user32), the window shows unanimated.
+			try { return AnimateWindow(ctrl.Handle, dwTime, dwFlags[rand.Next(dwFlags.Length)]); }
+			catch (EntryPointNotFoundException) { return false; }
 		}
 		#endregion
 

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using QuameDex.GARLETORCommonC;
-using AlnoLin;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using NorvaNia;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using LANBERIO;
-using LANBERIO.String;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

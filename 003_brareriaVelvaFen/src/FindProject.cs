@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.IO;
 using System.Threading;
-using CJXUFDataManager;
 
 namespace brareria.VelvaFen
 {

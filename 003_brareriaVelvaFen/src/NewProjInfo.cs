@@ -26,7 +26,7 @@ namespace brareria.VelvaFen
 		private System.Windows.Forms.Label label6;
 
 		uint m_idItem ;
-		NorvaNia.NetwareVersionInterface m_netUtil = null;
+		NetwareVersionInterface m_netUtil = null;
 		/// <summary>
 		/// 必需的设计器变量。
 		/// </summary>
@@ -35,7 +35,7 @@ namespace brareria.VelvaFen
 		/// iidItem becomes the project ID of the new item; util does the save and supplies the
 		/// error text on failure.
 		/// </summary>
-		public NewProjInfo(uint iidItem, NorvaNia.NetwareVersionInterface util)
+		public NewProjInfo(uint iidItem, NetwareVersionInterface util)
 		{
 			//
 			// Windows 窗体设计器支持所必需的
@@ -266,7 +266,7 @@ namespace brareria.VelvaFen
 			{
 				// On failure the dialog stays open with the entered values, so the user can
 				// correct them and press OK again.
-				MessageBox.Show(this, m_netUtil.Message, NorvaNia.GlobalVariant.TitleString , MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(this, m_netUtil.Message, GlobalVariant.TitleString , MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

@@ -319,7 +319,7 @@ namespace brareria.VelvaFen
 		{
 			// Checks GlobalVariant.m_nCurrentItemID, not the tree selection. Only the lowest bit
 			// of PurView grants design rights: 3 gives true, 2 gives false.
-			string strSQL = string.Format("Select PurView From 设计授权表 Where DeleteMark=0 And ProjectID={0} And ManID={1}" , NorvaNia.GlobalVariant.m_nCurrentItemID , m_nCurrentUserID );
+			string strSQL = string.Format("Select PurView From 设计授权表 Where DeleteMark=0 And ProjectID={0} And ManID={1}" , GlobalVariant.m_nCurrentItemID , m_nCurrentUserID );
 			if(NorvaNia.Tool.ConnectionProject.State != ConnectionState.Open)
 				NorvaNia.Tool.ConnectionProject.Open();
 

@@ -23,7 +23,7 @@ namespace brareria.VelvaFen
 
 		public DataSet m_dataSet=new DataSet();
 		private OleDbDataAdapter m_dataAdapter=null;
-		public TabControl_AppWizardCreateSP(brareria.GARLETORCommonC.TREEITEMDATA enumData)
+		public TabControl_AppWizardCreateSP(TREEITEMDATA enumData)
 		{
 			// This call is required by the Windows Form Designer.
 			InitializeComponent();
@@ -36,7 +36,7 @@ namespace brareria.VelvaFen
 			Tag=enumData;
 			// Project-item pages list only rows with 控制向导 = 0; any other tree item lists every row
 			// in the table.
-			if(enumData==brareria.GARLETORCommonC.TREEITEMDATA.单项工程)
+			if(enumData==TREEITEMDATA.单项工程)
 			{
 				this.m_dataAdapter = Tool.GetRationDataAdapter("Select * From 工程向导名称表 Where 控制向导 = 0");
 			}

@@ -480,7 +480,7 @@ namespace brareria.VelvaFen
                 drItem[8] = textBox_WriterBudgetNo.Text;
                 drItem[9] = textBox_SPNo.Text;
                 drItem[10] = textBox_DesignNo.Text;
-                drItem[11] = QuameDex.MyDateTime.ConvertDataTimeToString(dateTimePicker_WriteDate.Value);
+                drItem[11] = MyDateTime.ConvertDataTimeToString(dateTimePicker_WriteDate.Value);
                 drItem["备注"] = comboBox_DesignRemark.Text;
                 drItem["是否归档"] = 0;
 

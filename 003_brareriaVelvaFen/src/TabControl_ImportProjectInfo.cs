@@ -19,7 +19,7 @@ namespace brareria.VelvaFen
 	/// <summary>
 	/// 引进工程取费控制信息页。
 	/// </summary>
-	public class TabControl_ImportProjectInfo : QuameDex.panelBaseControl
+	public class TabControl_ImportProjectInfo : brareria.panelBaseControl
 	{
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Label label1;

@@ -314,12 +314,12 @@ namespace brareria.VelvaFen
 			this.label2 = new System.Windows.Forms.Label();
 			this.comboBox_PrintDevice = new System.Windows.Forms.ComboBox();
 			this.label1 = new System.Windows.Forms.Label();
-			this.dataGrid_Table = new brareria.VelvaFen.GARLETORDataGrid();
+			this.dataGrid_Table = new brareria.GARLETORDataGrid();
 			this.dataGridTableStyle_PrintTable = new System.Windows.Forms.DataGridTableStyle();
-			this.dataGridTextBoxColumn_TableName = new brareria.VelvaFen.GARLETORTextBoxColumn();
-			this.dataGridTextBoxColumn_Control = new brareria.VelvaFen.GARLETORTextBoxColumn();
+			this.dataGridTextBoxColumn_TableName = new brareria.GARLETORTextBoxColumn();
+			this.dataGridTextBoxColumn_Control = new brareria.GARLETORTextBoxColumn();
 			this.label15 = new System.Windows.Forms.Label();
-			this.textBox大排行起始页码 = new brareria.VelvaFen.NumTextBox();
+			this.textBox大排行起始页码 = new brareria.NumTextBox();
 			this.groupBox1.SuspendLayout();
 			this.groupBox3.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDown_FootmarkSize)).BeginInit();

@@ -27,14 +27,14 @@ namespace brareria.VelvaFen
 		private System.Windows.Forms.ColumnHeader columnHeader_Desc;
 		private System.Windows.Forms.ColumnHeader columnHeader_Remark;
 		private System.Windows.Forms.ColumnHeader columnHeader_UploadTime;
-		private VelvaFen.NetwareVersionInterface m_netUtil;   	
+		private NetwareVersionInterface m_netUtil;   	
 		private System.Windows.Forms.Button button_Delete;
 		private ListViewSorter sorter;
 		/// <summary>
 		/// 需要设置m_netUtil变量
 		/// </summary>
 		/// <param name="bLib"></param>
-		public UploadManager(bool bLib,VelvaFen.NetwareVersionInterface netUtil)
+		public UploadManager(bool bLib,NetwareVersionInterface netUtil)
 		{
 			m_netUtil = netUtil;
 			//

@@ -8,10 +8,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Resources;
 using DevExpress.Data;
-using GARLETORGlobal;
-using CJPublicRef;
-using CJCtrlEx;
-using GARLETORServiceInterface;
 
 namespace brareria.VelvaFen
 {
@@ -420,7 +416,7 @@ namespace brareria.VelvaFen
 			{
 				if(item.Checked)
 				{
-					CProjItemInfo si = new CProjItemInfo();
+					NorvaNia.CProjItemInfo si = new NorvaNia.CProjItemInfo();
 					si.m_strItemName = item.SubItems[0].Text ;
 					si.m_strItemNumber = item.SubItems[1].Text;
 					al.Add(si) ;

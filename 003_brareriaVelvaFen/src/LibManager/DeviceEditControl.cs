@@ -374,7 +374,7 @@ namespace brareria.VelvaFen.LibManager
 			{
 				dataGrid1.DefaultFilter="类别ID="+nID;
 			}
-			DataSourceView.RowFilter=dataGrid1.RowFilter.Trim();
+			SetRowFilter(dataGrid1.RowFilter.Trim());
 			m_nTypeID=nID;						
 			this.EnableControls(bCanEdit);
 		}

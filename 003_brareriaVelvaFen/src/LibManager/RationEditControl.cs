@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Windows.Forms.Design;
 using DevExpress.XtraEditors;
-using brareria.NorvaNia;
+using NorvaNia;
 
 namespace brareria.VelvaFen.LibManager
 {
@@ -81,17 +81,17 @@ namespace brareria.VelvaFen.LibManager
 			//仪器仪表
 			if (Tool.HasApparatus)
 			{
-				attachApparatus.Initial(brareria.NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Apparatus, 
+				attachApparatus.Initial(NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Apparatus, 
 					new LibDataset.定额仪器仪表表DataTable(), nLibID, bCanEdit);
 			}
 			//机械
-			attachMachine.Initial(brareria.NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Machine, 
+			attachMachine.Initial(NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Machine, 
 				new LibDataset.定额机械表DataTable(), nLibID, bCanEdit);
 			//关联材料
-			attachMaterial.Initial(brareria.NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Material, 
+			attachMaterial.Initial(NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Material, 
 				new LibDataset.定额材料表DataTable(), nLibID, bCanEdit);
 			//设计定材料
-			customMaterialSelControl.Initial(brareria.NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Material, 
+			customMaterialSelControl.Initial(NorvaNia.RationManagerForm.RationManagerTypeEnum.RationManagerType_Material, 
 				new LibDataset.X定额材料表DataTable(), nLibID, bCanEdit);
 		}
 
