@@ -12,7 +12,7 @@
 --   BIT NOT NULL ON CONFLICT REPLACE DEFAULT 0
 --                                       yes/no (Boolean); never null, as in Jet
 -- Numbers default to 0 as the fields of the original file did. Tables the program creates itself when
--- they are missing (R_工程监理费费率表, 水电蒸汽费表, 冬雨季施工增加费, 造价指标定额范围表, 勘察设计费记录表,
+-- they are missing (R_工程监理费费率表, 水电蒸汽费表, 冬雨季施工增加费, 造价指标定额范围表,
 -- 长线修改概预算取费控制模板表) are left out.
 
 BEGIN TRANSACTION;
@@ -971,5 +971,11 @@ INSERT INTO [单项工程表五费用列表] ([信息ID], [ID], [费用名称], 
     (1, 1, '建设用地及综合赔补费', 0), (1, 2, '建设单位管理费', 0), (1, 3, '勘察设计费', 0);
 INSERT INTO [单项工程表五甲数据项] ([信息ID], [费用ID], [控制类型], [费率值], [单位], [输出顺序]) VALUES
     (1, 1, 0, '', '', 1), (1, 2, 0, '', '', 2), (1, 3, 0, '', '', 3);
+
+CREATE TABLE [勘察设计费记录表] (
+    [PROJID] LONG PRIMARY KEY,
+    [RDValue] DECIMAL(16,2) DEFAULT 0,
+    [CalcStream] BLOB
+);
 
 COMMIT;

@@ -88,8 +88,7 @@ namespace brareria.Tests
 
 		/// <summary>
 		/// J10: a single project row, then the template's control tables copied to it in the caller's
-		/// transaction. The library has no 勘察设计费记录表 (it is made on demand), which the copy
-		/// reports and passes over.
+		/// transaction.
 		/// </summary>
 		int CreateSingleProject(out List<string> messages, out ProjectVariantReader reader)
 		{
@@ -126,8 +125,7 @@ namespace brareria.Tests
 			int spID = CreateSingleProject(out messages, out reader);
 
 			Assert.False(reader.HasError);
-			Assert.Single(messages);
-			Assert.Contains("勘察设计费记录表", messages[0]);
+			Assert.Empty(messages);
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select 费率库ID From 单项工程工程控制信息表 Where 单项工程ID = " + spID)));
 			Assert.Equal(9, Convert.ToInt32(Scalar("Select Count(*) From 概预算表格编号 Where 单项工程ID = " + spID)));
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 单项工程设备分段表 Where 单项工程ID = " + spID)));
