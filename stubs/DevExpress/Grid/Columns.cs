@@ -80,7 +80,18 @@ namespace DevExpress.XtraGrid.Columns
 
         public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; Changed(false); } }
         public string StyleName { get { return styleName; } set { styleName = value ?? ""; Changed(false); } }
-        public ColumnOptions Options { get { return options; } set { options = value; Changed(false); } }
+        /// <summary>The ReadOnly flag is OptionsColumn.ReadOnly; adding CanEdit opens the column (OptionsColumn.AllowEdit).</summary>
+        public ColumnOptions Options
+        {
+            get { return OptionsColumn.ReadOnly ? options | ColumnOptions.ReadOnly : options & ~ColumnOptions.ReadOnly; }
+            set
+            {
+                options = value;
+                OptionsColumn.ReadOnly = (value & ColumnOptions.ReadOnly) != 0;
+                if ((value & ColumnOptions.CanEdit) != 0) OptionsColumn.AllowEdit = true;
+                Changed(false);
+            }
+        }
         public FixedStyle Fixed { get { return fixedStyle; } set { fixedStyle = value; Changed(true); } }
         public int Width { get { return width; } set { width = Math.Max(value, 1); Changed(true); } }
         public ColumnFilterInfo FilterInfo { get { return filterInfo; } set { filterInfo = value ?? new ColumnFilterInfo(); Changed(true); } }
@@ -111,10 +122,10 @@ namespace DevExpress.XtraGrid.Columns
 
         public bool Visible { get { return visibleIndex >= 0; } set { if (value != Visible) VisibleIndex = value ? int.MaxValue : -1; } }
 
-        /// <summary>Editing needs the view editable and the column free of ReadOnly (in Options or OptionsColumn).</summary>
+        /// <summary>Editing needs the view editable and the column allowed to edit and not read-only.</summary>
         internal bool CanEdit
         {
-            get { return (options & ColumnOptions.ReadOnly) == 0 && OptionsColumn.AllowEdit && !OptionsColumn.ReadOnly; }
+            get { return OptionsColumn.AllowEdit && !OptionsColumn.ReadOnly; }
         }
 
         internal void SetIndexRaw(int visible, int group) { visibleIndex = visible; groupIndex = group; }
