@@ -37,6 +37,8 @@ CREATE TABLE [工程项目信息表] (
     [竖表打印] BIT NOT NULL ON CONFLICT REPLACE DEFAULT 0
 );
 -- Read and written by column position 0-11: keep the order.
+-- 删除标记 is never null: a row written through the command builder carries no value for it and
+-- must still be listed (单项工程 are listed by 删除标记=0).
 CREATE TABLE [单项工程基本信息表] (
     [单项工程ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [项目ID] LONG DEFAULT 0,
@@ -52,7 +54,7 @@ CREATE TABLE [单项工程基本信息表] (
     [编制日期] DATETIME,
     [备注] TEXT(255) COLLATE NOCASE DEFAULT '',
     [是否归档] BIT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
-    [删除标记] LONG DEFAULT 0
+    [删除标记] LONG NOT NULL ON CONFLICT REPLACE DEFAULT 0
 );
 -- Exactly one row.
 CREATE TABLE [操作阶段记录] (
@@ -769,7 +771,9 @@ CREATE TABLE [工程汇总数据表] (
     [维护用房建筑费] DECIMAL(18,4) DEFAULT 0,
     [主要折旧材料费] DECIMAL(18,4) DEFAULT 0,
     [其他折旧材料费] DECIMAL(18,4) DEFAULT 0,
-    [工程实际总投资] DECIMAL(18,4) DEFAULT 0
+    [工程实际总投资] DECIMAL(18,4) DEFAULT 0,
+    [工程或费用名称] TEXT(255) COLLATE NOCASE,
+    [概预算表格编号] TEXT(255) COLLATE NOCASE
 );
 CREATE TABLE [费率表表一] (
     [ID] INTEGER PRIMARY KEY AUTOINCREMENT,

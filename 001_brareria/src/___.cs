@@ -11,10 +11,9 @@ using Microsoft.Win32;
 using NorvaNia;
 using brareria.VelvaFen;
 using brareria.RenveZa;
-using GlobalVariant=brareria.RenveZa.GlobalVariant;
 using brareria.LantaNor;
 using brareria.RenraTia;
-using GARLETORMessageFilter;
+using static brareria.GARLETORMessageFilter;
 
 namespace brareria
 {

@@ -3,18 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using brareria.RenveZa;
-using brareria.GARLETORCommonC;
 using brareria.VelvaFen;
 using brareria.ZennoTo;
 using brareria.LantaNor;
 using brareria.RenraTia;
-using brareria.FeeRatioControl;
-using CStakeoutManage.GARLETORJobManagerManage;
-using CStakeoutManage.GARLETORAdHandler;
-using CStakeoutManage.GARLETORSchProjectDataBase;
-using CStakeoutManage;
-using brareria.ResourceManager;
-using XLBudgetLib;
 using NorvaNia;
 
 namespace brareria

@@ -4,10 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using XLBudgetLib;
-using QuameDexCfgLib;
 
-using brareria.GARLETORCommonC;
 using brareria.VelvaFen;
 using brareria.ZennoTo;
 using brareria.LantaNor;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using XLBudgetLib;
-using QuameDexCfg;
 using NorvaNia;
 
 namespace brareria

@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using System.Data.OleDb;
 using System.Data;
 
-using brareria.GARLETORCommonC;
 using brareria.RenveZa;
 using brareria.VelvaFen;
 using brareria.ZennoTo;

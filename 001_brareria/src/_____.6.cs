@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using brareria.VelvaFen;
 using brareria.ZennoTo;
 using brareria.LantaNor;
-using brareria.GARLETORCommonC;
 using brareria.RenveZa;
 using brareria.RenraTia;
-using QuameDexCfg;
 using NorvaNia;
 namespace brareria
 {

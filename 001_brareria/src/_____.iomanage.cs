@@ -250,15 +250,6 @@ namespace brareria
 			this.dataGrid_BottomRightView.RowHeightFixed = true;
 			this.dataGrid_BottomRightView.Size = new System.Drawing.Size(513, 136);
 			this.dataGrid_BottomRightView.TabIndex = 14;
-			this.dataGrid_BottomRightView.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
-																												 this.dataGridTableStyle_Code,
-																												 this.dataGridTableStyle_Mahine,
-																												 this.dataGridTableStyle_SmallBuild,
-																												 this.dataGridTableStyle_Device,
-																												 this.dataGridTableStyle_Material,
-																												 this.dataGridTableStyle_YJMaterial,
-																												 this.dataGridTableStyle_YJDEVICE,
-																												 this.dataGridTableStyle_TrueMachine});
 			this.dataGrid_BottomRightView.TreatDblClickRow = true;
 			this.dataGrid_BottomRightView.TreatEnterToTab = false;
 			this.dataGrid_BottomRightView.ValueChangingEvent += new TurbDataGrid.ValueChangeEventHandler(this.dataGrid_BottomRightView_ValueChangingEvent);
@@ -970,6 +961,16 @@ namespace brareria
 			this.dataGridTextBoxColumn7.NullText = "";
 			this.dataGridTextBoxColumn7.ReadOnly = true;
 			this.dataGridTextBoxColumn7.Width = 120;
+			// The styles are added once their mapping names are set: Mono refuses a second style without one.
+			this.dataGrid_BottomRightView.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
+																												 this.dataGridTableStyle_Code,
+																												 this.dataGridTableStyle_Mahine,
+																												 this.dataGridTableStyle_SmallBuild,
+																												 this.dataGridTableStyle_Device,
+																												 this.dataGridTableStyle_Material,
+																												 this.dataGridTableStyle_YJMaterial,
+																												 this.dataGridTableStyle_YJDEVICE,
+																												 this.dataGridTableStyle_TrueMachine});
 			// 
 			// splitter_BottomVertical
 			// 

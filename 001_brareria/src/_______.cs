@@ -329,6 +329,7 @@ namespace brareria
                 case "引进工程其它费用概预算表(表五乙)":
                     this.treeView_LeftUpControl.SelectedNode = FindTreeNode(TREEITEMDATA.引进工程其它费Ⅴ乙);
                     break;
+                case "工程参考":
                 case "工程数据导入":
                     Do提取数据();
                     break;
@@ -380,6 +381,13 @@ namespace brareria
                     }
                     this.Exec控制信息Cmd(nType);
                     break;
+                case "总体取费信息": this.Exec控制信息Cmd(0); break;
+                case "表一取费信息": this.Exec控制信息Cmd(2); break;
+                case "表二取费信息": this.Exec控制信息Cmd(3); break;
+                case "表三取费信息": this.Exec控制信息Cmd(4); break;
+                case "表四甲取费信息": this.Exec控制信息Cmd(5); break;
+                case "表五取费信息": this.Exec控制信息Cmd(6); break;
+                case "打印控制信息": this.Exec控制信息Cmd(7); break;
                 case "保存项目信息":
                     SaveFileInfo();
                     break;

@@ -8,7 +8,7 @@ using System.IO;
 using System.Threading;
 using System.Xml;
 using System.Collections.Specialized;
-using 主视图控件;
+using GARLETORMainWnd = brareria.主视图控件;
 using brareria.ZennoTo;
 using brareria.VelvaFen;
 using brareria.GARLETORCommonBFrm;
@@ -402,7 +402,7 @@ namespace brareria
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
 			this.popupMenu_RecentFileList = new System.Windows.Forms.ContextMenu();
 			this.label_CompanyName = new System.Windows.Forms.Label();
-			this.progbarPanel = new brareria.ZennoTo.GARLETORProgressBar();
+			this.progbarPanel = new brareria.GARLETORProgressBar();
 			this.statusBar_MainFrame = new brareria.ContainerStatusBar();
 			this.containerStatusBarPanel1 = new brareria.ContainerStatusBarPanel();
 			this.statusBar_ReadyPanel = new brareria.ContainerStatusBarPanel();
@@ -415,7 +415,7 @@ namespace brareria
 			this.splitter1 = new System.Windows.Forms.Splitter();
 			this.splitter2 = new System.Windows.Forms.Splitter();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.garletorMainWnd1 = new 主视图控件.GARLETORMainWnd();
+			this.garletorMainWnd1 = new GARLETORMainWnd();
 			this.statusBar_MainFrame.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.containerStatusBarPanel1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusBar_ReadyPanel)).BeginInit();

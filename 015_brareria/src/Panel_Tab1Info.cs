@@ -192,7 +192,7 @@ namespace brareria
 			// 
 			this.col表格编号.Caption = "表格编号";
 			this.col表格编号.DisplayFormat.Format = new NoShowZeroFormat();
-			this.col表格编号.FieldName = "表格编号";
+			this.col表格编号.FieldName = "概预算表编号";
 			this.col表格编号.FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo("[表格编号] Is Null", "", "");
 			this.col表格编号.Name = "col表格编号";
 			this.col表格编号.OptionsColumn.AllowEdit = false;
@@ -284,7 +284,7 @@ namespace brareria
 			this.col需要安装的设备.Caption = "需要安装的设备";
 			this.col需要安装的设备.DisplayFormat.FormatString = "f2";
 			this.col需要安装的设备.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-			this.col需要安装的设备.FieldName = "需要安装的设备";
+			this.col需要安装的设备.FieldName = "需安设备";
 			this.col需要安装的设备.Name = "col需要安装的设备";
 			this.col需要安装的设备.OptionsColumn.AllowEdit = false;
 			this.col需要安装的设备.OptionsColumn.ReadOnly = true;
@@ -303,7 +303,7 @@ namespace brareria
 			this.col不需安装的设备.Caption = "不安工器具费";
 			this.col不需安装的设备.DisplayFormat.FormatString = "f2";
 			this.col不需安装的设备.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-			this.col不需安装的设备.FieldName = "不需安装的设备";
+			this.col不需安装的设备.FieldName = "不需安设备工器具";
 			this.col不需安装的设备.Name = "col不需安装的设备";
 			this.col不需安装的设备.OptionsColumn.AllowEdit = false;
 			this.col不需安装的设备.OptionsColumn.ReadOnly = true;
@@ -376,7 +376,7 @@ namespace brareria
 			this.col其中外币.Caption = "其中外币";
 			this.col其中外币.DisplayFormat.FormatString = "f2";
 			this.col其中外币.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-			this.col其中外币.FieldName = "其中外币";
+			this.col其中外币.FieldName = "外币总价";
 			this.col其中外币.Name = "col其中外币";
 			this.col其中外币.OptionsColumn.AllowEdit = false;
 			this.col其中外币.OptionsColumn.ReadOnly = true;

@@ -63,7 +63,7 @@ namespace brareria
             this.IsModified = false;
             ResetButtonState();
 
-            ZennoTo.Utility.CurrentHelp = "5-5";
+            Utility.CurrentHelp = "5-5";
         }
 
         public override void ResetButtonState()
@@ -95,7 +95,7 @@ namespace brareria
             this.gridControl1.Styles.Add(this.col合计.StyleName,style);
             // The style object is set after it is added to the grid styles, so the change takes
             // effect through that same reference.
-            style.BackColor = ZennoTo.Utility.m_corlorReadOnlyBK;
+            style.BackColor = Utility.m_corlorReadOnlyBK;
 
             if(this.gridControl1.Styles.Contains("HeaderPanel"))
             {
@@ -134,7 +134,7 @@ namespace brareria
                 // reported as modified.
                 this.IsModified = false;
                 EndAllEditor();
-                this.IsModified = ZennoTo.Utility.IsDataTableModified(m_dt);
+                this.IsModified = Utility.IsDataTableModified(m_dt);
             }
             catch
             {
@@ -173,7 +173,7 @@ namespace brareria
 
                         // Dependent sheets are recalculated in the same transaction as the edits,
                         // so a failure there also undoes the edits.
-                        if(GlobalVariant.m_bStandardGYS && ZennoTo.Utility.自动全部生成)
+                        if(GlobalVariant.m_bStandardGYS && Utility.自动全部生成)
                         {
                             LantaNor.TableTreatCls ttc = new TableTreatCls(GlobalVariant.m_nCurrentSPID);
                             ttc.m_trans = tran;

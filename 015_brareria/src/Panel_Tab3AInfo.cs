@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using NorvaNia;
 using brareria.VelvaFen;
 using brareria.LantaNor;
+using brareria.ZennoTo;
 using LANBERIO;
 using TabPage = LANBERIO.TabPage;
 using TabControl = LANBERIO.TabControl;
@@ -40,6 +41,10 @@ namespace brareria
             this.m_nID = ID;
         }
         public int m_nID;
+        public int NewIndex
+        {
+            get { return m_nID; }
+        }
     };
     public class GARLETORIdentityChangedArgs : EventArgs
     {
@@ -48,6 +53,10 @@ namespace brareria
             this.m_strIdentity = strIdentity;
         }
         public string m_strIdentity;
+        public string IDCode
+        {
+            get { return m_strIdentity; }
+        }
     }
     #endregion
     /// <summary>

@@ -144,6 +144,15 @@ namespace brareria
         /// </summary>
         public void DoCommand(string strCmd)
         {
+            // The menu names the library editors 定额库维护/材料库编辑/机械库编辑/设备库编辑; their
+            // nodes are the …管理 ones.
+            switch (strCmd)
+            {
+                case "定额库维护": strCmd = "定额库管理"; break;
+                case "材料库编辑": strCmd = "材料库管理"; break;
+                case "机械库编辑": strCmd = "机械库管理"; break;
+                case "设备库编辑": strCmd = "设备库管理"; break;
+            }
             TreeNode node = null;
             foreach (TreeNode nd in this.cmdTreeView.Nodes)
             {
@@ -438,7 +447,7 @@ namespace brareria
                             node.Nodes.AddRange(new TreeNode[] { new TreeNode("打印控制编辑", 1, 2), new TreeNode("定额显示方案设置", 1, 2), new TreeNode("材料显示方案设置", 1, 2), new TreeNode("计量单位管理", 1, 2), new TreeNode("货币管理", 1, 2), new TreeNode("导入系统库", 1, 2) });
                         }
                     }
-                    else if (!brareria.ResExt.Utility.OEM.OEMVersion)
+                    else if (!Utility.OEM.OEMVersion)
                     {
                         node.Nodes.AddRange(new TreeNode[] { new TreeNode("导入系统库", 1, 2), new TreeNode("导入模板", 1, 2), new TreeNode("打印控制编辑", 1, 2), new TreeNode("定额显示方案设置", 1, 2), new TreeNode("材料显示方案设置", 1, 2), new TreeNode("计量单位管理", 1, 2), new TreeNode("货币管理", 1, 2), new TreeNode("导入3.0版库文件", 1, 2), new TreeNode("引进工程费率库维护", 1, 2), new TreeNode("自动升级定额库", 1, 2) });
                     }
@@ -455,6 +464,9 @@ namespace brareria
                 // Expanded once here; BeforeCollapse cancels every collapse, so the tree stays
                 // fully open.
                 this.cmdTreeView.ExpandAll();
+                // The root stays the top node: Mono's TreeView selects its top node when it gets
+                // the focus with no node selected, and the root runs no command.
+                node.EnsureVisible();
             }
             catch (Exception exception)
             {

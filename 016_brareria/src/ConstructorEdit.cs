@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using NorvaNia;
-using GARLETORCommonC;
 using brareria.ResExt;
 
 namespace brareria

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 using System.Diagnostics;
 using NorvaNia;
 using QuameDex;
-using QuameDex.FeeBank;
+using brareria.FeeBank;
 using brareria.ResExt;
 
 namespace brareria

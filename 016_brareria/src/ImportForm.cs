@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using NorvaNia;
-using NorvaNia.Structure;
 using brareria.ResExt;
-using brareria.Tool;
 using brareria.BankManage;
 using brareria.VelvaFen;
 
@@ -847,7 +845,7 @@ namespace brareria
 					return null;
 				try
 				{
-					connection=brareria.Tool.OleDbTool.CreateLibConnection(strFilePath);
+					connection=NorvaNia.Tool.OleDbTool.CreateLibConnection(strFilePath);
 					connection.Open();
 				}
 				catch(Exception er)

@@ -7,10 +7,7 @@ using System.Data.OleDb;
 using System.Data;
 using NorvaNia;
 using LANBERIO;
-using LANBERIO.Budget;
-using QuameDex.GARLETORCommonC;
 using brareria.FeeBank;
-using brareria.Tool;
 using brareria.ResExt;
 
 namespace brareria
@@ -807,7 +804,7 @@ namespace brareria
             int idNew, int idSrc, OleDbTransaction tranDes, OleDbTransaction tranSrc)
         {
             //先拷贝模板名称表信息
-            bool isCXDXLib = brareria.Tool.OleDbTool.IsCXDXLib(conSrc, tranSrc);
+            bool isCXDXLib = NorvaNia.Tool.OleDbTool.IsCXDXLib(conSrc, tranSrc);
             int newGuidID = idNew;
 
             DataTable dtTable = new DataTable();
@@ -870,7 +867,7 @@ namespace brareria
 		private void ImportNewGuid_Load(object sender, System.EventArgs e)
 		{
             //连接数据库
-            OleDbConnection conSrc = brareria.Tool.OleDbTool.CreateLibConnection(fileName);
+            OleDbConnection conSrc = NorvaNia.Tool.OleDbTool.CreateLibConnection(fileName);
 			try
 			{
 	
@@ -916,7 +913,7 @@ namespace brareria
             int idSrc = (int)listView1.SelectedItems[0].Tag;
 
             //-----连接老数据库
-            OleDbConnection conDes = brareria.Tool.OleDbTool.CreateLibConnection(fileName);
+            OleDbConnection conDes = NorvaNia.Tool.OleDbTool.CreateLibConnection(fileName);
             try
             {
                 // If the file cannot be opened, the form closes before any transaction starts.

@@ -937,6 +937,10 @@ namespace brareria
 		{
 			// 
 			// update the position just when some user chooses another row.
+			// The grid can report its first row while the load fills the table, before BindData
+			// has made bmTable.
+			if ( bmTable == null )
+				return;
 			BindingManagerBase  currencyManager1 = 
 				this.BindingContext[dataGrid1.DataSource, dataGrid1.DataMember];
 			// Copies the grid's selected row into bmTable so the edit controls show the row the

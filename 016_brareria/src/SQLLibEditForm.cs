@@ -51,7 +51,7 @@ namespace brareria
 		/// </summary>
 		private bool bLog = false;
 		private NetwareVersionInterface nv = null;
-		private NVPInterface mnp = null;
+		private NetwareVersionInterface mnp = null;
 		public SQLLibEditForm()
 		{
 			InitializeComponent();
@@ -156,7 +156,7 @@ namespace brareria
 			else
 			{
 				
-				mnp =new NVPInterface();
+				mnp =new NetwareVersionInterface();
 				if(!mnp.LoginServer())
 				{
 					Application.Exit();

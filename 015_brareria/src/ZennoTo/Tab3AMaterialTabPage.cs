@@ -14,7 +14,6 @@ using DevExpress.Utils;
 
 using brareria.RenveZa;
 using brareria.LantaNor;
-using brareria.GARLETORCommonC;
 using brareria.VelvaFen;
 using NorvaNia;
 

@@ -112,7 +112,7 @@ namespace brareria.ZennoTo
             }
             
             // With no edits the result is Cancel, so the caller has nothing to apply.
-            if (!QuameDex.VelvaFen.Utility.IsDataTableModified(m_dt))
+            if (!Utility.IsDataTableModified(m_dt))
             {
                 DialogResult = DialogResult.Cancel;
             }

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using QuameDex.FeeCtrl;
-using QuameDex.VelvaFen;
 
 namespace brareria.ZennoTo
 {

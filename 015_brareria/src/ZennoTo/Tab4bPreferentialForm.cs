@@ -12,7 +12,6 @@ using brareria.VelvaFen;
 using brareria.LantaNor;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using brareria.GARLETORCommonC;
 
 namespace brareria.ZennoTo
 {

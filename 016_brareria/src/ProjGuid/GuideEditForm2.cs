@@ -22,7 +22,7 @@ namespace brareria.ProjGuid
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
-		private MyDataGrid dataGrid1;
+		private brareria.ResExt.MyDataGrid dataGrid1;
 		private System.Windows.Forms.Button buttonAdd;
 		private System.Windows.Forms.Button buttonMod;
 		private System.Windows.Forms.Button buttonDel;
@@ -140,7 +140,7 @@ namespace brareria.ProjGuid
             this.textBox_GuidName = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.textBox_Comment = new System.Windows.Forms.TextBox();
-            this.dataGrid1 = new MyDataGrid();
+            this.dataGrid1 = new brareria.ResExt.MyDataGrid();
             this.guidGridTableStyle = new System.Windows.Forms.DataGridTableStyle();
             this.guidGridTextBoxColumn_Name = new System.Windows.Forms.DataGridTextBoxColumn();
             this.guidGridTextBoxColumn_Comment = new System.Windows.Forms.DataGridTextBoxColumn();
@@ -541,7 +541,7 @@ namespace brareria.ProjGuid
 
 					// The new ID is read inside the same transaction, so this call must follow the
 					// insert.
-					int newGuideID	= Tool.OleDbTool.LatestID("工程向导名称表", myTran);
+					int newGuideID	= NorvaNia.Tool.OleDbTool.LatestID("工程向导名称表", myTran);
 
 					//需要拷贝单独设置数据的表
 					string[]	needCopyExportTables	= new string[]{

@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using brareria.VelvaFen;
+
+namespace brareria.ProjGuid
+{
+	/// <summary>
+	/// 编辑一个工程模板（工程向导）的控制信息：表二、表三、表四、表五信息页，与单项工程的控制
+	/// 信息页相同。调用者已将 GlobalVariant.m_nCurrentSPID 设为模板ID、g_activeCn 设为系统库连接，
+	/// 并在 g_variantTmp 中放好模板的变量；页在系统工具页（g_bSPPage 为 false）时按 信息ID 读写
+	/// 系统库中该模板的行。
+	/// </summary>
+	public partial class ProjTempEditForm : System.Windows.Forms.Form
+	{
+		private ArrayList m_pages = new ArrayList();
+
+		public ProjTempEditForm()
+		{
+			InitializeComponent();
+		}
+
+		private void ProjTempEditForm_Load(object sender, System.EventArgs e)
+		{
+			if (this.Owner != null)
+				this.Icon = this.Owner.Icon;
+			AddPage("表二信息", typeof(TabControl_Table2Info));
+			AddPage("表三信息", typeof(TabControl_Table3Info));
+			AddPage("表四信息", typeof(TabControl_Table4Info));
+			AddPage("表五信息", typeof(TabControl_Table5Info));
+			if (ResExt.ReadOnlyFormAndControls.ReadOnlyUser)
+			{
+				buttonSave.Enabled = false;
+			}
+			ResExt.ReadOnlyFormAndControls.SetFlatButton_Form(this);
+		}
+
+		/// <summary>
+		/// 建立一页并从系统库读入模板的数据；不能建立的页给出出错信息，不加入
+		/// </summary>
+		private void AddPage(string strTitle, Type pageType)
+		{
+			try
+			{
+				panelBaseControl page = (panelBaseControl)Activator.CreateInstance(pageType);
+				page.GetFromDatabase();
+				page.GetTmpVariantList();
+				page.Dock = DockStyle.Fill;
+				TabPage tabPage = new TabPage(strTitle);
+				tabPage.Controls.Add(page);
+				tabControl1.TabPages.Add(tabPage);
+				m_pages.Add(page);
+			}
+			catch (Exception ex)
+			{
+				Exception inner = ex.InnerException != null ? ex.InnerException : ex;
+				CommonForm.ShowExceptionInfoForm("装入模板" + strTitle + "出错！", inner.Message);
+			}
+		}
+
+		private bool IsModified()
+		{
+			foreach (panelBaseControl page in m_pages)
+			{
+				if (page.IsModified)
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 各页分别写入系统库，一页出错即停止（出错信息由页给出）
+		/// </summary>
+		private bool SaveData()
+		{
+			foreach (panelBaseControl page in m_pages)
+			{
+				if (!page.UpdateDatabase())
+					return false;
+			}
+			return true;
+		}
+
+		private void buttonSave_Click(object sender, System.EventArgs e)
+		{
+			SaveData();
+		}
+
+		private void buttonQuit_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		private void ProjTempEditForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			if (ResExt.ReadOnlyFormAndControls.ReadOnlyUser || !IsModified())
+				return;
+			DialogResult result = MessageBox.Show(this, "模板数据有修改,保存吗?", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			if (result == DialogResult.Cancel || (result == DialogResult.Yes && !SaveData()))
+				e.Cancel = true;
+		}
+	}
+}
