@@ -127,7 +127,7 @@ namespace brareria.Tests
 			Assert.False(reader.HasError);
 			Assert.Empty(messages);
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select 费率库ID From 单项工程工程控制信息表 Where 单项工程ID = " + spID)));
-			Assert.Equal(9, Convert.ToInt32(Scalar("Select Count(*) From 概预算表格编号 Where 单项工程ID = " + spID)));
+			Assert.Equal(28, Convert.ToInt32(Scalar("Select Count(*) From 概预算表格编号 Where 单项工程ID = " + spID)));
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 单项工程设备分段表 Where 单项工程ID = " + spID)));
 			// The fee lists get new IDs; the parents and the data items follow them.
 			Assert.Equal("人工费", Scalar("Select B.费用名称 From 单项工程表二费用列表 A, 单项工程表二费用列表 B Where A.上级费用ID = B.ID And A.费用名称 = '技工费' And A.单项工程ID = " + spID));

@@ -217,7 +217,7 @@ namespace brareria.Tests
 				using (Form host = Host(panel))
 				{
 					GridView view = View(panel, "gridControl1");
-					Assert.Equal(9, view.RowCount);
+					Assert.Equal(28, view.RowCount);
 					Edit(view, Handle(view, "表格名称", "表六"), "是否打印", true);
 					Assert.True(panel.IsModified);
 					Find<Button>(panel, "MIndex").PerformClick();
@@ -235,9 +235,9 @@ namespace brareria.Tests
 			}));
 
 			Assert.True(updated);
-			Assert.True(Convert.ToBoolean(Scalar("Select 是否打印 From 概预算表格编号 Where 表格ID = 9 And 单项工程ID = " + m_nSPID)));
+			Assert.True(Convert.ToBoolean(Scalar("Select 是否打印 From 概预算表格编号 Where 表格ID = 20 And 单项工程ID = " + m_nSPID)));
 			Assert.Equal("GL-1", Scalar("Select 表格编号 From 概预算表格编号 Where 表格ID = 1 And 单项工程ID = " + m_nSPID));
-			Assert.Equal("GL-9", Scalar("Select 表格编号 From 概预算表格编号 Where 表格ID = 9 And 单项工程ID = " + m_nSPID));
+			Assert.Equal("GL-9", Scalar("Select 表格编号 From 概预算表格编号 Where 表格ID = 20 And 单项工程ID = " + m_nSPID));
 		}
 
 		// ---- J21: 表一 ----
