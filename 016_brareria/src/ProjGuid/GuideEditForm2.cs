@@ -429,7 +429,7 @@ namespace brareria.ProjGuid
 						"单项工程表二数据项",
 						"单项工程表二费用列表",
 				        "材料来源表",
-				        "定额缺省材料来源表"
+				        "定额材料缺省来源表"
 					};
 				// Tables with no entry for this template are skipped.
 				foreach (string s in modulestring)
