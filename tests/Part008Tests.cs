@@ -36,10 +36,12 @@ namespace brareria.Tests
 			Directory.Delete(m_strFolder, true);
 		}
 
+		const int StartSeconds = 120;
+
 		/// <summary>
 		/// Runs the program's start on an STA thread while a timer works through the steps, one per
-		/// tick until each reports done; the forms still open after the last step (or after two
-		/// minutes) are closed, which ends the start.
+		/// tick until each reports done; the forms still open after the last step (or after a
+		/// failure, or two minutes) are closed, which ends the start.
 		/// </summary>
 		static void RunStart(string strFileName, params Func<bool>[] steps)
 		{
@@ -49,7 +51,7 @@ namespace brareria.Tests
 			{
 				try
 				{
-					DateTime deadline = DateTime.Now.AddSeconds(120);
+					DateTime deadline = DateTime.Now.AddSeconds(StartSeconds);
 					System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 					timer.Interval = 100;
 					bool busy = false;
@@ -59,18 +61,21 @@ namespace brareria.Tests
 						busy = true;
 						try
 						{
+							// A failed start (its "启动…" box), a failed step or the deadline ends the
+							// run: every form still open is closed, that box included.
 							Form failed = TopForm(f => f.GetType().Name == "MessageBoxForm" && MessageText(f).StartsWith("启动"));
-							if (failed != null)
-								throw new Exception(MessageText(failed));
-							if (step < steps.Length && steps[step]())
+							if (failed != null && error == null)
+								error = new Exception(MessageText(failed));
+							if (error == null && step < steps.Length && DateTime.Now > deadline)
+								error = new TimeoutException("the start did not get through its steps within " + StartSeconds + " s (stopped at " + step + ")");
+							if (error == null && step < steps.Length && steps[step]())
 								step++;
-							else if (step == steps.Length || DateTime.Now > deadline)
+							else if (error != null || step == steps.Length)
 								foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray()) f.Close();
 						}
 						catch (Exception ex)
 						{
 							if (error == null) error = ex;
-							step = steps.Length;
 						}
 						finally { busy = false; }
 					};
@@ -84,8 +89,12 @@ namespace brareria.Tests
 				catch (Exception e) { if (error == null) error = e; }
 			});
 			t.SetApartmentState(ApartmentState.STA);
+			// A start that never returns to its message loop cannot be closed from its timer: the
+			// test fails after a further minute and leaves the thread behind.
+			t.IsBackground = true;
 			t.Start();
-			t.Join();
+			if (!t.Join(TimeSpan.FromSeconds(StartSeconds + 60)))
+				throw new TimeoutException("the start did not end within " + (StartSeconds + 60) + " s (stopped at " + step + ")");
 			if (error != null) throw new Exception(error.Message, error);
 			Assert.True(step == steps.Length, "the window did not go through every step (stopped at " + step + ")");
 		}
