@@ -10,6 +10,9 @@ using Microsoft.Win32;
 using brareria;
 using NorvaNia;
 
+// ExportOffice.exe (stubs/ExportOffice) does its work with this part's Word code.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ExportOffice")]
+
 namespace ExportExcelTable
 {
 	public sealed class CExportWordDoc
@@ -282,6 +285,45 @@ namespace ExportExcelTable
 					return RunVCEXE2CreateWordDoc(frmMain, strFileName);
 				}
 			}
+		}
+
+		/// <summary>
+		/// 用Microsoft Word 的编程接口把选中的表格写成文档：ExportOffice.exe 读了 bgcjx.txt 后的工作
+		/// </summary>
+		/// <param name="frmMain">只输出空白表格的选择及进度条</param>
+		/// <param name="strFileName">要导出的文档名</param>
+		/// <param name="strTempFileName">模板文档的临时文件名</param>
+		/// <param name="arrTableList">选中表格的表格号（frmExportToWord 的 Tag）</param>
+		/// <returns>是否成功</returns>
+		internal bool CreateWordDoc(frmExportToWord frmMain,string strFileName,string strTempFileName,ArrayList arrTableList)
+		{
+			// 表格号 1-23 依次对应的导出
+			Func<frmExportToWord,bool>[] exports = { ExportTable01, ExportTable02, ExportTable03, ExportTable03Y,
+				ExportTable_XuAnSheBei, ExportTable_BuXuAnSheBei, ExportTable_SheBeiMingXi, ExportTable_BeiPinBeiJian,
+				ExportTable_WeiHuQiJu, ExportTable_ZhuCai, ExportTable_WeiHuCaiLiao, ExportTable_XuAnSheBei_Y,
+				ExportTable_BuXuAnSheBei_Y, ExportTable_SheBeiMingXi_Y, ExportTable_ZhuCai_Y, ExportTable_BeiPingBeiJian_Y,
+				ExportTable_WeiHuQiJu_Y, ExportTable05, ExportTable05Y, ExportTable06,
+				ExportTable_HuiShouCaiLiao, ExportTable_HuiShouSheBei, ExportTable_PeiBuFee };
+			File.Delete(m_strTempFileName);	// 构造时建的空临时文件
+			m_strTempFileName = strTempFileName;
+			try
+			{
+				if (!CheckDataCondition())
+					return false;
+				if (!InitWordApplication(strFileName) || !OpenFile(strFileName))
+				{
+					m_strLastError = string.Format("用模板“{0}”生成文件“{1}”时出错!",strTempFileName,strFileName);
+					return false;
+				}
+				GetBaseInfo(frmMain);
+				foreach (object objTable in arrTableList)
+					exports[int.Parse(objTable.ToString())-1](frmMain);
+			}
+			finally
+			{
+				ReleaseWord();
+			}
+			return true;
 		}
 
 		/// <summary>

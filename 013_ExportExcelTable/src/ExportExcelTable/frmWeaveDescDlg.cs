@@ -421,7 +421,7 @@ namespace ExportExcelTable
 			}
 			return strFileName;
 		}
-		private void ReplaceDocText(string strOldValue, string strNewValue, Word.Application appWord)
+		internal static void ReplaceDocText(string strOldValue, string strNewValue, Word.Application appWord)
 		{
 			try
 			{
