@@ -14,8 +14,8 @@ using Xunit;
 namespace brareria.Tests
 {
     /// <summary>
-    /// Part 013: the Excel export of a single project (J36), the 编制说明 document (J38) and the
-    /// survey/design fee (J28). The dialogs are driven the way a user does it, from a timer on the
+    /// Part 013: the Excel and Word exports of a single project (J36, J37), the 编制说明 document (J38)
+    /// and the survey/design fee (J28). The dialogs are driven the way a user does it, from a timer on the
     /// dialog's own thread.
     /// </summary>
     public class Part013Tests
@@ -221,10 +221,69 @@ namespace brareria.Tests
             }
         }
 
+        // ---- J37: 单项工程转WORD ----
+
+        [Fact]
+        public void WordExportOfSingleProjectWritesTableOneValues()
+        {
+            string dir = TempDir();
+            string outFile = Path.Combine(dir, "光缆线路工程.doc");
+            using (var conn = NorvaNia.Tool.OleDbTool.CreateLibConnection(NewProject(dir)))
+            {
+                conn.Open();
+                Exec(conn, "Create Table 表一显示表 (ID int Primary Key, 单项工程ID int, 序号 varchar(10), 概预算表编号 varchar(20), 工程或费用名称 varchar(100), 建筑工程 varchar(20), 需安设备 varchar(20), 安装工程 varchar(20), 不需安装设备工器具 varchar(20), 其他费用 varchar(20), 预备费 varchar(20), 人民币总价 varchar(20), 外币总价 varchar(20), 空行 int)");
+                Exec(conn, "Insert Into 表一显示表 Values (1, 1, '1', 'TXL-2', '建筑安装工程费', '', '', '12,345.60', '', '', '', '12,345.60', '', 0)");
+
+                // The menu command begins with the key check; the run starts behind it, with the
+                // exporter the command would have made. ExportOffice.exe writes the document.
+                CExportWordDoc exporter = new CExportWordDoc(conn, 1);
+                bool result = false;
+                Form owner = null;
+                RunUi(() =>
+                    {
+                        owner = new Form();
+                        owner.Show();
+                        result = exporter.DoExportWord(null);
+                        owner.Close();
+                    },
+                    () =>
+                    {
+                        Form f = OpenForm("frmExportToWord");
+                        if (f == null) return false;
+                        // The export refreshes the dialog's owner, the main window.
+                        f.Owner = owner;
+                        foreach (ListViewItem item in Find<ListView>(f, "listMain").Items)
+                            item.Checked = item.Text == "表一";
+                        Find<TextBox>(f, "textBoxFileName").Text = outFile;
+                        Click(f, Find<Button>(f, "btnExport"));
+                        return true;
+                    },
+                    () =>
+                    {
+                        Form f = OpenForm("frmExportToWord");
+                        ProgressBar bar = Find<ProgressBar>(f, "progressBar1");
+                        if (bar.Value != bar.Maximum) return false;
+                        f.Close();
+                        return true;
+                    });
+                Assert.True(result, exporter.LastError);
+            }
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(outFile);
+            List<string> cells = doc.SelectNodes("/document/table[1]/row/cell").Cast<XmlElement>().Select(c => c.InnerText).ToList();
+            Assert.Single(doc.SelectNodes("/document/table"));
+            Assert.Contains("光缆线路工程", cells);
+            Assert.Contains("赵六", cells);
+            Assert.Contains("TXL-2", cells);
+            Assert.Contains("建筑安装工程费", cells);
+            Assert.Contains("12345.60", cells);
+        }
+
         // ---- J38: 编制说明 ----
 
         [Fact]
-        public void WeaveDescriptionExportHandsTheProjectTextsToTheWordExporter()
+        public void WeaveDescriptionExportWritesTheProjectTextsIntoTheDocument()
         {
             // The document library Document.lib and the template 编制说明.doc are the ones shipped beside the program.
             string soft = Utility.SoftPath + "\\";
@@ -253,16 +312,8 @@ namespace brareria.Tests
                             Form d = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Name != "frmWeaveDescDlg");
                             if (d == null) return false;
                             All<ComboBox>(d).Last(c => c.GetType() == typeof(ComboBox)).Text = outFile;
+                            // The dialog closes itself once the document is written.
                             Click(d, All<Button>(d).First(b => b.Text.Replace("&", "") == "Save"));
-                            return true;
-                        },
-                        () =>
-                        {
-                            // Word itself is driven by the native ExportOffice.exe, which this
-                            // machine has not got; the hand-over file is written before it is started.
-                            if (!File.Exists(outFile)) return false;
-                            Form f = OpenForm("frmWeaveDescDlg");
-                            if (f != null) f.Close();
                             return true;
                         });
                     Assert.True(result, desc.LastError);
@@ -273,7 +324,11 @@ namespace brareria.Tests
                 Assert.Contains("[工程名称]=光缆线路工程", handOver);
                 Assert.Contains("[编制人01]=赵六", handOver);
                 Assert.Contains("[建设单位]=某电信公司", handOver);
-                Assert.Equal(File.ReadAllText(soft + "编制说明.doc"), File.ReadAllText(outFile));
+                // ExportOffice.exe has replaced the texts in the copy of the template.
+                string written = File.ReadAllText(outFile);
+                Assert.Contains("<p>建设单位：某电信公司</p>", written);
+                Assert.Contains("<p>编制人：赵六（证书号：", written);
+                Assert.DoesNotContain("[工程名称]", written);
             }
             finally
             {
