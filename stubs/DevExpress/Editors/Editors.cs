@@ -79,6 +79,9 @@ namespace DevExpress.XtraEditors
 
         internal virtual void ShowValue(object value) { Inner.Text = props.GetEditText(this, value); }
 
+        /// <summary>The box the user types in (a grid puts the first key there and selects its text).</summary>
+        internal virtual TextBoxBase TypingBox { get { return Inner as TextBoxBase; } }
+
         /// <summary>Reads the settings of Properties; called each time a grid opens the editor.</summary>
         internal virtual void ApplyProperties() { }
 
@@ -415,7 +418,17 @@ namespace DevExpress.XtraEditors
 
         public decimal Value { get { return Spin.Value; } set { EditValue = value; } }
 
-        internal override object TextValue() { return Spin.Value; }
+        /// <summary>The typed text, clamped to Minimum..Maximum; reading Spin.Value would parse (and rewrite) the text as it is typed.</summary>
+        internal override object TextValue()
+        {
+            decimal d;
+            return decimal.TryParse(Spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out d) ? Math.Max(Spin.Minimum, Math.Min(Spin.Maximum, d)) : EditValue;
+        }
+
+        internal override TextBoxBase TypingBox
+        {
+            get { foreach (Control c in Spin.Controls) if (c is TextBoxBase) return (TextBoxBase)c; return null; }
+        }
 
         internal override void ApplyProperties()
         {

@@ -170,7 +170,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ed.Visible = true;
             ed.BringToFront();
             ed.Inner.Focus();
-            TextBoxBase tb = ed.Inner as TextBoxBase;
+            TextBoxBase tb = ed.TypingBox;
             if (tb != null) tb.SelectAll();
             Grid.Invalidate();
         }
@@ -516,7 +516,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (char.IsControl(e.KeyChar) || view.ActiveEditor != null) return;
             view.ShowEditor();
             BaseEdit ed = view.ActiveEditor;
-            TextBoxBase tb = ed == null ? null : ed.Inner as TextBoxBase;
+            TextBoxBase tb = ed == null ? null : ed.TypingBox;
             if (tb == null || tb.ReadOnly) return;
             string s = e.KeyChar.ToString();
             RepositoryItemTextEdit ti = ed.props as RepositoryItemTextEdit;
