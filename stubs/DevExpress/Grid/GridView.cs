@@ -687,14 +687,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>
         /// Posts the editor's value (Validating, ParseEditValue, then CellValueChanged if it changed) and closes it.
-        /// The callers follow it with cm.Position = cm.Position to end the pending new row; Mono's
-        /// CurrencyManager does nothing for an unchanged Position, so a pending new row is ended here.
+        /// The callers follow it with cm.Position = cm.Position to end the row's edit; Mono's
+        /// CurrencyManager does nothing for an unchanged Position, so the edit of a pending new or a
+        /// changed row is ended here.
         /// </summary>
         public void CloseEditor()
         {
-            if (!PostEditor() || newRow == null || !rowModified) return;
+            if (!PostEditor() || !rowModified) return;
             moving++;
-            try { CommitNewRow(); }
+            try { if (newRow != null) CommitNewRow(); else (ItemAt(focused) as IEditableObject)?.EndEdit(); }
             finally { moving--; }
             Refresh();
         }
