@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -358,6 +359,46 @@ namespace brareria.Tests
 				Exec("delete from 标准材料表 where 材料库ID in (select ID from 材料库名表 where 名称=?)", "导入的材料库");
 				Exec("delete from 材料库名表 where 名称=?", "导入的材料库");
 				File.Delete(file);
+			}
+		}
+
+		/// <summary>
+		/// J54: 拆扩更系数维护 — the 扩建 page shows the library's KJ row; 1.2 typed over its labour
+		/// coefficient in the grid and saved is what the library holds.
+		/// </summary>
+		[Fact]
+		public void ConstructionStateCoefficient_TypedAndSaved_ReadBackFromLibrary()
+		{
+			object shown = null;
+			try
+			{
+				RunCommand("拆扩更系数维护",
+					() =>
+					{
+						Form f = OpenForm("新拆更扩系数Form");
+						if (f == null) return false;
+						TabControl tabs = Find<TabControl>(f, "tabControl1");
+						tabs.SelectedIndex = 4;
+						DevExpress.XtraGrid.GridControl grid = Find<DevExpress.XtraGrid.GridControl>(tabs.SelectedTab, "gridControl1");
+						DevExpress.XtraGrid.Views.Grid.GridView view = grid.MainView;
+						view.FocusedRowHandle = 0;
+						view.FocusedColumn = view.Columns.ColumnByFieldName("人工系数");
+						shown = view.GetRowCellValue(0, view.FocusedColumn);
+						// The in-place spin editor the grid opens on the cell; the typed text goes to it.
+						view.ShowEditor();
+						Func<Control, IEnumerable<Control>> all = null;
+						all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+						all(grid).OfType<DevExpress.XtraEditors.SpinEdit>().Single(e => e.Visible).Text = "1.2";
+						Click(f, "buttonSave");
+						return true;
+					},
+					() => Convert.ToDecimal(Scalar("select 人工系数 from 拆扩更系数表 where 标志='KJ' and 起始编号='TXL1-001'")) == 1.2m,
+					Close("新拆更扩系数Form"));
+				Assert.Equal(1.1m, Convert.ToDecimal(shown));
+			}
+			finally
+			{
+				Exec("update 拆扩更系数表 set 人工系数=1.1 where 标志='KJ' and 起始编号='TXL1-001'");
 			}
 		}
 
