@@ -106,16 +106,15 @@ namespace brareria
 		/// </summary>
 		public string ReturnPath{
 			// Holds the chosen folder after ShowDialog returns.
-			get{ return fb.DirectoryPath;}
+			get{ return fb.SelectedPath;}
 		}
 		public DirBrowserBase(string strTitle):this(){
 			Description = strTitle;
 		}
 		/// <summary>
-		/// FolderBrowser is the nested class of FolderNameEditor, reachable because this class
-		/// derives from it.
+		/// The folder is chosen in a FolderBrowserDialog.
 		/// </summary>
-		protected FolderBrowser fb = new FolderBrowser ();
+		protected FolderBrowserDialog fb = new FolderBrowserDialog ();
 		public DirBrowserBase()
 		{
 		}
@@ -133,10 +132,8 @@ namespace brareria
 	public class DirBrowser : DirBrowserBase{
 		public DirBrowser(){
 			this.Description = "请选择工程文件目录:";
-			fb.StartLocation = FolderBrowserFolder.Desktop;
-			// Only file-system folders can be chosen, starting from the desktop, and a path can
-			// also be typed.
-			fb.Style = FolderBrowserStyles.RestrictToFilesystem | FolderBrowserStyles.RestrictToSubfolders | FolderBrowserStyles.ShowTextBox;
+			// Only file-system folders can be chosen, starting from the desktop.
+			fb.RootFolder = Environment.SpecialFolder.Desktop;
 		}
 	}
 	#endregion
