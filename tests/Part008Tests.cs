@@ -16,7 +16,7 @@ namespace brareria.Tests
 	/// menus and toolbar from the embedded command resources, without the hardware key in demo
 	/// mode; 文件.打开 chosen in the menu goes through the command framework to its handler and
 	/// opens a project file, which switches to the project menu and shows the project tree;
-	/// 文件.关闭 switches back. The window is driven from a timer on its own thread.
+	/// 文件.关闭 switches back; 文件.退出 ends it. The window is driven from a timer on its own thread.
 	/// </summary>
 	public class Part008Tests : IDisposable
 	{
@@ -228,6 +228,28 @@ namespace brareria.Tests
 			Assert.Equal(ProjectMenu, menuOpen);
 			Assert.True(treeNodes > 0, "the project tree is empty");
 			Assert.Equal(EmptyFileMenu, menuClosed);
+		}
+
+		/// <summary>
+		/// J05: 文件.退出 ends the program, which then writes its own file name into LastExe.txt
+		/// beside it.
+		/// </summary>
+		[Fact]
+		public void FileExitChosenInMenu_WritesProgramNameIntoLastExe()
+		{
+			string strLastExe = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "LastExe.txt");
+			File.Delete(strLastExe);
+			RunStart(null,
+				CloseMessageBox(new List<string>()),
+				() =>
+				{
+					Form form = MainWindow();
+					if (form == null) return false;
+					Choose(form, FindItem(form, "文件", "文件.退出"));
+					return true;
+				});
+
+			Assert.Equal(Path.GetFileName(Application.ExecutablePath), File.ReadAllText(strLastExe, System.Text.Encoding.GetEncoding("GB2312")).Trim());
 		}
 	}
 }

@@ -710,7 +710,7 @@ namespace brareria
 				// For C:\App\GYS.exe this writes "GYS.exe" into C:\App\LastExe.txt, in GB2312. Any
 				// failure, such as a read-only folder, is ignored.
 				string strPath=Application.ExecutablePath;
-				int nLastDot = strPath.LastIndexOf('\\');
+				int nLastDot = strPath.LastIndexOfAny(new char[]{'\\', '/'});
 				string strPreName = strPath.Substring(0,nLastDot);
 				string strExeName = strPath.Substring(nLastDot+1);
 				using(FileStream fs = new FileStream(strPreName + @"\LastExe.txt" 
