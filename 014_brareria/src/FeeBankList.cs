@@ -362,6 +362,7 @@ namespace brareria
 					Items.Remove(item);
 					Items.Insert(index-1,item);
 					bFind = true;
+					break;
 				}
 			}
 			if(bFind)
@@ -382,6 +383,7 @@ namespace brareria
 					Items.Remove(item);
 					Items.Insert(index+1,item);
 					bFind = true;
+					break;
 				}
 			}
 			if(bFind)
