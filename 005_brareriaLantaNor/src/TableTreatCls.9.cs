@@ -110,9 +110,9 @@ namespace brareria.LantaNor
 				}
 				// Sorting by code and then by price descending puts rows with the same 材料编号 next
 				// to each other, highest price first. Only the first row of each run is written,
-				// so the highest price wins. OriginalRows also brings in the original values of
+				// so the highest price wins. Deleted also brings in the original values of
 				// rows deleted from dtU.
-				DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows | DataViewRowState.OriginalRows);
+				DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows | DataViewRowState.Deleted);
 				string strSQL = "";
 				string strNum = "";
 				trans = Tool.ConnectionRation.BeginTransaction();
@@ -163,8 +163,8 @@ namespace brareria.LantaNor
 				Tool.OpenRationConnection();
 
 			// This uses the same ordering as SaveMaterialPrice, so one query per code serves every
-			// row of the run that follows it.
-			DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows | DataViewRowState.OriginalRows);
+			// row of the run that follows it. Deleted rows cannot be written, so only current rows.
+			DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows);
 			string strNum = "";
 			decimal dPrice = 0;
 			foreach (DataRowView row in dv)
