@@ -57,6 +57,7 @@ namespace brareria.VelvaFen.LibManager
 			dv.AllowNew = bCanEdit;
 			dv.AllowEdit = bCanEdit;
 			dv.AllowDelete = bCanEdit;
+			dataGridAssembly.ReadOnly = !bCanEdit;
 			m_dt.TableNewRow += new DataTableNewRowEventHandler(this.m_dt_TableNewRow);
 			dataGridAssembly.DataSource = dv;
 		}

@@ -137,6 +137,7 @@ namespace brareria.VelvaFen.LibManager
 			dv.AllowNew = bCanEdit;
 			dv.AllowEdit = bCanEdit;
 			dv.AllowDelete = bCanEdit;
+			dataGridMain.ReadOnly = !bCanEdit;
 			dataGridTableStyle1.MappingName = m_dt.TableName;
 			dataGridMain.ResetDataSource(dv);
 			Utility.SetDataGridImeMode(dataGridMain);

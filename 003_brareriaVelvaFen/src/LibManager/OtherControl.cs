@@ -326,6 +326,7 @@ namespace brareria.VelvaFen.LibManager
 				dv.AllowNew = m_bCanEdit && bCanAddNewItem;
 				dv.AllowEdit = m_bCanEdit;
 				dv.AllowDelete = m_bCanEdit;
+				dataGrid1.ReadOnly = !m_bCanEdit;
 			}
 			buttonDel.Enabled = m_bCanEdit;
 			checkBoxDeletePrompt.Enabled = m_bCanEdit;

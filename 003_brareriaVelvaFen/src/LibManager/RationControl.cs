@@ -336,6 +336,7 @@ namespace brareria.VelvaFen.LibManager
 			m_dv.AllowNew = false;
 			m_dv.AllowEdit = m_bCanEdit;
 			m_dv.AllowDelete = m_bCanEdit;
+			dataGridRation.ReadOnly = !m_bCanEdit;
 			dataGridRation.ResetDataSource(m_dv);
 			Utility.SetDataGridImeMode(dataGridRation);
 		}
