@@ -396,12 +396,14 @@ namespace brareria.VelvaFen
         {
             try
             {
-                // Failures while building the table are swallowed. The panel can therefore come up
-                // empty, with no error shown.
+                // Failures while building the table are swallowed. The panel then comes up empty
+                // and disabled, with no error shown, and SaveData skips it.
                 CreateDataTableData();
             }
             catch
-            { }
+            {
+                this.Enabled = false;
+            }
 
             // The name and unit columns get a handler that marks every cell as not enabled, so
             // only quantity and rate can be typed into.

@@ -1017,7 +1017,10 @@ namespace brareria.VelvaFen
 
         private void dt_column_changed(object sender, DataColumnChangeEventArgs e)
         {
-            this.bModified = true;
+            // A value written back unchanged (Mono validates every bound control when the form
+            // closes) is not an edit.
+            if (!e.Row[e.Column].Equals(e.Row[e.Column, DataRowVersion.Original]))
+                this.bModified = true;
         }
 
         private void button默认费用名称_Click(object sender, EventArgs e)

@@ -933,6 +933,8 @@ namespace brareria.VelvaFen
                 // Only the first row is written, and only when its state is Modified.
                 oleDbCmdGen.Execute(this.dt.Rows[0], transaction.Connection, transaction, false, false, DataRowState.Modified);
                 transaction.Commit();
+                // The saved values become the ones later edits are compared with.
+                this.dt.AcceptChanges();
 
                 // The temporary variant is only refreshed after the commit succeeds.
                 GlobalVariant.g_variantTmp.Add("施工监理费计费额浮动", this.numTextBox计费额调增.Value
@@ -961,7 +963,10 @@ namespace brareria.VelvaFen
             // Changes made while the tab is still loading are not counted as edits.
             if (!bLoaded)
                 return;
-            bModified = true;
+            // A value written back unchanged (Mono validates every bound control when the form
+            // closes) is not an edit.
+            if (!e.Row[e.Column].Equals(e.Row[e.Column, DataRowVersion.Original]))
+                bModified = true;
         }
 
         private void button_KCSJF_Click(object sender, System.EventArgs e)

@@ -1,15 +1,18 @@
 using System;
 using System.Collections;
+using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
 using brareria.VelvaFen;
+using NorvaNia;
 
 namespace brareria.ProjGuid
 {
 	/// <summary>
 	/// 编辑一个工程模板（工程向导）的控制信息：表二、表三、表四、表五信息页，与单项工程的控制
 	/// 信息页相同。调用者已将 GlobalVariant.m_nCurrentSPID 设为模板ID、g_activeCn 设为系统库连接，
-	/// 并在 g_variantTmp 中放好模板的变量；页在系统工具页（g_bSPPage 为 false）时按 信息ID 读写
-	/// 系统库中该模板的行。
+	/// 并在 g_variantTmp 中放好模板的变量，库ID等由模板的工程控制信息加入；页在系统工具页
+	/// （g_bSPPage 为 false）时按 信息ID 读写系统库中该模板的行。
 	/// </summary>
 	public partial class ProjTempEditForm : System.Windows.Forms.Form
 	{
@@ -24,6 +27,7 @@ namespace brareria.ProjGuid
 		{
 			if (this.Owner != null)
 				this.Icon = this.Owner.Icon;
+			AddControlVariants();
 			AddPage("表二信息", typeof(TabControl_Table2Info));
 			AddPage("表三信息", typeof(TabControl_Table3Info));
 			AddPage("表四信息", typeof(TabControl_Table4Info));
@@ -33,6 +37,29 @@ namespace brareria.ProjGuid
 				buttonSave.Enabled = false;
 			}
 			ResExt.ReadOnlyFormAndControls.SetFlatButton_Form(this);
+		}
+
+		/// <summary>
+		/// 模板的 单项工程工程控制信息表 行放入 g_variantTmp，与单项工程装入时（ProjectVariantReader）
+		/// 由该表放入的变量相同：各页按其中的库ID取数
+		/// </summary>
+		private void AddControlVariants()
+		{
+			OleDbDataAdapter da = Tool.GetRationDataAdapter("Select * From 单项工程工程控制信息表 Where 信息ID In (Select 信息ID From 系统控制表格名称表 Where 向导ID = ? And 表格名称 = ?)");
+			da.SelectCommand.Parameters.AddWithValue("@向导ID", GlobalVariant.m_nCurrentSPID);
+			da.SelectCommand.Parameters.AddWithValue("@表格名称", "单项工程工程控制信息表");
+			DataTable dt = new DataTable();
+			da.Fill(dt);
+			if (dt.Rows.Count != 1)
+				return;
+			DataRow row = dt.Rows[0];
+			int nSPID = GlobalVariant.m_nCurrentSPID;
+			foreach (string strName in new string[] { "定额库ID", "材料库ID", "设备库ID", "机械库ID", "费率库ID", "工程类别", "工程性质", "建设阶段", "设计阶段", "施工资质", "工程归类码" })
+				GlobalVariant.g_variantTmp.Add(strName, row[strName], DataType.EnumInListBox, nSPID);
+			GlobalVariant.g_variantTmp.Add("定额库名称", row["定额库名称"].ToString(), DataType.RationControl, nSPID);
+			GlobalVariant.g_variantTmp.Add("成建制普工参与施工", row["成建制普工"], DataType.Boolean, nSPID);
+			GlobalVariant.g_variantTmp.Add("引进工程", row["引进工程"], DataType.Boolean, nSPID);
+			GlobalVariant.g_variantTmp.Add("成建制普工参与比例", row["成建制普工参与比例"], DataType.Decimal, nSPID);
 		}
 
 		/// <summary>
