@@ -40,26 +40,37 @@ namespace brareria.ProjGuid
 		}
 
 		/// <summary>
-		/// 模板的 单项工程工程控制信息表 行放入 g_variantTmp，与单项工程装入时（ProjectVariantReader）
-		/// 由该表放入的变量相同：各页按其中的库ID取数
+		/// 模板的 单项工程工程控制信息表、单项工程总体取费信息表 行放入 g_variantTmp，与单项工程装入时
+		/// （ProjectVariantReader）由这两个表放入的变量相同：各页按其中的库ID等取数
 		/// </summary>
 		private void AddControlVariants()
 		{
-			OleDbDataAdapter da = Tool.GetRationDataAdapter("Select * From 单项工程工程控制信息表 Where 信息ID In (Select 信息ID From 系统控制表格名称表 Where 向导ID = ? And 表格名称 = ?)");
-			da.SelectCommand.Parameters.AddWithValue("@向导ID", GlobalVariant.m_nCurrentSPID);
-			da.SelectCommand.Parameters.AddWithValue("@表格名称", "单项工程工程控制信息表");
-			DataTable dt = new DataTable();
-			da.Fill(dt);
-			if (dt.Rows.Count != 1)
-				return;
-			DataRow row = dt.Rows[0];
 			int nSPID = GlobalVariant.m_nCurrentSPID;
+			DataRow row = TemplateRow("单项工程总体取费信息表");
+			if (row != null)
+				GlobalVariant.g_variantTmp.Add("人工单价计取要求", row["人工单价计取要求"], DataType.EnumInListBox, nSPID);
+			row = TemplateRow("单项工程工程控制信息表");
+			if (row == null)
+				return;
 			foreach (string strName in new string[] { "定额库ID", "材料库ID", "设备库ID", "机械库ID", "费率库ID", "工程类别", "工程性质", "建设阶段", "设计阶段", "施工资质", "工程归类码" })
 				GlobalVariant.g_variantTmp.Add(strName, row[strName], DataType.EnumInListBox, nSPID);
 			GlobalVariant.g_variantTmp.Add("定额库名称", row["定额库名称"].ToString(), DataType.RationControl, nSPID);
 			GlobalVariant.g_variantTmp.Add("成建制普工参与施工", row["成建制普工"], DataType.Boolean, nSPID);
 			GlobalVariant.g_variantTmp.Add("引进工程", row["引进工程"], DataType.Boolean, nSPID);
 			GlobalVariant.g_variantTmp.Add("成建制普工参与比例", row["成建制普工参与比例"], DataType.Decimal, nSPID);
+		}
+
+		/// <summary>
+		/// 模板在控制信息表 strTable 中的一行，没有时为 null
+		/// </summary>
+		private DataRow TemplateRow(string strTable)
+		{
+			OleDbDataAdapter da = Tool.GetRationDataAdapter("Select * From [" + strTable + "] Where 信息ID In (Select 信息ID From 系统控制表格名称表 Where 向导ID = ? And 表格名称 = ?)");
+			da.SelectCommand.Parameters.AddWithValue("@向导ID", GlobalVariant.m_nCurrentSPID);
+			da.SelectCommand.Parameters.AddWithValue("@表格名称", strTable);
+			DataTable dt = new DataTable();
+			da.Fill(dt);
+			return dt.Rows.Count == 1 ? dt.Rows[0] : null;
 		}
 
 		/// <summary>
