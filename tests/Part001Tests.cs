@@ -30,6 +30,9 @@ namespace brareria.Tests
 		{
 			Directory.CreateDirectory(m_strFolder);
 			m_strFile = Path.Combine(m_strFolder, "城区光缆网." + Tool.ProjectFileExt);
+			// The main view reads its saved view settings into this static dataset once a start, as
+			// into an empty one: a new process.
+			Utility.m_ViewDataset.Clear();
 			Sta(() => MakeProject(m_strFile), false);
 		}
 

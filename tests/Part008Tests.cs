@@ -28,6 +28,9 @@ namespace brareria.Tests
 		public Part008Tests()
 		{
 			Directory.CreateDirectory(m_strFolder);
+			// The main view reads its saved view settings into this static dataset once a start, as
+			// into an empty one: a new process.
+			Utility.m_ViewDataset.Clear();
 		}
 
 		public void Dispose()
