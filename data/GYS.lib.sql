@@ -417,8 +417,8 @@ CREATE TABLE [概预算表格简名表] (
 CREATE TABLE [工程向导名称表] (
     [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [工程向导名称] TEXT(255) COLLATE NOCASE,
-    [向导说明] MEMO COLLATE NOCASE,
-    [控制向导] LONG DEFAULT 0
+    [控制向导] LONG DEFAULT 0,
+    [向导说明] MEMO COLLATE NOCASE
 );
 CREATE TABLE [系统控制表格名称表] (
     [向导ID] LONG,
