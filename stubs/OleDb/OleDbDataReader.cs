@@ -1,6 +1,7 @@
 // Stands in for Jet OLE DB / System.Data.OleDb: OleDbDataReader. Reads SQLite rows and gives each
 // column the .NET type Jet gave it (Int32 for integers and autonumbers, Decimal for currency and its
-// sums, Boolean for yes/no), whatever SQLite stored.
+// sums, Boolean for yes/no), whatever SQLite stored. Off a row (before the first Read, after the last)
+// a value read throws, as in Jet.
 using System.Collections;
 using System.Data.Common;
 using System.Globalization;
@@ -16,6 +17,7 @@ namespace System.Data.OleDb
         private readonly CommandBehavior m_behavior;
         private readonly Type[] m_types;
         private bool m_closed;
+        private bool m_onRow;
 
         internal OleDbDataReader(OleDbConnection connection, SqliteCommand innerCommand, SqliteDataReader inner, CommandBehavior behavior, string sql, IJetCatalog catalog)
         {
@@ -88,7 +90,7 @@ namespace System.Data.OleDb
         {
             try
             {
-                return m_inner.Read();
+                return m_onRow = m_inner.Read();
             }
             catch (SqliteException e)
             {
@@ -132,6 +134,7 @@ namespace System.Data.OleDb
 
         public override object GetValue(int ordinal)
         {
+            if (!m_onRow) throw new InvalidOperationException("No data exists for the row/column.");
             return JetTypes.ToJet(m_inner.GetValue(ordinal), m_types[ordinal]);
         }
 
@@ -144,6 +147,7 @@ namespace System.Data.OleDb
 
         public override bool IsDBNull(int ordinal)
         {
+            if (!m_onRow) throw new InvalidOperationException("No data exists for the row/column.");
             return m_inner.IsDBNull(ordinal);
         }
 
