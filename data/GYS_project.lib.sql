@@ -315,8 +315,7 @@ CREATE TABLE [赔补费明细表] (
     [数量] DECIMAL(18,4) DEFAULT 0,
     [单价] DECIMAL(18,4) DEFAULT 0,
     [合价] DECIMAL(18,4) DEFAULT 0,
-    [备注] TEXT(255) COLLATE NOCASE DEFAULT '',
-    PRIMARY KEY ([单项工程ID], [序号])
+    [备注] TEXT(255) COLLATE NOCASE DEFAULT ''
 );
 CREATE TABLE [材料来源表] (
     [计税百分比] DECIMAL(18,4) DEFAULT 0,
