@@ -311,6 +311,32 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// 单项综合信息 (J08; its command needs the key, so this begins behind the check): the page
+		/// saves a construction project and its single project, written today (编制日期, a date).
+		/// </summary>
+		[Fact]
+		public void QuickCreateSP_SavesProjectAndSingleProject()
+		{
+			Tool.OpenProject(m_strFile);
+			Sta(() =>
+			{
+				using (TabControl_QuickCreateSP page = new TabControl_QuickCreateSP())
+				{
+					Assert.True(page.GetFromDatabase());
+					Find<TextBox>(page, "textBox_ItemName").Text = "郊区管道网";
+					Find<TextBox>(page, "textBox_SPName").Text = "管道工程";
+					Assert.True(page.CanClosePage());
+					Assert.True(page.UpdateDatabase());
+				}
+			});
+			string sp = " From 单项工程基本信息表 Where 单项工程ID = " + GlobalVariant.m_nTempSPID;
+			Assert.Equal("郊区管道网", Scalar("Select 建设项目名称 From 工程项目信息表 Where 项目ID = " + GlobalVariant.m_nCurrentItemID));
+			Assert.Equal("管道工程", Scalar("Select 工程名称" + sp));
+			Assert.Equal(GlobalVariant.m_nCurrentItemID, Convert.ToInt32(Scalar("Select 项目ID" + sp)));
+			Assert.Equal(DateTime.Today, Scalar("Select 编制日期" + sp));
+		}
+
+		/// <summary>
 		/// 项目管理.单项工程信息 (J11): the dialog's page saves the new name and the request it raises
 		/// renames the node.
 		/// </summary>

@@ -216,7 +216,7 @@ namespace brareria.VelvaFen
 				cmd = new OleDbCommand("Insert Into 单项工程基本信息表 (项目ID,工程名称,编制日期,是否归档) Values (?,?,?,?)", Tool.ConnectionProject, trans);
 				cmd.Parameters.AddWithValue("@项目ID", GlobalVariant.m_nCurrentItemID);
 				cmd.Parameters.AddWithValue("@工程名称", SPName);
-				cmd.Parameters.AddWithValue("@编制日期", MyDateTime.ConvertDataTimeToString(DateTime.Now));
+				cmd.Parameters.AddWithValue("@编制日期", DateTime.Now.Date);
 				cmd.Parameters.AddWithValue("@是否归档", false);
 				cmd.ExecuteNonQuery();
 				GlobalVariant.m_nTempSPID = Tool.OleDbTool.LatestID("单项工程基本信息表", trans);
