@@ -103,7 +103,8 @@ namespace brareria.Tests
 			ui.IsBackground = true;
 			Thread watcher = new Thread(() =>
 			{
-				HashSet<Form> handled = new HashSet<Form>();
+				HashSet<Form> answered = new HashSet<Form>();
+				Dictionary<Form, DateTime> closing = new Dictionary<Form, DateTime>();
 				while (!bDone)
 				{
 					Thread.Sleep(100);
@@ -112,14 +113,14 @@ namespace brareria.Tests
 					catch (InvalidOperationException) { continue; }
 					foreach (Form f in forms)
 					{
-						if (handled.Contains(f))
+						if (answered.Contains(f))
 							continue;
 						lock (s_answers)
 						{
 							if (s_answers.Count > 0 && s_answers.Peek().Key(f))
 							{
 								Action<Form> answer = s_answers.Dequeue().Value;
-								handled.Add(f);
+								answered.Add(f);
 								f.BeginInvoke(new MethodInvoker(() => answer(f)));
 								continue;
 							}
@@ -127,11 +128,22 @@ namespace brareria.Tests
 						bool bMessageBox = f.GetType().FullName.Contains("MessageBox");
 						if (f.Text == "错误" || f is ExceptionInfoForm || (!strict && bMessageBox))
 						{
-							handled.Add(f);
+							// Read once and closed on the UI thread; closed again each second it stays
+							// open (Mono can show a dialog that was closed before its loop began).
 							// Mono's message box keeps its text in msgbox_text; the error form in labels.
-							FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-							errors.Add(fi != null ? (string)fi.GetValue(f) : string.Join("|", Descendants(f).Select(c => c.Text)));
-							f.BeginInvoke(new MethodInvoker(f.Close));
+							DateTime last;
+							bool bFirst = !closing.TryGetValue(f, out last);
+							if (!bFirst && DateTime.Now - last < TimeSpan.FromSeconds(1))
+								continue;
+							closing[f] = DateTime.Now;
+							f.BeginInvoke(new MethodInvoker(() =>
+							{
+								FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+								if (bFirst)
+									lock (errors)
+										errors.Add(fi != null ? (string)fi.GetValue(f) : string.Join("|", Descendants(f).Select(c => c.Text)));
+								f.Close();
+							}));
 						}
 					}
 				}
@@ -154,6 +166,7 @@ namespace brareria.Tests
 		/// </summary>
 		static void WithMainView(Action<主视图控件> work, bool strict = true)
 		{
+			GridControlWarmUp.Begin();
 			Sta(() =>
 			{
 				using (Form host = new Form())
@@ -169,6 +182,7 @@ namespace brareria.Tests
 					mv.CloseFile(false);
 				}
 			}, strict);
+			GridControlWarmUp.End();
 		}
 
 		/// <summary>The next window titled text (of the given kind) is answered by answer.</summary>

@@ -62,7 +62,7 @@ namespace brareria.Tests
 				var timer = new System.Windows.Forms.Timer { Interval = 100 };
 				timer.Tick += (s, e) =>
 				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
 					{
 						if (!seen.Contains(f.Text))
 							seen.Add(f.Text);

@@ -60,7 +60,7 @@ namespace brareria.Tests
 				timer.Interval = 100;
 				timer.Tick += (s, e) =>
 				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
 					{
 						// Mono's message box keeps its text in msgbox_text; the error form in labels.
 						FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

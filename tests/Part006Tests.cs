@@ -57,7 +57,7 @@ namespace brareria.Tests
 						{
 							if (!done && step()) done = true;
 							else if (done || DateTime.Now > deadline)
-								foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+								foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray()) f.Close();
 						}
 						catch (Exception ex)
 						{

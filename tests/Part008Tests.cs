@@ -74,7 +74,7 @@ namespace brareria.Tests
 							if (error == null && step < steps.Length && steps[step]())
 								step++;
 							else if (error != null || step == steps.Length)
-								foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray()) f.Close();
+								foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).Reverse().ToArray()) f.Close();
 						}
 						catch (Exception ex)
 						{
@@ -95,9 +95,11 @@ namespace brareria.Tests
 			// A start that never returns to its message loop cannot be closed from its timer: the
 			// test fails after a further minute and leaves the thread behind.
 			t.IsBackground = true;
+			GridControlWarmUp.Begin();
 			t.Start();
 			if (!t.Join(TimeSpan.FromSeconds(StartSeconds + 60)))
 				throw new TimeoutException("the start did not end within " + (StartSeconds + 60) + " s (stopped at " + step + ")");
+			GridControlWarmUp.End();
 			if (error != null) throw new Exception(error.Message, error);
 			Assert.True(step == steps.Length, "the window did not go through every step (stopped at " + step + ")");
 		}

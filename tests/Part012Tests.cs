@@ -89,7 +89,7 @@ namespace brareria.Tests
 							if (step < steps.Length && steps[step]())
 								step++;
 							else if (step == steps.Length || DateTime.Now > deadline)
-								foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+								foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray()) f.Close();
 						}
 						catch (Exception ex)
 						{

@@ -66,7 +66,7 @@ namespace brareria.Tests
 								step++;
 							else if (step == steps.Length || DateTime.Now > deadline)
 							{
-								Form last = Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : host;
+								Form last = Application.OpenForms.Cast<Form>().LastOrDefault(f => !f.InvokeRequired) ?? host;
 								// A dialog whose load failed can take the window down with it (Mono).
 								if (host.IsDisposed)
 									Application.ExitThread();
