@@ -52,6 +52,12 @@ namespace brareria.Tests
             cmd.ExecuteNonQuery();
         }
 
+        /// <summary>表一显示表, the table one rows the exports read, in the project file.</summary>
+        private static void CreateTableOneDisplay(DbConnection conn)
+        {
+            Exec(conn, "Create Table 表一显示表 (ID int Primary Key, 单项工程ID int, 序号 varchar(10), 概预算表编号 varchar(20), 工程或费用名称 varchar(100), 建筑工程 varchar(20), 需安设备 varchar(20), 安装工程 varchar(20), 不需安装设备工器具 varchar(20), 其他费用 varchar(20), 预备费 varchar(20), 人民币总价 varchar(20), 外币总价 varchar(20), 空行 int)");
+        }
+
         private static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "p013-" + Guid.NewGuid().ToString("N"));
@@ -158,7 +164,7 @@ namespace brareria.Tests
             using (var conn = NorvaNia.Tool.OleDbTool.CreateLibConnection(NewProject(dir)))
             {
                 conn.Open();
-                Exec(conn, "Create Table 表一显示表 (ID int Primary Key, 单项工程ID int, 序号 varchar(10), 概预算表编号 varchar(20), 工程或费用名称 varchar(100), 建筑工程 varchar(20), 需安设备 varchar(20), 安装工程 varchar(20), 不需安装设备工器具 varchar(20), 其他费用 varchar(20), 预备费 varchar(20), 人民币总价 varchar(20), 外币总价 varchar(20), 空行 int)");
+                CreateTableOneDisplay(conn);
                 Exec(conn, "Insert Into 表一显示表 Values (1, 1, '1', 'TXL-2', '建筑安装工程费', '', '', '12345.60', '', '', '', '12345.60', '', 0)");
                 Exec(conn, "Insert Into 表一显示表 Values (2, 1, '', '', '', '', '', '', '', '', '', '', '', 1)");
                 Exec(conn, "Insert Into 表一显示表 Values (3, 1, '2', 'TXL-5甲', '工程建设其他费', '', '', '', '', '800.00', '', '800.00', '', 0)");
@@ -231,7 +237,7 @@ namespace brareria.Tests
             using (var conn = NorvaNia.Tool.OleDbTool.CreateLibConnection(NewProject(dir)))
             {
                 conn.Open();
-                Exec(conn, "Create Table 表一显示表 (ID int Primary Key, 单项工程ID int, 序号 varchar(10), 概预算表编号 varchar(20), 工程或费用名称 varchar(100), 建筑工程 varchar(20), 需安设备 varchar(20), 安装工程 varchar(20), 不需安装设备工器具 varchar(20), 其他费用 varchar(20), 预备费 varchar(20), 人民币总价 varchar(20), 外币总价 varchar(20), 空行 int)");
+                CreateTableOneDisplay(conn);
                 Exec(conn, "Insert Into 表一显示表 Values (1, 1, '1', 'TXL-2', '建筑安装工程费', '', '', '12,345.60', '', '', '', '12,345.60', '', 0)");
 
                 // The menu command begins with the key check; the run starts behind it, with the

@@ -40,7 +40,7 @@ namespace brareria.Tests
 		public static void End()
 		{
 			DateTime deadline = DateTime.Now.AddSeconds(20);
-			while (DateTime.Now < deadline)
+			for (; DateTime.Now < deadline; Thread.Sleep(100))
 			{
 				Form[] left;
 				try { left = Application.OpenForms.OfType<GridControlForm>().ToArray(); }
@@ -49,7 +49,6 @@ namespace brareria.Tests
 					return;
 				foreach (Form f in left.Where(f => f.IsHandleCreated))
 					f.BeginInvoke(new MethodInvoker(f.Close));
-				Thread.Sleep(100);
 			}
 		}
 	}
