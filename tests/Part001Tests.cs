@@ -104,6 +104,7 @@ namespace brareria.Tests
 			Thread watcher = new Thread(() =>
 			{
 				HashSet<Form> answered = new HashSet<Form>();
+				HashSet<Form> sighted = new HashSet<Form>();
 				Dictionary<Form, DateTime> closing = new Dictionary<Form, DateTime>();
 				while (!bDone)
 				{
@@ -113,7 +114,9 @@ namespace brareria.Tests
 					catch (InvalidOperationException) { continue; }
 					foreach (Form f in forms)
 					{
-						if (answered.Contains(f))
+						// A window is handled from its second sighting on: what is done earlier can run
+						// before its dialog loop begins, which Mono then forgets.
+						if (answered.Contains(f) || sighted.Add(f))
 							continue;
 						lock (s_answers)
 						{
@@ -128,22 +131,31 @@ namespace brareria.Tests
 						bool bMessageBox = f.GetType().FullName.Contains("MessageBox");
 						if (f.Text == "错误" || f is ExceptionInfoForm || (!strict && bMessageBox))
 						{
-							// Read once and closed on the UI thread; closed again each second it stays
-							// open (Mono can show a dialog that was closed before its loop began).
-							// Mono's message box keeps its text in msgbox_text; the error form in labels.
-							DateTime last;
-							bool bFirst = !closing.TryGetValue(f, out last);
-							if (!bFirst && DateTime.Now - last < TimeSpan.FromSeconds(1))
-								continue;
-							closing[f] = DateTime.Now;
-							f.BeginInvoke(new MethodInvoker(() =>
+							// Read and closed on the UI thread. Mono's message box keeps its text in
+							// msgbox_text; the error form in labels.
+							DateTime since;
+							if (!closing.TryGetValue(f, out since))
 							{
-								FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-								if (bFirst)
+								closing[f] = DateTime.Now;
+								f.BeginInvoke(new MethodInvoker(() =>
+								{
+									FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 									lock (errors)
 										errors.Add(fi != null ? (string)fi.GetValue(f) : string.Join("|", Descendants(f).Select(c => c.Text)));
-								f.Close();
-							}));
+									f.Close();
+								}));
+							}
+							else if (DateTime.Now - since > TimeSpan.FromSeconds(2))
+							{
+								// Still open: Mono's close waits for the X server to report the window
+								// hidden, and that report can be lost. The message the wait ends on is
+								// posted instead.
+								closing[f] = DateTime.Now;
+								Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+								Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+								xplat.GetMethod("PostMessage", new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) })
+									.Invoke(null, new object[] { f.Handle, Enum.ToObject(msg, 0x0018 /* WM_SHOWWINDOW */), IntPtr.Zero, IntPtr.Zero });
+							}
 						}
 					}
 				}
