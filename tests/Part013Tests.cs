@@ -239,6 +239,10 @@ namespace brareria.Tests
                 conn.Open();
                 CreateTableOneDisplay(conn);
                 Exec(conn, "Insert Into 表一显示表 Values (1, 1, '1', 'TXL-2', '建筑安装工程费', '', '', '12,345.60', '', '', '', '12,345.60', '', 0)");
+                // 表二 is read by row position: 53 rows, the eighth (材料费) with a total.
+                Exec(conn, "Create Table 表二显示表 (ID int Primary Key, 单项工程ID int, 费用名称 varchar(100), 依据和计算方法 varchar(100), 技工费 varchar(20), 普工费 varchar(20), 合计 varchar(20))");
+                for (int i = 1; i <= 53; i++)
+                    Exec(conn, string.Format("Insert Into 表二显示表 Values ({0}, 1, '', '', '', '', '{1}')", i, i == 8 ? "22,000.00" : ""));
 
                 // The menu command begins with the key check; the run starts behind it, with the
                 // exporter the command would have made. ExportOffice.exe writes the document.
@@ -259,7 +263,7 @@ namespace brareria.Tests
                         // The export refreshes the dialog's owner, the main window.
                         f.Owner = owner;
                         foreach (ListViewItem item in Find<ListView>(f, "listMain").Items)
-                            item.Checked = item.Text == "表一";
+                            item.Checked = item.Text == "表一" || item.Text == "表二";
                         Find<TextBox>(f, "textBoxFileName").Text = outFile;
                         Click(f, Find<Button>(f, "btnExport"));
                         return true;
@@ -278,12 +282,20 @@ namespace brareria.Tests
             XmlDocument doc = new XmlDocument();
             doc.Load(outFile);
             List<string> cells = doc.SelectNodes("/document/table[1]/row/cell").Cast<XmlElement>().Select(c => c.InnerText).ToList();
-            Assert.Single(doc.SelectNodes("/document/table"));
+            Assert.Equal(2, doc.SelectNodes("/document/table").Count);
             Assert.Contains("光缆线路工程", cells);
             Assert.Contains("赵六", cells);
             Assert.Contains("TXL-2", cells);
             Assert.Contains("建筑安装工程费", cells);
             Assert.Contains("12345.60", cells);
+            // 表二: the total stands in its row's 合计 cell, after 费用名称, 依据和计算方法, 技工费 and 普工费;
+            // the footer's label is the project's 设计负责名称, then the designer.
+            List<string> material = doc.SelectNodes("/document/table[2]/row").Cast<XmlElement>()
+                .Select(r => r.SelectNodes("cell").Cast<XmlElement>().Select(c => c.InnerText).ToList())
+                .Single(r => r.Contains("材料费"));
+            Assert.Equal("22000.00", material[material.IndexOf("材料费") + 4]);
+            List<string> table2 = doc.SelectNodes("/document/table[2]/row/cell").Cast<XmlElement>().Select(c => c.InnerText).ToList();
+            Assert.Equal("张三", table2[table2.IndexOf("设计负责人:") + 1]);
         }
 
         // ---- J38: 编制说明 ----
