@@ -290,12 +290,12 @@ namespace brareria.Tests
             Assert.Contains("12345.60", cells);
             // 表二: the total stands in its row's 合计 cell, after 费用名称, 依据和计算方法, 技工费 and 普工费;
             // the footer's label is the project's 设计负责名称, then the designer.
-            List<string> material = doc.SelectNodes("/document/table[2]/row").Cast<XmlElement>()
-                .Select(r => r.SelectNodes("cell").Cast<XmlElement>().Select(c => c.InnerText).ToList())
-                .Single(r => r.Contains("材料费"));
+            List<List<string>> table2 = doc.SelectNodes("/document/table[2]/row").Cast<XmlElement>()
+                .Select(r => r.SelectNodes("cell").Cast<XmlElement>().Select(c => c.InnerText).ToList()).ToList();
+            List<string> material = table2.Single(r => r.Contains("材料费"));
             Assert.Equal("22000.00", material[material.IndexOf("材料费") + 4]);
-            List<string> table2 = doc.SelectNodes("/document/table[2]/row/cell").Cast<XmlElement>().Select(c => c.InnerText).ToList();
-            Assert.Equal("张三", table2[table2.IndexOf("设计负责人:") + 1]);
+            List<string> footer = table2.Last();
+            Assert.Equal("张三", footer[footer.IndexOf("设计负责人:") + 1]);
         }
 
         // ---- J38: 编制说明 ----
