@@ -109,9 +109,14 @@ namespace brareria.Tests
 			return Application.OpenForms.Cast<Form>().LastOrDefault(match);
 		}
 
+		/// <summary>
+		/// The main window once its Load has ended: Mono shows it while Load still runs (the welcome
+		/// box is shown from there), and a form closed then is used by Application.Run after disposal.
+		/// </summary>
 		static Form MainWindow()
 		{
-			return TopForm(f => f.Name == "成捷迅概预算主窗口" && f.Visible);
+			FieldInfo loaded = typeof(Form).GetField("is_loaded", BindingFlags.NonPublic | BindingFlags.Instance);
+			return TopForm(f => f.Name == "成捷迅概预算主窗口" && f.Visible && (bool)loaded.GetValue(f));
 		}
 
 		/// <summary>Mono's message box form keeps its text in msgbox_text.</summary>
