@@ -109,6 +109,17 @@ namespace brareria
 		bool Treat_ViewTableControlInfo()
 		{
 			m_curSelectedNode.Nodes.Clear();
+			System.Collections.ArrayList oldNodes = new System.Collections.ArrayList();
+			foreach(NodeInfo currNodeInfo in m_nodesAll)
+			{
+				if(currNodeInfo.SPID == ConstValue.m_nTempSPID)
+					oldNodes.Add(currNodeInfo);
+			}
+			foreach(NodeInfo currNodeInfo in oldNodes)
+			{
+				m_nodesAll.Remove(currNodeInfo);
+				m_nodesHide.Remove(currNodeInfo);
+			}
 			return AddTableNodes(m_curSelectedNode);
 		}
 
