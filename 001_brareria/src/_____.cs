@@ -299,6 +299,7 @@ namespace brareria
 				m_sortedRationTreeArray[nCodeLibID] = tncThis;
 
 			} catch(System.Exception e) {
+				treeView_BottomLeftView.EndUpdate();
 				MessageBox.Show(e.Message);
 			} finally {
 				treeView_BottomLeftView.AfterSelect += this.treeView_BottomLeftView_AfterSelect;
