@@ -39,13 +39,14 @@ namespace brareria
         /// </summary>
         static bool Convert(DataRow dr, string strUnitField, string strValueFiled, string strType, bool b进一法)
         {
-            if (m_dtUnit == null)
-            {
-                m_dtUnit = new DataTable();
-                ((System.Data.Common.DbDataAdapter)Tool.GetRationDataAdapter("Select * From 计量单位表")).Fill(m_dtUnit);
-            }
             try
             {
+                if (m_dtUnit == null)
+                {
+                    DataTable dtUnit = new DataTable();
+                    ((System.Data.Common.DbDataAdapter)Tool.GetRationDataAdapter("Select * From 计量单位表")).Fill(dtUnit);
+                    m_dtUnit = dtUnit;
+                }
                 object obj = dr[strValueFiled];
                 // Only a boxed int zero matches here; a decimal 0 goes on to rounding.
                 if (obj.Equals(0))
