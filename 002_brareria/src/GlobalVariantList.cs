@@ -737,22 +737,22 @@ namespace brareria
 					HidInfo1 = ((decimal)oldValue * 100).ToString() + "%";
 					HidInfo = ((decimal)newValue * 100).ToString() + "%";
 					ddTable.Rows.Add(new object[] { 1, "森林地区机械调增系数", HidInfo, HidInfo1 } );
-					break;
+					return;
 				case 34:	//森林人工系数
 					HidInfo1 = ((decimal)oldValue * 100).ToString() + "%";
 					HidInfo = ((decimal)newValue * 100).ToString() + "%";
 					ddTable.Rows.Add(new object[] { 1, "森林地区人工调增系数", HidInfo, HidInfo1 } );
-					break;
+					return;
 				case 35:	//高原机械系数
 					HidInfo1 = ((decimal)oldValue * 100).ToString() + "%";
 					HidInfo = ((decimal)newValue * 100).ToString() + "%";
 					ddTable.Rows.Add(new object[] { 1, "高原地区机械调增系数", HidInfo, HidInfo1 } );
-					break;
+					return;
 				case 36:	//高原人工系数
 					HidInfo1 = ((decimal)oldValue * 100).ToString() + "%";
 					HidInfo = ((decimal)newValue * 100).ToString() + "%";
 					ddTable.Rows.Add(new object[] { 1, "高原地区人工调增系数", HidInfo, HidInfo1 } );
-					break;
+					return;
 				case 37:				//大型机械调遣里程
 				case 38:				//设备运距
 				case 39:				//光缆运距
