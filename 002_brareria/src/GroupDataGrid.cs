@@ -272,7 +272,8 @@ namespace brareria
 						ArrayList arrPre = new ArrayList();
 						arrPre.Add(dataGridBoolColumn1);
 						foreach(DataGridColumnStyle column in dataGridTableStyle1.GridColumnStyles)
-							arrPre.Add(column);
+							if(column != dataGridBoolColumn1)
+								arrPre.Add(column);
 						dataGridTableStyle1.GridColumnStyles.Clear();
 						dataGridTableStyle1.GridColumnStyles.AddRange((DataGridColumnStyle[])arrPre.ToArray(typeof(DataGridColumnStyle)));
 					}
