@@ -352,6 +352,7 @@ namespace brareria
       }
       finally
       {
+        try{InsideRollback();}catch{}
         CloseConnect();
       } 
       return true;
@@ -447,6 +448,7 @@ namespace brareria
       }
       finally
       {
+        try{InsideRollback();}catch{}
         CloseConnect();
       }
       return true;
@@ -562,6 +564,7 @@ namespace brareria
       }
       finally
       {
+        try{InsideRollback();}catch{}
         CloseConnect();
       }
       return true;
@@ -1047,7 +1050,7 @@ namespace brareria
         try{InsideRollback();}catch{}
         CloseConnect();
       }
-      return false;
+      return true;
     }
 		#endregion
 
@@ -1500,6 +1503,7 @@ namespace brareria
       }
       finally
       {
+        try{InsideRollback();}catch{}
         CloseConnect();
       } 
       return true;
@@ -1775,7 +1779,7 @@ namespace brareria
           throw( new Exception("无工程编号为“"+strItemNumber+"”单项工程或没有赋予权限！"));          
         }
         DataRow[] rows = tabTemp.Select(string.Format("MemberID={0}",m_nUserID));
-        if(rows.Length>1)
+        if(rows.Length!=1)
         {
           throw( new Exception("你没有工程编号为“"+strItemNumber+"”单项工程下载权限！"));          
         }
@@ -1931,6 +1935,7 @@ namespace brareria
       }
       finally
       {
+        try{InsideRollback();}catch{}
         CloseConnect();
       }
       return true;
@@ -2193,7 +2198,7 @@ namespace brareria
         try{InsideRollback();}catch{}
         CloseConnect();
       }
-      return false;
+      return true;
     }
 
     //自己 单项工程文件组 单项工程 文件组 下载权限表
@@ -2298,6 +2303,8 @@ namespace brareria
     private bool  IsCanDownFile(UInt32 nOtherSelfFileID)
     {
       bool bReturn=false;
+      bool bOuterTran = m_tranMain!=null;
+      bool bOuterSelf = m_bSelfCreateTransaction;
       try
       {
         OpenConnect();
@@ -2324,7 +2331,12 @@ namespace brareria
       }
       finally
       {
-        CloseConnect();
+        if(bOuterTran) m_bSelfCreateTransaction = bOuterSelf;
+        else
+        {
+          try{InsideRollback();}catch{}
+          CloseConnect();
+        }
       }
       return bReturn;
     }
