@@ -86,6 +86,7 @@ namespace brareria
 	/// Sorts null before any key and treats two nulls as equal; otherwise it defers to
 	/// ISKey.Compare.
 	/// </summary>
+	[Serializable]
 	public class ISKeyComparable : IComparer
 	{
 		public int Compare(object obj1, object obj2)
@@ -132,7 +133,7 @@ namespace brareria
             this.values = new SPSymbol[DEFAULT_CAPACITY];
 			// Every lookup binary-searches under this comparer, so it must be the one the arrays
 			// were sorted by.
-			this.comparer = Comparer.Default;
+			this.comparer = new ISKeyComparable();
 		}
 
 		public SPSymbolSortedList(int capacity)
@@ -143,7 +144,7 @@ namespace brareria
 			}
 			this.keys = new ISKey[capacity];
 			this.values = new SPSymbol[capacity];
-			this.comparer = Comparer.Default;
+			this.comparer = new ISKeyComparable();
 		}
 
 		public SPSymbolSortedList(IComparer comparer) : this()
@@ -463,7 +464,7 @@ namespace brareria
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return new SPSymbolSortedList.SortedListEnumerator(this, 0, this.count, 3);
+			return this.GetEnumerator();
 		}
 
 		public virtual IDictionaryEnumerator GetEnumerator()
