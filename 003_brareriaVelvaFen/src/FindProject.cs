@@ -383,6 +383,7 @@ namespace brareria.VelvaFen
 
 		private void FindProject_Closed(object sender, System.EventArgs e)
 		{
+			EndThread();
 			Utility.CurrentHelp = m_strOldHelp;
 		}
 
@@ -431,13 +432,14 @@ namespace brareria.VelvaFen
 		}
 
 		/// <summary>
-		/// Aborts the worker only while it is Running. The status label is reset either way.
+		/// Aborts the worker while it is alive, also when it waits in Invoke. The status label is
+		/// reset either way.
 		/// </summary>
 		private void EndThread()
 		{
 			if(m_thd!=null)
 			{
-				if(m_thd.ThreadState==ThreadState.Running)
+				if(m_thd.IsAlive)
 				{
 					m_thd.Abort();
 				}
@@ -484,25 +486,40 @@ namespace brareria.VelvaFen
 				ProcessDirectory(path);
 			}
 
-			this.button_Find.Enabled=true;
-			this.button_Stop.Enabled=false;
-			this.label_Find.Text="查找完成！共找到 "+this.treeView_ProjectList.Nodes.Count.ToString()+"个工程文件！";
+			this.Invoke((MethodInvoker)delegate
+			{
+				this.button_Find.Enabled=true;
+				this.button_Stop.Enabled=false;
+				this.label_Find.Text="查找完成！共找到 "+this.treeView_ProjectList.Nodes.Count.ToString()+"个工程文件！";
+			});
 		}
 
 		private void ProcessDirectory(string targetDirectory)
 		{
 			// Process the list of files found in the directory.
-			this.label_Find.Text=targetDirectory;
+			this.Invoke((MethodInvoker)delegate
+			{
+				this.label_Find.Text=targetDirectory;
 			
-			this.label_Find.Refresh();
+				this.label_Find.Refresh();
+			});
 			
 			// matchstr is a GetFiles search pattern, applied separately in each folder.
-			string [] fileEntries = Directory.GetFiles(targetDirectory,this.matchstr);
+			string [] fileEntries;
+			string [] subdirectoryEntries;
+			try
+			{
+				fileEntries = Directory.GetFiles(targetDirectory,this.matchstr);
+				subdirectoryEntries = Directory.GetDirectories(targetDirectory);
+			}
+			catch(UnauthorizedAccessException)
+			{
+				return;
+			}
 			foreach (string fileName in fileEntries)
 				ProcessFile(fileName);
 
 			// Recurse into subdirectories of this directory.
-			string [] subdirectoryEntries = Directory.GetDirectories(targetDirectory);
 			foreach (string subdirectory in subdirectoryEntries)
 				ProcessDirectory(subdirectory);
 		}
