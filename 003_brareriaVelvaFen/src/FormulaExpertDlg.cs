@@ -1483,7 +1483,7 @@ namespace brareria.VelvaFen
 				// first one, so only one message is shown.
 				try
 				{
-					m_varList.GetValue(varName, GlobalVariant.m_nCurrentSPID);
+					m_varList.GetValue(varName, m_nSPID);
 				}
 				catch(Exception)
 				{
