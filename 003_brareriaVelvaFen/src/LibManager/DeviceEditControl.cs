@@ -485,7 +485,7 @@ namespace brareria.VelvaFen.LibManager
 							{
 								// Skipped so the new accessory keeps the column default, the
 								// current library ID.
-								if(dc==m_dt设备下级表.设备库IDColumn)
+								if(dc==m_dt设备下级表.设备库IDColumn || dc.AutoIncrement)
 									continue;
 								if(dc==m_dt设备下级表.主设备部标编码Column)
 								{
@@ -503,8 +503,9 @@ namespace brareria.VelvaFen.LibManager
 					}
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show(this.FindForm(),ex.Message);
 			}
 			finally
 			{
