@@ -41,6 +41,7 @@ namespace brareria.VelvaFen.LibManager
 		public void Initial(bool bEdit,DataTable dtTable,string strBaseFilter)
 		{
 			buttonRefresh.Enabled		=
+			buttonSingleGroup.Enabled	=
 			buttonDelOwn.Enabled		=
 			buttonDel.Enabled			=
 			buttonAddType.Enabled		=
@@ -503,8 +504,11 @@ namespace brareria.VelvaFen.LibManager
 
 			// Groups are renumbered 1..Count in current view order, which replaces every existing
 			// grouping, including merged groups.
+			DataRow[] rows	= new DataRow[dv.Count];
 			for(int i=0;i<dv.Count;i++)	
-				dv[i].Row["组索引"]	= i+1;
+				rows[i]	= dv[i].Row;
+			for(int i=0;i<rows.Length;i++)
+				rows[i]["组索引"]	= i+1;
 
 			groupDataGrid1.ResetRowColumn();
 		}
