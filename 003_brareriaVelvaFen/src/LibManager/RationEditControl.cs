@@ -1291,8 +1291,17 @@ namespace brareria.VelvaFen.LibManager
 				else
 				{
 					// int.Parse relies on the ES_NUMBER style and MaxLength 2, giving a value from
-					// 0 to 99; pasted non-digits can still reach it and throw.
-					intNO = int.Parse(txtText);
+					// 0 to 99; pasted non-digits are caught and the user is asked to correct them.
+					try
+					{
+						intNO = int.Parse(txtText);
+					}
+					catch (FormatException)
+					{
+						MessageBox.Show("新序号必须为数字！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						textBoxNO.Focus();
+						return;
+					}
 					if (intNO<=0 && MessageBox.Show("新序号等于0，是否自动增加！","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question)!=DialogResult.Yes)
 					{
 						textBoxNO.Focus();
