@@ -180,7 +180,7 @@ namespace brareria.VelvaFen
 		}
 		private void listBox_AppWizard_SelectedIndexChanged(object sender,EventArgs e)
 		{
-			if(e!=null)
+			if(this.listBox_AppWizard.SelectedIndex>=0 && m_dataSet.Tables["工程向导名称表"].Rows[this.listBox_AppWizard.SelectedIndex][3]!=DBNull.Value)
 			{
 				string tstr="工程向导名称表";
 				// Column 3 holds the remark, looked up by the same position as the list item.
