@@ -255,8 +255,6 @@ namespace brareria.VelvaFen
 			textBox_HTDollor.DataBindings.Clear();
 			textBox_JSDollor.DataBindings.Clear();
 			textBox_HTDollor.DataBindings.Clear();
-			// Set before the combo boxes are bound, because binding them raises the selection
-			// handlers, which overwrite this text and write names into dt.Rows[0].
 			textBox_HTDollor.Text =   dt.Rows[0]["合同外币兑换"].ToString();
 
 			comboBox_JSMoney.DataSource = dtTab;
@@ -276,6 +274,9 @@ namespace brareria.VelvaFen
 			// Must run after the checkbox binding so the enabled state matches the stored 使用合同外币
 			// value, not the designer default.
 			ChangeControlState( checkBox_JS.Checked );
+			// Set again after the combo boxes and checkbox are bound, because binding them raises
+			// the selection handlers, which overwrite this text and write names into dt.Rows[0].
+			textBox_HTDollor.Text =   dt.Rows[0]["合同外币兑换"].ToString();
 
 			
 			// The settlement rate is looked up by display name; if the name matches zero or
@@ -427,6 +428,8 @@ namespace brareria.VelvaFen
 
 			label_JSWB.Text = string.Format("1{0} =", drv["外币名称"].ToString());
 			dt.Rows[0]["结算外币名称"] = drv["外币名称"].ToString();
+			ChangeControlState( checkBox_JS.Checked);
+			GetRightMoney();
 
 			DataRow[] rows = dtTab.Select(
 				string.Format("ID = {0}",nID)
@@ -459,12 +462,12 @@ namespace brareria.VelvaFen
 
 		/// <summary>
 		/// Derives the contract-currency rate. Example: contract rate 5.0 RMB, settlement rate 7.0
-		/// RMB, box checked, gives 7.0 / 5.0 = 1.4000 settlement units per contract unit;
+		/// RMB, box checked, gives 5.0 / 7.0 = 0.7143 settlement units per contract unit;
 		/// unchecked, 5.0000 (RMB).
 		/// </summary>
 		private void GetRightMoney()
 		{
-			// Any failure (no selection, missing row, non-decimal rate, a zero contract rate
+			// Any failure (no selection, missing row, non-decimal rate, a zero settlement rate
 			// dividing) leaves the text unchanged, with no message.
 			try
 			{
@@ -487,7 +490,7 @@ namespace brareria.VelvaFen
 				decimal dHTMoney = (decimal)rows[0]["人民币兑换费率"];
 				decimal dJSMoney = (decimal)rows1[0]["人民币兑换费率"];
 
-				decimal dDollor = dJSMoney / dHTMoney;
+				decimal dDollor = dHTMoney / dJSMoney;
 				if( checkBox_JS.Checked == true )
 				{
 					textBox_HTDollor.Text =  dDollor.ToString("N04");
