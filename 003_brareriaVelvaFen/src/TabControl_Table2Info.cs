@@ -1381,13 +1381,13 @@ namespace brareria.VelvaFen {
         public static void SetXtraGridColumnsReadOnly(DevExpress.XtraGrid.Columns.GridColumn col, bool bReadOnly) {
             if(bReadOnly) {
                 // Read-only mode removes CanEdit and adds the CanFocused, ReadOnly and TabStop
-                // flags; edit mode does the reverse.
+                // flags; edit mode removes ReadOnly and adds CanEdit, CanFocused and TabStop.
                 col.Options |= DevExpress.XtraGrid.Columns.ColumnOptions.CanFocused | ColumnOptions.ReadOnly | ColumnOptions.TabStop;
                 col.Options &= ~ColumnOptions.CanEdit;
             }
             else {
-                col.Options &= ~(ColumnOptions.CanFocused | ColumnOptions.ReadOnly | ColumnOptions.TabStop);
-                col.Options |= ColumnOptions.CanEdit;
+                col.Options &= ~ColumnOptions.ReadOnly;
+                col.Options |= ColumnOptions.CanEdit | ColumnOptions.CanFocused | ColumnOptions.TabStop;
             }
         }
 
