@@ -683,24 +683,49 @@ namespace brareria.VelvaFen
             OleDbTransaction trans = null;
             try
             {
+                // Read before the transaction opens: GetTabID runs without a transaction on the
+                // ration connection, which is the one the template page's transaction is on.
+                object o表四甲ID = GlobalVariant.g_bSPPage ? null : GetTabID("单项工程表四甲控制信息表");
+                object o取费ID = GlobalVariant.g_bSPPage ? null : GetTabID("单项工程总体取费信息表");
                 trans = GlobalVariant.g_activeCn.BeginTransaction();
 
-                // Each of the three tables gets only its own columns from the shared row. All
-                // three use the same key column that was chosen for the query.
+                // Each of the three tables gets only its own columns from the shared row. Each
+                // table is matched by the same key that was used for it in the query.
                 LANBERIO.OleDbCommandGenerator gen = new LANBERIO.OleDbCommandGenerator(dt, "单项工程表三控制信息表");
                 gen.SetIFFromUF("工日调整100", "工日调整250", "分段输出", "扩建定额特殊调整", "工日调整", "工日调整数量");
                 gen.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
                 gen.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
 
-                LANBERIO.OleDbCommandGenerator gen1 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程表四甲控制信息表");
-                gen1.SetIFFromUF("机械台班单价");
-                gen1.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
-                gen1.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
+                if (GlobalVariant.g_bSPPage)
+                {
+                    LANBERIO.OleDbCommandGenerator gen1 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程表四甲控制信息表");
+                    gen1.SetIFFromUF("机械台班单价");
+                    gen1.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
+                    gen1.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
+                }
+                else
+                {
+                    OleDbCommand cmd1 = new OleDbCommand("Update 单项工程表四甲控制信息表 Set 机械台班单价 = ? Where 信息ID = ?", trans.Connection, trans);
+                    cmd1.Parameters.AddWithValue("@p1", dt.Rows[0]["机械台班单价"]);
+                    cmd1.Parameters.AddWithValue("@p2", o表四甲ID);
+                    cmd1.ExecuteNonQuery();
+                }
 
-                LANBERIO.OleDbCommandGenerator gen2 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程总体取费信息表");
-                gen2.SetIFFromUF("设备类工程人工工日按技工工日处理", "线路小时工取工日调整费");
-                gen2.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
-                gen2.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
+                if (GlobalVariant.g_bSPPage)
+                {
+                    LANBERIO.OleDbCommandGenerator gen2 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程总体取费信息表");
+                    gen2.SetIFFromUF("设备类工程人工工日按技工工日处理", "线路小时工取工日调整费");
+                    gen2.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
+                    gen2.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
+                }
+                else
+                {
+                    OleDbCommand cmd2 = new OleDbCommand("Update 单项工程总体取费信息表 Set 设备类工程人工工日按技工工日处理 = ?, 线路小时工取工日调整费 = ? Where 信息ID = ?", trans.Connection, trans);
+                    cmd2.Parameters.AddWithValue("@p1", dt.Rows[0]["设备类工程人工工日按技工工日处理"]);
+                    cmd2.Parameters.AddWithValue("@p2", dt.Rows[0]["线路小时工取工日调整费"]);
+                    cmd2.Parameters.AddWithValue("@p3", o取费ID);
+                    cmd2.ExecuteNonQuery();
+                }
 
                 // The three updates are committed together. Any exception rolls back all of them,
                 // and the modified flag stays set so a later save can retry.
