@@ -1308,9 +1308,9 @@ namespace brareria.VelvaFen
                     str费用名称 = (string)row["实际名称"];
                     if ((str费用名称 == "技工调遣费") || (str费用名称 == "成建制普工调遣费"))
                     {
-                        // Both rows receive the 施工企业到工地 distance as the default input.
+                        // Each row receives its own distance variant as the default input.
                         ChangeSingleRow(row, ref str费用名称, GlobalVariant.g_variantTmp.GetDecimalValue(
-                            "施工企业到工地", GlobalVariant.m_nCurrentSPID));
+                            str费用名称 == "技工调遣费" ? "施工企业到工地" : "成建制普工到工地", GlobalVariant.m_nCurrentSPID));
                         nCount++;
                         // Only two rows carry these names, so the loop stops once both have been
                         // refreshed.
