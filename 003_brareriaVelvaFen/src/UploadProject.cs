@@ -230,6 +230,7 @@ namespace brareria.VelvaFen
 			{
 				MessageBox.Show(this,m.Message,brareria.GlobalVariant.TitleString,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				button_Upload.Enabled = false;
+				listView_SP.Items.Clear();
 				label_Prompt.Text = m.Message;
 				// The path is cleared so that a later upload cannot use a file that failed to
 				// load.
@@ -335,6 +336,8 @@ namespace brareria.VelvaFen
 			}
 			catch(Exception )
 			{				
+				if(oleDBConn != null)
+					oleDBConn.Dispose();
 				// Any failure to open is reported as a wrong file format. The FileOk handler shows
 				// the message and clears the path.
 				throw new Exception("文件格式不正确！");
@@ -353,6 +356,10 @@ namespace brareria.VelvaFen
 			catch(Exception )
 			{
 				throw new Exception("未知错误！");
+			}
+			finally
+			{
+				oleDBConn.Dispose();
 			}
 		}
 		private bool CheckProjectNumber(string text)
