@@ -364,6 +364,10 @@ namespace brareria.RenveZa
                 {
                     this.m_nTotalPage = 0;
                 }
+                else if (countofPage == 0)
+                {
+                    this.m_nTotalPage = 1;
+                }
                 else
                 {
                     int num3 = num2 % countofPage;
