@@ -60,8 +60,8 @@ namespace brareria.RenveZa
                 }
                 else
                 {
-                    // The '*' wildcard in like follows the Jet/Access OLE DB convention.
-                    strSelectCommand = string.Format("Select * From 概预算表格编号 Where 单项工程ID = {0} and 是否打印 <> 0 And 表格名称 not like '*引进*'", m_nSPID);
+                    // The '%' wildcard in like follows the Jet/Access OLE DB convention.
+                    strSelectCommand = string.Format("Select * From 概预算表格编号 Where 单项工程ID = {0} and 是否打印 <> 0 And 表格名称 not like '%引进%'", m_nSPID);
                 }
             }
             else
