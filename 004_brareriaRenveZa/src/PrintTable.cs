@@ -324,7 +324,7 @@ namespace brareria.RenveZa
 			{
 				// nMaxRow drops by nRowsPerPage-1 per page, because each page holds that many data
 				// rows. The last page is the one where what remains fits.
-				bool b是最后一页 = nMaxRow <= nRowsPerPage;
+				bool b是最后一页 = nMaxRow < nRowsPerPage;
 				decimal[] decHJGR = new decimal[2] { 0, 0 };
 				int nMaxPageRow = nStart + nRowsPerPage - 1;//每页最大行数
 				bool b有数据 = false;
@@ -353,10 +353,10 @@ namespace brareria.RenveZa
 						if(s.Length > 0)
 							decHJGR[1] += Convert.ToDecimal(s);
 					}
-					else
+					else if(b有数据)
 					{
-						// Rows below the page are renumbered on every pass, so each inserted
-						// subtotal pushes their numbers up once more.
+						// Rows below the page are renumbered only on a pass that inserts a
+						// subtotal, so each inserted subtotal pushes their numbers up once more.
 						row["序号"] = n序号.ToString();
 					}
 				}
@@ -364,6 +364,8 @@ namespace brareria.RenveZa
 				{
 					if(b是最后一页)
 						break;
+					nStart += nRowsPerPage;
+					nMaxRow -= nRowsPerPage;
 					continue;
 				}
 
@@ -1225,7 +1227,7 @@ FROM 工程项目信息表 AS A, 单项工程基本信息表 AS B  WHERE A.项�
                                 s = s.TrimEnd(')');
                                 strFee =Utility.GetDecimalString(s,"F02");
 								
-								strComment = ((string)row["备注"]).Trim();
+								strComment = row["备注"].ToString().Trim();
 
 								string strFeeKey = ((string)row["费用名称"]).Trim();
                                 switch (strFeeKey)
@@ -1272,7 +1274,7 @@ FROM 工程项目信息表 AS A, 单项工程基本信息表 AS B  WHERE A.项�
                                         {
                                             rowTemp = rowsTemp[0];
 											strFee = Utility.GetDecimalString(rowTemp["合价"],"F02");
-											strComment = ((string)rowTemp["备注"]).Trim();
+											strComment = rowTemp["备注"].ToString().Trim();
                                         }
                                         else
                                         {
