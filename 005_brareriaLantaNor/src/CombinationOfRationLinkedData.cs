@@ -426,21 +426,32 @@ namespace brareria.LantaNor
                 }
                 while (alChanged.Count > 0)
                 {
-                    // Only the stored rows under the original key are deleted here. The current
+                    // The stored rows under both the original key and the current key are deleted
+                    // here. The current
                     // group is rebuilt from dtMachine, and CopyMachine removes its rows from
                     // alChanged so the loop moves forward.
                     DataRow dr = alChanged[0] as DataRow;
                     string strfilter1 = Utility.GetCombinationString(sc, dr);
                     string strfilter2 = Utility.GetOrigionCombinationString(sc, dr);
                     DataRow[] drsCurrent = dtMachine.Select(strfilter1);
+                    DataRow[] drsOld = dtMachine.Select(strfilter2);
 
                     DataRow[] drsOldTrue = dt.Select(strfilter2);
+                    DataRow[] drsCurrentTrue = dt.Select(strfilter1);
 
                     foreach (DataRow dr1 in drsOldTrue)
                     {
                         dr1.Delete();
                     }
+                    foreach (DataRow dr1 in drsCurrentTrue)
+                    {
+                        dr1.Delete();
+                    }
                     CopyMachine(dt, drsCurrent, alChanged, b机械);
+                    if (drsOld.Length > 0 && !strfilter2.ToUpper().Equals(strfilter1.ToUpper()))
+                    {
+                        CopyMachine(dt, drsOld, null, b机械);
+                    }
                 }
                 LANBERIO.OleDbCommandGenerator cog = new LANBERIO.OleDbCommandGenerator(dt, file);
                 cog.AutoIncField = "ID";
