@@ -269,6 +269,7 @@ namespace brareria.LantaNor
 					data.m_tabname = "";
 					data.bImport = false;
 					int nFeeID = (int)om["后ID"];
+					bool bInserted = false;
 					for(int iSeq	=	0;iSeq	<	m_records.Count;iSeq	++)
 					{
 						Table1RowData d2 = (Table1RowData)m_records[iSeq];
@@ -277,9 +278,12 @@ namespace brareria.LantaNor
 						if(d2.m_FeeID > nFeeID)
 						{
 							m_records.Insert(iSeq,data);
+							bInserted = true;
 							break;
 						}
 					}
+					if(!bInserted)
+						m_records.Add(data);
 				}
 			}
 		}
