@@ -733,7 +733,7 @@ namespace brareria.LantaNor
                         // 辅助材料费 after this point.
                         Table2RowData objTmp1 = FindFee("辅助材料费(国内材料)");
                         Table2RowData objTmp2 = FindFee("辅助材料费(国外材料)");
-                        if (!m_varList.GetBoolValue("引进工程", m_nCurrentSPID)) //去除国外材料费
+                        if (objTmp2 != null && !m_varList.GetBoolValue("引进工程", m_nCurrentSPID)) //去除国外材料费
                         {
                             objTmp2.m_according = "";
                         }
@@ -759,7 +759,7 @@ namespace brareria.LantaNor
                         }
                         else
                         {
-                            if (objTmp1.m_dFeeValue.Equals(0))
+                            if (objTmp1 == null || objTmp1.m_dFeeValue.Equals(0))
                             {
                                 obj.m_according = "";
                             }
@@ -1992,8 +1992,12 @@ namespace brareria.LantaNor
             int i = 0;
             foreach (Table2RowData dataTmp in m_records)
             {
-                // Grid row i is written from record i. This relies on tb having one row per record
-                // in the same order.
+                // Grid row i is written from the i-th record shown in the grid. Switched-off 增项
+                // records are skipped, as in GetDataTable.
+                if ((dataTmp.m_name.CompareTo("增项一") == 0 && !m_varList.GetBoolValue("有增项一", m_nCurrentSPID)) || (dataTmp.m_name.CompareTo("增项二") == 0 && !m_varList.GetBoolValue("有增项二", m_nCurrentSPID)))
+                {
+                    continue;
+                }
                 tb.Rows[i]["序号"] = dataTmp.m_index;
                 tb.Rows[i]["费用名称"] = dataTmp.m_name;
                 tb.Rows[i]["依据和计算方法"] = dataTmp.m_according;
@@ -2611,7 +2615,7 @@ namespace brareria.LantaNor
                             }
                             else
                             {
-                                decimal dRatio = m_ControlInfo.JiGongCheLianShiYongFL;
+                                decimal dRatio = m_ControlInfo.PuGongCheLianShiYongFL;
                                 obj.m_according = string.Format("普工费×{0}", dRatio.ToString("p"));
                                 decimal dTmp = dRatio * GlobalVariant.g_variantList.GetDecimalValue("成建制普工费", m_nCurrentSPID);
                                 obj.m_JG = dTmp;
