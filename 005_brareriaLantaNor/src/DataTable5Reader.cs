@@ -628,6 +628,7 @@ namespace brareria.LantaNor
 			// commits and rolls back only a transaction it opened itself. Errors inside a caller's
 			// transaction are rethrown so the caller can roll back.
 			bool bNewTrans = (trans == null);
+			ArrayList clearedRows = new ArrayList();
 
 			try 
 			{
@@ -662,6 +663,7 @@ namespace brareria.LantaNor
 						// Cleared before the insert, so the row is not inserted into the fee list
 						// a second time on the next save.
 						data.m_bNewData = false;
+						clearedRows.Add(data);
 						if (!GlobalVariant.g_bSPPage)
 						{
 							cmd.CommandText = string.Format("Insert Into 单项工程表五费用列表 (ID,信息ID,费用名称,上级费用ID ) Values ({0},{1},'{2}',{3})",
@@ -712,6 +714,10 @@ namespace brareria.LantaNor
 			} 
 			catch (Exception e) 
 			{
+				foreach (Table5RowData row in clearedRows)
+				{
+					row.m_bNewData = true;
+				}
 				if (!bNewTrans)
 				{
 					throw;
@@ -1879,9 +1885,11 @@ namespace brareria.LantaNor
                 tb.Rows[nCounter]["序号"] = obj.m_index;
                 tb.Rows[nCounter]["费用名称"] = obj.m_disname;
                 tb.Rows[nCounter]["单位"] = obj.m_unit;
-                tb.Rows[nCounter]["数量"] = obj.m_number;
+                if (tb.Columns.Contains("数量"))
+                    tb.Rows[nCounter]["数量"] = obj.m_number;
                 tb.Rows[nCounter]["单价"] = obj.m_price;
-                tb.Rows[nCounter]["合价"] = GARLETORMath.Round(obj.m_total,2);
+                if (tb.Columns.Contains("合价"))
+                    tb.Rows[nCounter]["合价"] = GARLETORMath.Round(obj.m_total,2);
                 tb.Rows[nCounter]["备注"] = obj.m_remark;
                 tb.Rows[nCounter]["控制类型"] = obj.m_controlType;
                 tb.Rows[nCounter].EndEdit();
