@@ -74,15 +74,6 @@ namespace brareria.LantaNor
             }
             adapter.Fill(m_dtMaterial);
 
-            //清除掉原单项工程的需安设备表的数据或设备数量表的数据，并且只清除ＩＤ小于0的
-            OleDbCommand cmdDel = Tool.GetProjectCommand("Delete From 设备数量表 Where 单项工程ID=" + m_nSPID +
-               " And 安装类别ID=" + this.m_nDeviceID + " And 设备类别ID<0");
-            if (m_trans != null)
-            {
-                cmdDel.Transaction = m_trans;
-            }
-            cmdDel.ExecuteNonQuery();
-
             OleDbCommand command = Tool.GetProjectCommand("Select ID From 单项工程设备分段表 Where 单项工程ID=" + 
                 m_nSPID + " And 安装类别=" + m_nDeviceID);
             if (m_trans != null)
@@ -102,6 +93,7 @@ namespace brareria.LantaNor
             }
 
             adapterDevice.Fill(m_dtDevice);
+            m_dtDevice.Clear();
 
             string[] Pre4 = Tool.GetStringArray(4);
             // Maps a 主要材料 value to a column prefix index: 1 walks every prefix from index 0, 4
@@ -185,6 +177,12 @@ namespace brareria.LantaNor
             }
             try
             {
+                //清除掉原单项工程的需安设备表的数据或设备数量表的数据，并且只清除ＩＤ小于0的
+                OleDbCommand cmdDel = Tool.GetProjectCommand("Delete From 设备数量表 Where 单项工程ID=" + m_nSPID +
+                   " And 安装类别ID=" + this.m_nDeviceID + " And 设备类别ID<0");
+                cmdDel.Transaction = trans;
+                cmdDel.ExecuteNonQuery();
+
                 LANBERIO.OleDbCommandGenerator generator = new LANBERIO.OleDbCommandGenerator(this.m_dtDevice, "设备数量表");
                 generator.AutoIncField = "ID";
                 generator.SetAutoIncFieldAsPKField();
