@@ -67,7 +67,9 @@ namespace brareria.Tests
 				// the recalculation (the library has no 勘察设计费记录表, which the copy reports and
 				// passes over).
 				ProjectVariantReader reader = new ProjectVariantReader();
-				reader.TreatLoadControl(nControlID, new ContainerStatusBarPanel(), new GARLETORProgressBar(), Tool.ConnectionProject.BeginTransaction());
+				var tran = Tool.ConnectionProject.BeginTransaction();
+				reader.TreatLoadControl(nControlID, new ContainerStatusBarPanel(), new GARLETORProgressBar(), tran);
+				tran.Commit();
 				Assert.False(reader.HasError, reader.ErrorMessage);
 			}
 			Tool.ExecuteProjectNonQuery("Update 操作阶段记录 Set 操作阶段描述 = 2");

@@ -97,8 +97,10 @@ namespace brareria.Tests
 			int spID = Convert.ToInt32(Scalar("Select @@IDENTITY"));
 			GlobalVariant.m_nTempSPID = spID;
 			ProjectVariantReader r = new ProjectVariantReader();
+			var tran = Tool.ConnectionProject.BeginTransaction();
 			messages = Dialogs(() =>
-				r.TreatLoadControl(1, new ContainerStatusBarPanel(), new GARLETORProgressBar(), Tool.ConnectionProject.BeginTransaction()));
+				r.TreatLoadControl(1, new ContainerStatusBarPanel(), new GARLETORProgressBar(), tran));
+			tran.Commit();
 			reader = r;
 			return spID;
 		}

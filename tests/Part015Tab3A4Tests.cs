@@ -42,7 +42,9 @@ namespace brareria.Tests
 			Exec("Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '光缆线路工程')");
 			m_nSPID = Convert.ToInt32(Scalar("Select @@IDENTITY"));
 			GlobalVariant.m_nTempSPID = m_nSPID;
-			Run(() => new ProjectVariantReader().TreatLoadControl(1, new ContainerStatusBarPanel(), new GARLETORProgressBar(), Tool.ConnectionProject.BeginTransaction()));
+			var tran = Tool.ConnectionProject.BeginTransaction();
+			Run(() => new ProjectVariantReader().TreatLoadControl(1, new ContainerStatusBarPanel(), new GARLETORProgressBar(), tran));
+			tran.Commit();
 			GlobalVariant.m_nCurrentSPID = m_nSPID;
 		}
 

@@ -368,9 +368,12 @@ using brareria.FeeBank;
                         // Table-four fee names are loaded inside the same transaction, before the
                         // commit.
                         GlobalVariant.Load表四费用名称(tran);
-                        // Commits tran. When a caller passed a transaction, that is the caller's
-                        // transaction.
-                        tran.Commit();
+                        // Commits tran only when this method began it. A caller's transaction is
+                        // left for the caller to commit.
+                        if( trans == null )
+                        {
+                            tran.Commit();
+                        }
                         // Marks the end of the copy phase at three steps per table.
                         panel.Value = (int)(controlTable.Rows.Count * 3);
                     
