@@ -37,11 +37,11 @@ namespace brareria.LantaNor
 				}
 
 				// Old rows of this single project are removed first so that regenerating never
-				// leaves duplicates; the delete runs in the caller's transaction, so it is undone
-				// together with the inserts.
+				// leaves duplicates; the delete runs in the same transaction as the inserts (the
+				// caller's, or else the one opened before saving), so it is undone together with them.
 				OleDbCommand cmd=NorvaNia.Tool.GetProjectCommand("Delete From 表三甲显示表 Where 单项工程ID="+m_nCurrentSPID);
 				cmd.Transaction=m_trans;
-				cmd.ExecuteNonQuery();
+				if(m_trans!=null) cmd.ExecuteNonQuery();
 
 				// The ID filter matches no row, so this only loads the column layout of the
 				// display table; every row added later is new and gets inserted on save.
@@ -411,7 +411,8 @@ namespace brareria.LantaNor
 					else
 					{//如果合计行不存在，而总计行存在，则重复合计数据。
 						// Without special area or small-job adjustment, a discount, if one
-						// applies, is shown right after the total together with the grand total. d
+						// applies and no extension increase follows, is shown right after the
+						// total together with the grand total. d
 						// and e keep the totals from before the discount, because the call
 						// rewrites dec21 and dec23.
 						if(!blTotal && DISPLAY3A.Rows.Count>sumRowIndexs.Count)
@@ -419,7 +420,7 @@ namespace brareria.LantaNor
 							decimal dec37=0;
 							decimal d=dec21;
 							decimal e=dec23;
-							if (AdJust表三技工普工费(ref dec21,ref dec23,ref dec37)) 
+							if (!(b线路小工日调整 && (decKuoJianZongToadd>0 || decKuoJianJiGongToadd>0)) && AdJust表三技工普工费(ref dec21,ref dec23,ref dec37)) 
 							{
 								Treat设备类工程人工工日按技工工日处理(bSBLGCBussmanAsTechnician,
 									InsertIntoDisplayTable3A(DISPLAY3A,m_nCurrentSPID,"","","合   计","","","","",Utility.GetDecimalString(d,"F02"),Utility.GetDecimalString(e,"F02"))
@@ -661,6 +662,12 @@ namespace brareria.LantaNor
 					if(m_trans==null)						
 						trans=NorvaNia.Tool.ConnectionProject.BeginTransaction();
 					else trans=m_trans;
+					if(m_trans==null)
+					{
+						cmd=NorvaNia.Tool.GetProjectCommand("Delete From 表三甲显示表 Where 单项工程ID="+m_nCurrentSPID);
+						cmd.Transaction=trans;
+						cmd.ExecuteNonQuery();
+					}
 					LANBERIO.OleDbCommandGenerator og=new LANBERIO.OleDbCommandGenerator(DISPLAY3A,"表三甲显示表");
 					og.AutoIncField="ID";
 					og.SetAutoIncFieldAsPKField();
