@@ -320,9 +320,10 @@ namespace brareria.LantaNor
             }
             catch 
             { 
-                // On any failure the table is left in whatever state it reached, and nothing is
-                // reported.
-                return; 
+                // On any failure the pending changes of the table are rolled back and the
+                // exception is passed on to the caller.
+                dt.RejectChanges();
+                throw; 
             }
         }
 
