@@ -63,7 +63,7 @@ namespace brareria
                 case "普工单价":
                     dValue = GetPuGongPrice();
                     break;
-                case "成捷制普工单价":
+                case "成建制普工单价":
                     dValue = GetChengJianZhiPuGongPrice();
                     break;
                 case "劳务费率":
