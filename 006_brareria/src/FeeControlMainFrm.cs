@@ -644,9 +644,9 @@ namespace brareria
 			// pages once, on the next tab switch, Apply or OK.
 			if(m_bIsChange)
 			{
-				// The flag is cleared first, so later calls do nothing until the basic-info tab is
-				// visited again.
-				m_bIsChange = false;
+				// The flag is cleared first unless the basic-info tab is still shown, so later calls
+				// do nothing until the basic-info tab is visited again.
+				m_bIsChange = tabMain.SelectedIndex==0;
 
 				// The condition is rebuilt from the basic-info page's current values, not from
 				// m_clsMain, so unsaved edits on that page take effect.
@@ -686,9 +686,9 @@ namespace brareria
 				this.UCCaiLiaoAndSheBeiGetFee.RefreshData(clsCondition,true);
 				this.Cursor = Cursors.Default;
 
-				// After a reload, Apply and OK are disabled again, the same as after loading.
-				this.buttonApply.Enabled = false;
-        this.buttonOK.Enabled = false;
+				// After a reload, Apply and OK are enabled so the reloaded rates can be saved.
+				this.buttonApply.Enabled = true;
+        this.buttonOK.Enabled = true;
       }
 		}
 
