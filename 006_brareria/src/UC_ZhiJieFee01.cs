@@ -557,6 +557,11 @@ namespace brareria
 																	131072});
 			this.NUD01.InterceptArrowKeys = false;
 			this.NUD01.Location = new System.Drawing.Point(196, 20);
+			this.NUD01.Maximum = new System.Decimal(new int[] {
+																  200,
+																  0,
+																  0,
+																  0});
 			this.NUD01.Name = "NUD01";
 			this.NUD01.Size = new System.Drawing.Size(56, 21);
 			this.NUD01.TabIndex = 2;
@@ -818,6 +823,11 @@ namespace brareria
 																	131072});
 			this.NUD08.InterceptArrowKeys = false;
 			this.NUD08.Location = new System.Drawing.Point(200, 92);
+			this.NUD08.Maximum = new System.Decimal(new int[] {
+																  200,
+																  0,
+																  0,
+																  0});
 			this.NUD08.Name = "NUD08";
 			this.NUD08.Size = new System.Drawing.Size(56, 21);
 			this.NUD08.TabIndex = 8;
