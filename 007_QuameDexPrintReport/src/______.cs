@@ -202,7 +202,7 @@ namespace QuameDex.PrintReport {
                     // is rebuilt one page shorter.
                     if(bhasProperty) {
                         for(int i = 0, m = nDetailCount; i < m; i++) {
-                            dt_DataSourceClone.Rows[i + nStartRowIndex].Delete();
+                            dt_DataSourceClone.Rows[nStartRowIndex + m - 1 - i].Delete();
                         }
                         // AcceptChanges actually removes the deleted rows before the table is
                         // bound again.
