@@ -212,7 +212,7 @@ namespace QuameDex.PrintReport
                         xrLine = xo as XRLine;
                         if (xrLine.Name.StartsWith("表格外框线"))
                         {
-                            xrLine.Width = Convert.ToInt32(m_nTableOutlineWidth);
+                            xrLine.LineWidth = Convert.ToInt32(m_nTableOutlineWidth);
                         }
                     }
                     // Lines are not searched for children.

@@ -323,7 +323,7 @@ namespace DevExpress.XtraPrinting
 
         void DrawLine(XRLine line, RectangleF rc)
         {
-            using (Pen pen = new Pen(line.ForeColor, Math.Max(1, line.Width) * pixel))
+            using (Pen pen = new Pen(line.ForeColor, Math.Max(1, line.LineWidth) * pixel))
             {
                 float midX = rc.Left + rc.Width / 2, midY = rc.Top + rc.Height / 2;
                 switch (line.Direction)
