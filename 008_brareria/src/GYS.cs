@@ -188,6 +188,10 @@ namespace brareria
 			{
 				m_formSplash = new SplashFormBase();
 			}
+			else
+			{
+				m_formSplash = new SplashFormBase();
+			}
 		}
 
 		#region Base Menu
@@ -1158,7 +1162,8 @@ namespace brareria
 
 			if(File.Exists(fileName))
 			{
-				CloseProjectFile(false);
+				if(! CloseProjectFile(false))
+					return false;
 				OpenProjectFile(fileName);
 			}
 			else
