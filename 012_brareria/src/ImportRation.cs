@@ -86,16 +86,12 @@ namespace brareria
         private void InsideCommit()
         {
             // A self-created transaction is committed and cleared, so the next step starts a fresh
-            // one. A supplied transaction is committed but the reference is kept.
+            // one. A supplied transaction is left for the caller to commit.
             if (null != m_tranMain)
             {
                 if (m_bSelfCreateTransaction)
                 {
                     Commit();
-                }
-                else
-                {
-                    m_tranMain.Commit();
                 }
             }
         }
@@ -104,17 +100,12 @@ namespace brareria
         /// </summary>
         private void InsideRollback()
         {
-            // Same ownership rule as InsideCommit. Only a self-created transaction is dropped
-            // after rollback.
+            // Same ownership rule as InsideCommit. A supplied transaction is left for the caller.
             if (null != m_tranMain)
             {
                 if (m_bSelfCreateTransaction)
                 {
                     Rollback();
-                }
-                else
-                {
-                    m_tranMain.Rollback();
                 }
             }
         }
@@ -227,8 +218,9 @@ namespace brareria
             }
             catch
             {
+                m_bIsOKNewVer = false;
             }
-            return true;
+            return m_bIsOKNewVer;
         }
         /// <summary>
         /// 老版本是否已有效
@@ -434,6 +426,13 @@ namespace brareria
                     }
                     catch
                     {
+                        try
+                        {
+                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                        }
+                        catch
+                        {
+                        }
                     }
                     rs.MoveNext();
                 }
@@ -835,6 +834,13 @@ namespace brareria
                     }
                     catch
                     {
+                        try
+                        {
+                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                        }
+                        catch
+                        {
+                        }
                     }
                     rs.MoveNext();
                 }
@@ -1017,6 +1023,13 @@ namespace brareria
                     }
                     catch
                     {
+                        try
+                        {
+                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                        }
+                        catch
+                        {
+                        }
                     }
                     rs.MoveNext();
                 }
@@ -1397,8 +1410,8 @@ namespace brareria
                 new OleDbCommand("Drop Table A_temp", m_connNew, this.BeginTransaction()).ExecuteNonQuery();
                 // Must run after the rations are inserted, because each line takes its section
                 // from the imported ration with the same code.
-                ImportRationMatter(nLibId, progBar);
-                ImportRationMachine(strLibName, nLibId, progBar);
+                if (!ImportRationMatter(nLibId, progBar)) return false;
+                if (!ImportRationMachine(strLibName, nLibId, progBar)) return false;
             }
             catch (Exception e)
             {
@@ -1622,6 +1635,13 @@ namespace brareria
                         }
                         catch
                         {
+                            try
+                            {
+                                if (m_bSelfCreateTransaction) this.InsideRollback();
+                            }
+                            catch
+                            {
+                            }
                         }
                     }
                     rs.MoveNext();
