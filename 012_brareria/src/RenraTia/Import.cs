@@ -190,8 +190,8 @@ namespace brareria.RenraTia
 			// agree on the IDs.
 			int nInstallID = int.Parse(t.ToString() );
 			
-			// In 设备数量表 the install-type column is 安装类别ID. The segment and initial tables below
-			// filter on 安装类别 instead.
+			// In 设备数量表 and 设备数量初始表 the install-type column is 安装类别ID. The segment table
+			// below filters on 安装类别 instead.
 			string strand = string.Format(" and 安装类别ID={0}",nInstallID);
 			ImportTable_By_SPID(dsSource,"设备数量表",strand);
 			return nInstallID;
@@ -202,7 +202,7 @@ namespace brareria.RenraTia
 			int nInstallID = ImportDeviceTable_By_SPID_AND_InstallType(dsSource,"需安设备");
 			ImportTable_By_SPID(dsSource,"单项工程设备分段表"," and 安装类别=" + nInstallID.ToString());
 
-			ImportTable_By_SPID(dsSource,"设备数量初始表"," and 安装类别=" + nInstallID.ToString());
+			ImportTable_By_SPID(dsSource,"设备数量初始表"," and 安装类别ID=" + nInstallID.ToString());
 			return true;
 		}
 		//表四甲不需安
