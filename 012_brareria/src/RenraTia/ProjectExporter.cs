@@ -56,6 +56,7 @@ namespace brareria.RenraTia
 				catch(System.Exception e)
 				{
 					MessageBox.Show("打开文件连接错误！\n"+e.Message);
+					conn.Dispose();
 					return;
 				}
 				// tr stays null until BeginTransaction succeeds, so the catch only rolls back a
@@ -164,6 +165,10 @@ namespace brareria.RenraTia
 						tr.Rollback();
 					MessageBox.Show("导出数据错误！\n"+e.Message,GlobalVariant.TitleString,MessageBoxButtons.OK,MessageBoxIcon.Error);
 					return;
+				}
+				finally
+				{
+					conn.Dispose();
 				}
 				MessageBox.Show("导出数据完成！",GlobalVariant.TitleString,MessageBoxButtons.OK,MessageBoxIcon.Information);
 		}
