@@ -273,6 +273,10 @@ namespace brareria.RenraTia
 				MessageBox.Show("导入数据错误！\n"+ce.Message,GlobalVariant.TitleString,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return;
 			}
+			finally
+			{
+				LoadObjConn.Close();
+			}
 			MessageBox.Show("导入数据完成！",GlobalVariant.TitleString,MessageBoxButtons.OK,MessageBoxIcon.Information);
 			// OK is set only after a successful commit. Callers can rely on it before reading
 			// createdID.
