@@ -30,6 +30,7 @@ namespace brareria.RenraTia
 		/// device rows written earlier keep their source 材料段ID.
 		/// </summary>
 		private System.Collections.Hashtable m_tab表四段ID=null;
+		private System.Data.OleDb.OleDbTransaction m_curTran=null;
 		/// <summary>
 		/// tran1 may be null. Each writer then opens and commits its own transaction. Otherwise the
 		/// caller owns tran1 and must commit or roll it back, because the writers only use it.
@@ -232,6 +233,7 @@ namespace brareria.RenraTia
 				{
 					tran=conDes.BeginTransaction();
 				}
+				m_curTran=tran;
 				NorvaNia.Tool.OpenRationConnection();
 				// The category comes from the ration database by description. If the description
 				// is not found, ExecuteScalar returns null and the int cast throws, which ends up
@@ -323,9 +325,9 @@ namespace brareria.RenraTia
 		{
 			object objVal;
 			OleDbCommand cmd=new OleDbCommand("Select COUNT(*) From 单项工程设备分段表 Where 单项工程ID = "+ nSPID + " And 安装类别 = "+nMainType,mconDes);
-			if(desTran!=null)
+			if(m_curTran!=null)
 			{
-				cmd.Transaction=desTran;
+				cmd.Transaction=m_curTran;
 			}
 			objVal=cmd.ExecuteScalar();
 			if(objVal!=System.DBNull.Value)
@@ -337,9 +339,9 @@ namespace brareria.RenraTia
 		{
 			object objVal;
 			OleDbCommand cmd=new OleDbCommand("Select COUNT(*) From 单项工程材料分段表 Where 单项工程ID = "+ nSPID + " And 主要材料 = "+nMainType,mconDes);
-			if(desTran!=null)
+			if(m_curTran!=null)
 			{
-				cmd.Transaction=desTran;
+				cmd.Transaction=m_curTran;
 			}
 			objVal=cmd.ExecuteScalar();
 			if(objVal!=System.DBNull.Value)
@@ -383,6 +385,7 @@ namespace brareria.RenraTia
 						new OleDbCommand("Delete From 材料数量初始表 Where 单项工程ID = " + idDes,conDes,tran).ExecuteNonQuery();						
 				}
 				//写分段数据
+				m_curTran=tran;
 				int nSeq=GetMaterialPieceCount(idDes,mainMaterial,conDes);
 				Hashtable tabIDMap=new Hashtable();
 				// This shares the same Hashtable instance, so the entries added below become
@@ -600,6 +603,19 @@ namespace brareria.RenraTia
 			}
 			return true;
 		}
+		private bool WriteTableGeneralTableData(bool delOldData,DataTable dtSource,string strTableName,OleDbTransaction tran)
+		{
+			OleDbTransaction oldTran=desTran;
+			desTran=tran;
+			try
+			{
+				return WriteTableGeneralTableData(delOldData,dtSource,strTableName);
+			}
+			finally
+			{
+				desTran=oldTran;
+			}
+		}
 		private bool WriteTable5ControlData(bool delOldData,DataSet ds5)
 		{
 			OleDbTransaction tran=null;
@@ -631,7 +647,7 @@ namespace brareria.RenraTia
 					cmd.Dispose();
 				}
 				//写控制信息表
-				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表五控制信息表");
+				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表五控制信息表",tran);
 				Hashtable tabIDMap=new Hashtable();
 				OleDbCommandGenerator commLv2=new OleDbCommandGenerator(ds5.Tables[1],"单项工程表五费用列表");
 				commLv2.AutoIncField="ID";
@@ -679,7 +695,7 @@ namespace brareria.RenraTia
 					row["单项工程ID"]=idDes;
 					commLv3.Execute(row,tran.Connection,tran,false,false,DataRowState.Added);
 				}
-				WriteTableGeneralTableData(delOldData,ds5.Tables[3],"单项工程表五乙数据项");
+				WriteTableGeneralTableData(delOldData,ds5.Tables[3],"单项工程表五乙数据项",tran);
 				//写勘察设计费记录表
 				if(ds5.Tables[4].Rows.Count>0)
 				{
@@ -691,8 +707,10 @@ namespace brareria.RenraTia
 					// forced regardless of row state. delOldData is false because this table was
 					// already cleared above.
 					ds5.Tables[4].AcceptChanges();
-					this.WriteTableGeneralTableData(false,ds5.Tables[4],"勘察设计费记录表");
+					this.WriteTableGeneralTableData(false,ds5.Tables[4],"勘察设计费记录表",tran);
 				}
+				if(desTran==null)
+					tran.Commit();
 			}
 			catch(Exception e)
 			{
@@ -729,7 +747,7 @@ namespace brareria.RenraTia
 					cmd.Dispose();
 				}
 				//写控制信息表
-				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表一控制信息表");
+				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表一控制信息表",tran);
 				Hashtable tabIDMap=new Hashtable();
 				OleDbCommandGenerator comLv2=new OleDbCommandGenerator(ds5.Tables[1],"单项工程表一费用列表");
 				comLv2.AutoIncField="ID";
@@ -805,7 +823,7 @@ namespace brareria.RenraTia
 					cmd.Dispose();
 				}
 				//写控制信息表
-				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表二控制信息表");
+				WriteTableGeneralTableData(delOldData,ds5.Tables[0],"单项工程表二控制信息表",tran);
 				Hashtable tabIDMap=new Hashtable();
 				OleDbCommandGenerator comLv2=new OleDbCommandGenerator(ds5.Tables[1],"单项工程表二费用列表");
 				comLv2.AutoIncField="ID";
