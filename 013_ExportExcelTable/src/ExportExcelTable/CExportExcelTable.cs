@@ -735,7 +735,7 @@ namespace ExportExcelTable
 						')'
 					});
 					text3 = brareria.Utility.GetDecimalString(text3, "F02");
-					string text4 = ((string)dataRow2["备注"]).Trim();
+					string text4 = dataRow2["备注"].ToString().Trim();
 					string text5 = ((string)dataRow2["费用名称"]).Trim();
 					switch (text5)
 					{
@@ -784,7 +784,7 @@ namespace ExportExcelTable
 						{
 							dataRow3 = array[0];
 							text3 = brareria.Utility.GetDecimalString(dataRow3["合价"], "F02");
-							text4 = ((string)dataRow3["备注"]).Trim();
+							text4 = dataRow3["备注"].ToString().Trim();
 						}
 						else
 						{
@@ -1263,7 +1263,7 @@ namespace ExportExcelTable
 					num = dataView.Find("增项二");
 					if (num >= 0)
 					{
-						worksheet.get_Range("O22", System.Reflection.Missing.Value).FormulaR1C1 = ((dataTable.Rows.Count == 0) ? "增项二" : dataTable.Rows[0]["增项一名称"]);
+						worksheet.get_Range("O22", System.Reflection.Missing.Value).FormulaR1C1 = ((dataTable.Rows.Count == 0) ? "增项二" : dataTable.Rows[0]["增项二名称"]);
 						worksheet.get_Range("R22", System.Reflection.Missing.Value).FormulaR1C1 = this.GetText(dataView[num]["依据和计算方法"]);
 						worksheet.get_Range("V22", System.Reflection.Missing.Value).FormulaR1C1 = this.GetText(dataView[num]["技工费"]);
 						worksheet.get_Range("W22", System.Reflection.Missing.Value).FormulaR1C1 = this.GetText(dataView[num]["普工费"]);
