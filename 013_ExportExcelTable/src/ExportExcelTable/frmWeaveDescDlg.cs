@@ -253,7 +253,8 @@ namespace ExportExcelTable
                     this.Close();
                     return;
                 }
-                System.Data.OleDb.OleDbConnection ConNorm = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_strLibFileName);
+                using(System.Data.OleDb.OleDbConnection ConNorm = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_strLibFileName))
+                {
                 ConNorm.Open();
                 // 序号 is filled with 0 for every row. 内部编号 is loaded only as the key that
                 // SetDefaultValue matches, and the table style does not show it.
@@ -262,6 +263,7 @@ namespace ExportExcelTable
 				AccCom.Fill(m_dtTable);
 				cmdBuilder.Dispose();
 				AccCom.Dispose();
+				}
 
 				this.dataGridMain.DataSource = m_dtTable;
 			}
