@@ -58,7 +58,6 @@ namespace brareria
                     // The fee is written as text through the "#0.00" format, so the new record
                     // holds 0.00, matching the column default.
                     string strSql = string.Format("Insert Into [勘察设计费记录表] ([PROJID],[RDValue]) Values ({0},{1:#0.00})", m_nProjID, 0m);
-                    MessageBox.Show(strSql);
                     cm = new OleDbCommand(strSql, m_connect);
                     m_decOutValue = 0;
                     if (cm.ExecuteNonQuery() != 1)
