@@ -106,9 +106,10 @@ namespace brareria
 				strSQL +=",?";
 			if(str基数 != null)
 				strSQL +=",?";
-			strSQL +=",6)";
+			strSQL +=",?)";
 			cmd = new OleDbCommand(strSQL,NorvaNia.Tool.ConnectionRation,tran);
 			AddConditionParameters(cmd);
+			cmd.Parameters.AddWithValue("@费率值", dVal);
 			NorvaNia.Tool.OpenRationConnection();
 			// Exactly one row must be inserted; any other count throws with the SQL text.
 			if(cmd.ExecuteNonQuery()!=1)
@@ -161,7 +162,7 @@ namespace brareria
 					return true;
 				}
 			}
-			return false;
+			return base.PreProcessMessage(ref msg);
 		}	
 		
 		/// <summary>
