@@ -52,7 +52,7 @@ namespace brareria.FeeBank {
         /// <param name="strID"></param>
         /// <returns></returns>
         public static int MakeNewID(string strTableName, string strID, OleDbTransaction tran1) {
-            string strQuery = string.Format("SELECT {0} From {1} order by ", strTableName);
+            string strQuery = string.Format("SELECT {0} From {1} order by {0} desc", strID, strTableName);
             OleDbCommand latestIDCommand = new OleDbCommand(strQuery, Tool.ConnectionRation, tran1);
 
             return Convert.ToInt32(latestIDCommand.ExecuteScalar());
