@@ -83,7 +83,7 @@ namespace brareria
 			     return true;
 			   }
 			} 
-			return false;
+			return base.PreProcessMessage(ref msg);
 		}	
 
 		public bool ReadBankData()
