@@ -260,6 +260,9 @@ namespace brareria
             catch (Exception ex)
             {
                 tbLocal.Rollback();
+                oleDbDataAdapter1.SelectCommand.Transaction = null;
+                feeBankTable.Clear();
+                oleDbDataAdapter1.Fill(feeBankTable);
                 CommonForm.ShowExceptionInfoForm(207, "增加新的库失败", ex.Message);
 				return false;
 			}
@@ -271,6 +274,7 @@ namespace brareria
                 MessageBox.Show("不能删除系统费率库");
 				return false;
 			}
+			OleDbTransaction tbLocal = null;
 			try
 			{
 				bool bFind = false;
@@ -288,7 +292,6 @@ namespace brareria
 				if(bFind)
 				{
 					bool bRemoved=false;
-					OleDbTransaction tbLocal = null;
                     NorvaNia.Tool.OpenRationConnection();
                     tbLocal = NorvaNia.Tool.ConnectionRation.BeginTransaction();
 					OleDbCommandBuilder builder1 = new OleDbCommandBuilder(oleDbDataAdapter1);
@@ -315,6 +318,8 @@ namespace brareria
 					else
 					{
 						tbLocal.Rollback();
+						oleDbDataAdapter1.SelectCommand.Transaction = null;
+						ReadFromDatabase();
 						return false;
 					}
 				}
@@ -322,6 +327,10 @@ namespace brareria
 			}       
 			catch(Exception exp)
 			{
+				if(tbLocal != null && tbLocal.Connection != null)
+					tbLocal.Rollback();
+				oleDbDataAdapter1.SelectCommand.Transaction = null;
+				ReadFromDatabase();
                 CommonForm.ShowExceptionInfoForm(208, "删除费率失败", exp.Message);
 				return false;
 			}
