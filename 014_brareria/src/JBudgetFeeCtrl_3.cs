@@ -173,7 +173,7 @@ namespace brareria
 		}
 
 		/// <summary>
-		/// Clears the flag first, then asks each box to drop its edits.
+		/// Asks each box to drop its edits, then clears the flag.
 		/// </summary>
 		public override void CancelChanges()
 		{
@@ -203,6 +203,8 @@ namespace brareria
 			//其他非正常地区
 			floatBox4_12.CancelChanges();
 			floatBox4_22.CancelChanges();
+
+            bFloatEditChanged = false;
         }
 
         #endregion
@@ -210,14 +212,10 @@ namespace brareria
         #region /// 本页所有费率项目的更新控制逻辑
 
         /// <summary>
-        /// Writes all fourteen values whether or not each one was edited, and clears the flag
-        /// first.
+        /// Writes all fourteen values whether or not each one was edited, then clears the flag.
         /// </summary>
         public override void SaveItemData()
         {
-            // 重置改变标记
-            bFloatEditChanged = false;
-
 			//高原地区施工时
 			floatBox1_22.WriteData();
 			floatBox1_23.WriteData();
@@ -241,6 +239,9 @@ namespace brareria
 			//其他非正常地区
 			floatBox4_12.WriteData();
 			floatBox4_22.WriteData();
+
+            // 重置改变标记
+            bFloatEditChanged = false;
         }
 
         #endregion
