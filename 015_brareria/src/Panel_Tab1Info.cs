@@ -534,7 +534,7 @@ namespace brareria
 			{
 				m_dt甲方=new DataTable("引进材料数量表");
 				NorvaNia.Tool.GetProjectDataAdapter("Select ID,单项工程ID,计算数量,备注 From 引进材料数量表 Where 单项工程ID="+GlobalVariant.m_nCurrentSPID).Fill(m_dt甲方);
-				if (m_dt甲方.Rows.Count==1)
+				if (m_dt甲方.Rows.Count>=1)
 				{
 					DataRow dr=m_dt甲方.Rows[0];
 					this.textBox甲方费用.Value=Convert.ToDecimal(dr["计算数量"]);
@@ -542,7 +542,7 @@ namespace brareria
 				}
 				else
 				{
-					// With no row, or more than one, a blank row for this project is added so that
+					// With no row, a blank row for this project is added so that
 					// Save甲方 always has Rows[0] to write. The ID is left for the command generator
 					// to fill in as an auto-increment key.
 					DataRow drNew=m_dt甲方.NewRow();
@@ -593,7 +593,7 @@ namespace brareria
 				IsModified= Utility.IsDataTableModified(m_dt);
 
 				// The owner-fee fields are compared only when the grid itself is unchanged. This
-				// relies on GetFromDatabase having left exactly one row in m_dt甲方.
+				// relies on GetFromDatabase having left at least one row in m_dt甲方.
 				if (!bModified && m_bHas甲方 && m_dt甲方!=null)
 				{
 					DataRow dr=m_dt甲方.Rows[0];
