@@ -888,12 +888,15 @@ namespace brareria
                         // are written and get their real IDs, the new IDs cascade into the rate
                         // item rows before those rows are saved below.
                         DataRelation dr = m_dataset.Relations.Add( col1, col2 );
-
+                        try
+                        {
                         OleDbCommandGenerator oledbCommand = new OleDbCommandGenerator( this.tabPage_Ration.m_dtRationPiece );
                         oledbCommand.AutoIncField = "ID";
                         oledbCommand.SetAutoIncFieldAsPKField();
                         oledbCommand.Execute( t, true );
-
+                        }
+                        finally
+                        {
                         //移除关联
                         this.m_dataset.Relations.Remove( dr );
                         this.tabPage_Ration.m_dtRationPiece.Constraints.Clear();
@@ -902,6 +905,7 @@ namespace brareria
                         // constraints the dataset was built with stay in place.
                         this.m_dataset.标准定额输入表.Constraints.Remove( m_dataset.标准定额输入表.Constraints[ dr.RelationName ] );
                         this.m_dataset.Tables.Remove( this.tabPage_Ration.m_dtRationPiece );
+                        }
 
                         this.tabPage_Ration.Fill段名称();
                     }
@@ -912,6 +916,8 @@ namespace brareria
                     {   // 保存定额条目
                         bTable3Modified = true;
                         tabPage_Ration.gridCtrl_Ration.BeginUpdate();
+                        try
+                        {
                         OleDbCommandGenerator oledbCommand = new OleDbCommandGenerator( this.m_dataset.标准定额输入表 );
                         // 状态 and 子表标志 are passed to AddIF, as 材料来源 is for materials; 材料来源 is the
                         // computed column added by the load query and is not a column of 材料数量初始表.
@@ -920,7 +926,11 @@ namespace brareria
                         oledbCommand.AutoIncField = "ID";
                         oledbCommand.SetAutoIncFieldAsPKField();
                         oledbCommand.Execute( t, true );
-                        tabPage_Ration.gridCtrl_Ration.EndUpdate();
+                        }
+                        finally
+                        {
+                            tabPage_Ration.gridCtrl_Ration.EndUpdate();
+                        }
                     }
                     #endregion
 
@@ -940,17 +950,25 @@ namespace brareria
                             combinationOfRationLinkedData.SaveToTrueMaterialTable( t );
                         }
                         this.tabPage_Material.gridView_Material.BeginUpdate();
+                        try
+                        {
                         OleDbCommandGenerator oledbCommand = new OleDbCommandGenerator( this.m_dataset.材料数量初始表 );
                         oledbCommand.AddIF( "材料来源" );
                         oledbCommand.AutoIncField = "ID";
                         oledbCommand.SetAutoIncFieldAsPKField();
                         oledbCommand.Execute( t, true );
-                        this.tabPage_Material.gridView_Material.EndUpdate();
+                        }
+                        finally
+                        {
+                            this.tabPage_Material.gridView_Material.EndUpdate();
+                        }
                     }
                     // 保存机械
                     if ( bMachineModified )
                     {
                         this.tabPage_Machine.gridView_Machine.BeginUpdate();
+                        try
+                        {
                         if ( bUpdateMachine )
                         {
                             combinationOfRationLinkedData.SaveToTrueMachineTable( t );
@@ -959,7 +977,11 @@ namespace brareria
                         oledbCommand.AutoIncField = "ID";
                         oledbCommand.SetAutoIncFieldAsPKField();
                         oledbCommand.Execute( t, true );
-                        this.tabPage_Machine.gridView_Machine.EndUpdate();
+                        }
+                        finally
+                        {
+                            this.tabPage_Machine.gridView_Machine.EndUpdate();
+                        }
                     }
                     // 保存仪器仪表
                     bool bApparatusModified = false;
@@ -1201,8 +1223,14 @@ namespace brareria
                     // Lock is held during replacement so that the row changes do not switch tabs;
                     // the previous state is put back afterwards.
                     this.toolBarButton_LockPlace.Pushed = true;
-                    Tab3AMaterialTabPage.ReplaceDesignMaterial( gridView, m_dataset.材料数量初始表 );
-                    this.toolBarButton_LockPlace.Pushed = bPushedLockButton;
+                    try
+                    {
+                        Tab3AMaterialTabPage.ReplaceDesignMaterial( gridView, m_dataset.材料数量初始表 );
+                    }
+                    finally
+                    {
+                        this.toolBarButton_LockPlace.Pushed = bPushedLockButton;
+                    }
                 }
                 else if ( e.Button == this.toolBarButton设定非库中材料类别 )
                 {
@@ -1215,8 +1243,9 @@ namespace brareria
                     toolBarButtonFaterInput.Pushed = !toolBarButtonFaterInput.Pushed;
                 }
             }
-            catch ( System.Exception )
+            catch ( System.Exception eX )
             {
+                MessageBox.Show( eX.Message );
             }
             finally
             {
@@ -1621,6 +1650,8 @@ namespace brareria
                     if (view.Count > 0)
                     {
                         this.tabPage_Material.gridView_Material.BeginUpdate();
+                        try
+                        {
                         DataRow temprow;
                         foreach (DataRowView dr in view)
                         {
@@ -1640,11 +1671,16 @@ namespace brareria
                             dr.EndEdit();
                         }
 
-                        this.tabPage_Material.gridView_Material.EndUpdate();
+                        }
+                        finally
+                        {
+                            this.tabPage_Material.gridView_Material.EndUpdate();
+                        }
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception eX)
                 {
+                    MessageBox.Show(eX.Message);
                 }
             }
 
@@ -1657,6 +1693,8 @@ namespace brareria
                     if (view.Count > 0)
                     {
                         this.tabPage_Machine.gridView_Machine.BeginUpdate();
+                        try
+                        {
                         foreach (DataRowView dr in view)
                         {
                             dr.BeginEdit();
@@ -1671,12 +1709,16 @@ namespace brareria
                                                         (System.Decimal)dr["总数量"]), 2);
                             dr.EndEdit();
                         }
-
-                        this.tabPage_Machine.gridView_Machine.EndUpdate();
+                        }
+                        finally
+                        {
+                            this.tabPage_Machine.gridView_Machine.EndUpdate();
+                        }
                     }
                 }
-                catch (System.Exception)
+                catch (System.Exception eX)
                 {
+                    MessageBox.Show(eX.Message);
                 }
             }
 
@@ -1713,8 +1755,9 @@ namespace brareria
                             }
                         }
                     }
-                    catch (System.Exception)
+                    catch (System.Exception eX)
                     {
+                        MessageBox.Show(eX.Message);
                     }
                 }
             }
@@ -1982,10 +2025,10 @@ AND A.部标编码 = B.部标编码 AND B.机械库ID = {2} AND A.定额库ID={3
                 temprow["定额数量"] = dr["定额数量"];
                 temprow["计算公式"] = "";
                 temprow["计算数量"] = Decimal.Parse( row["计算数量"].ToString() ) * Decimal.Parse( row["机械系数"].ToString() );
-                // Unlike the linked quantity, this total uses the raw rate quantity without the
-                // machinery coefficient. Example: with a quantity of 4, a coefficient of 2 and an
-                // amount of 0.5, 计算数量 is 8 and 总数量 is 2.
-                temprow["总数量"] = Decimal.Parse( row["计算数量"].ToString() ) * Decimal.Parse( dr["定额数量"].ToString() );
+                // This total is the linked quantity, which includes the machinery coefficient,
+                // times the library amount. Example: with a quantity of 4, a coefficient of 2 and an
+                // amount of 0.5, 计算数量 is 8 and 总数量 is 4.
+                temprow["总数量"] = Decimal.Parse( temprow["计算数量"].ToString() ) * Decimal.Parse( dr["定额数量"].ToString() );
                 temprow["国标编码"] = dr["国标编码"];
                 temprow["单价"] = dr["单价"];
                 temprow["合价"] = GARLETORMath.Round( Decimal.Parse( dr["单价"].ToString() ) * Decimal.Parse( temprow["总数量"].ToString() ), 2 );
@@ -2032,7 +2075,7 @@ AND A.部标编码 = B.部标编码 AND B.仪器仪表库ID = {2} AND A.定额�
                 temprow["定额数量"] = dr["定额数量"];
                 temprow["计算公式"] = "";
                 temprow["计算数量"] = Decimal.Parse( row["计算数量"].ToString() ) * Decimal.Parse( row["仪器仪表系数"].ToString() );
-                temprow["总数量"] = Decimal.Parse( row["计算数量"].ToString() ) * Decimal.Parse( dr["定额数量"].ToString() );
+                temprow["总数量"] = Decimal.Parse( temprow["计算数量"].ToString() ) * Decimal.Parse( dr["定额数量"].ToString() );
                 temprow["国标编码"] = dr["国标编码"];
                 temprow["单价"] = dr["单价"];
                 temprow["合价"] = GARLETORMath.Round( Decimal.Parse( dr["单价"].ToString() ) * Decimal.Parse( temprow["总数量"].ToString() ), 2 );
