@@ -133,7 +133,7 @@ namespace brareria
 		//通过定额小节获得相关小节数据
 		public override bool AddDataToTable(DataRow row)
 		{           
-			// The focus handler is removed here and is not re-attached in this method, so focusing
+			// The focus handler is removed here while the new row is added and focused, so focusing
 			// the new row raises no quota-index events.
 			this.gridView_Machine.FocusedRowChanged -=new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridView_Machine_FocusedRowChanged);
 			this.gridView_Machine.BeginUpdate();           
@@ -188,6 +188,7 @@ namespace brareria
 
 			this.gridView_Machine.MakeRowVisible(newRecordPos, true);
 			this.gridView_Machine.ShowEditor();
+			this.gridView_Machine.FocusedRowChanged +=new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridView_Machine_FocusedRowChanged);
 
 			return true ;           
 		}
@@ -406,17 +407,17 @@ namespace brareria
 		{
 			DataRow dr = gridView_Machine.GetDataRow(e.FocusedRowHandle) ;
 
-			// Rows with no data or a false 标志 have their quota number and quota quantity locked;
+			// Rows with no data or a 标志 that is not false have their quota number and quota quantity locked;
 			// the quantity column copies the same options below.
-			if( dr==null || dr["标志"].Equals(false)==true )
+			if( dr==null || dr["标志"].Equals(false)==false )
 			{
-				//虚拟项
+				//标准项
 				col定额编号.Options &=~(DevExpress.XtraGrid.Columns.ColumnOptions.CanEdit | DevExpress.XtraGrid.Columns.ColumnOptions.CanFocus);
 				col定额编号.Options |= DevExpress.XtraGrid.Columns.ColumnOptions.ReadOnly;
 			}
 			else
 			{
-				//标准项
+				//虚拟项
 				col定额编号.Options |=DevExpress.XtraGrid.Columns.ColumnOptions.CanEdit | DevExpress.XtraGrid.Columns.ColumnOptions.CanFocus;
 				col定额编号.Options &=~(DevExpress.XtraGrid.Columns.ColumnOptions.ReadOnly);
 			}
