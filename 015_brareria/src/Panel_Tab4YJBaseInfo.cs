@@ -172,16 +172,20 @@ namespace brareria
 						// item table is written; it must exist before Execute and is removed
 						// afterwards together with the foreign-key constraint it created.
 						System.Data.DataRelation dr = this.m_dataset.Relations.Add(dc, dcChild);
-
-						OleDbCommandGenerator dtCmd = new OleDbCommandGenerator(this.m_dataset.引进材料设备分段表);
-						dtCmd.AutoIncField = "IID";
-						dtCmd.SetAutoIncFieldAsPKField();
-						// New rows carry negative temporary IIDs (the auto-increment step is -1),
-						// which the generator replaces with the real database identity.
-						dtCmd.Execute(trans, true);
-
-						this.m_dataset.Relations.Remove(dr);
-						this.m_dataset.引进材料设备表.Constraints.Remove(this.m_dataset.引进材料设备表.Constraints[dr.RelationName]);
+						try
+						{
+							OleDbCommandGenerator dtCmd = new OleDbCommandGenerator(this.m_dataset.引进材料设备分段表);
+							dtCmd.AutoIncField = "IID";
+							dtCmd.SetAutoIncFieldAsPKField();
+							// New rows carry negative temporary IIDs (the auto-increment step is -1),
+							// which the generator replaces with the real database identity.
+							dtCmd.Execute(trans, true);
+						}
+						finally
+						{
+							this.m_dataset.Relations.Remove(dr);
+							this.m_dataset.引进材料设备表.Constraints.Remove(this.m_dataset.引进材料设备表.Constraints[dr.RelationName]);
+						}
 					}
 					if (Utility.IsDataTableModified(this.m_dataset.引进费率库))
 					{
@@ -248,9 +252,8 @@ namespace brareria
 				catch{}
 
 				CommonForm.ShowExceptionInfoForm(222,"表四乙数据保存处理出错！",ee.Message);
-				// A failed save still returns true, after rolling back and showing the error, so
-				// callers cannot tell failure from success by the return value.
-				return true;
+				// A failed save returns false, after rolling back and showing the error.
+				return false;
 			}
 			finally
 			{
