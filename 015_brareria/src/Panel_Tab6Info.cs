@@ -116,9 +116,11 @@ namespace brareria
 
         public override bool AddDataToTable(DataRow row)
         {
+            bool updating = false;
             try
             {
                 gridView1.BeginUpdate();
+                updating = true;
                 // Sorting and filters are cleared so that the newly added row appears in the view
                 // and its handle can be found below.
                 gridView1.ClearSorting();
@@ -150,6 +152,7 @@ namespace brareria
 
                 gridView1.FocusedRowHandle = focusedrow;
                 gridView1.FocusedColumn = this.col数量;
+                updating = false;
                 gridView1.EndUpdate();
                 gridControl1.Focus();
 
@@ -158,6 +161,10 @@ namespace brareria
             }
             catch (Exception ee)
             {
+                if (updating)
+                {
+                    gridView1.EndUpdate();
+                }
                 System.Windows.Forms.MessageBox.Show(ee.Message);
                 return false;
             }
@@ -344,7 +351,7 @@ namespace brareria
         }
         private void gridView1_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
             {
                 return;
             }
