@@ -153,7 +153,7 @@ namespace brareria
 		public override bool AddDataToTable(DataRow row)
 		{
 			// The handler is detached so that focusing the new row does not query the rate
-			// database and raise the navigation events; it is never reattached here.
+			// database and raise the navigation events; it is reattached once the row is focused.
 			gridView_Apparatus.FocusedRowChanged -= new FocusedRowChangedEventHandler(gridView_Apparatus_FocusedRowChanged);
 			gridView_Apparatus.BeginUpdate();
 			// Sorting and filters are cleared so the added row is not hidden and its handle can be
@@ -193,6 +193,7 @@ namespace brareria
 			// Focus lands on the calculated quantity cell with its editor open, since that is the
 			// value the user normally types next.
 			gridView_Apparatus.ShowEditor();
+			gridView_Apparatus.FocusedRowChanged += new FocusedRowChangedEventHandler(gridView_Apparatus_FocusedRowChanged);
 			return true;
 		}
 
