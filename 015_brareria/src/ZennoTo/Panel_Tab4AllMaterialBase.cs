@@ -1453,14 +1453,20 @@ namespace brareria.ZennoTo
 						// sections can flow into the section column of the material rows. It is
 						// removed again right after.
 						relSection=m_dataset.Relations.Add(parentColumn,childColumn);
-						LANBERIO.OleDbCommandGenerator ogcSection=new LANBERIO.OleDbCommandGenerator(m_dataset.单项工程材料分段表);
-						ogcSection.AutoIncField="ID";
-						ogcSection.SetAutoIncFieldAsPKField();
-						ogcSection.Execute(trans,true);
-						m_dataset.Relations.Remove(relSection);
-						//--父子表保存处理--end-
-						m_dataset.材料数量表.Constraints.Clear();
-						m_dataset.单项工程材料分段表.Constraints.Clear();
+						try
+						{
+							LANBERIO.OleDbCommandGenerator ogcSection=new LANBERIO.OleDbCommandGenerator(m_dataset.单项工程材料分段表);
+							ogcSection.AutoIncField="ID";
+							ogcSection.SetAutoIncFieldAsPKField();
+							ogcSection.Execute(trans,true);
+						}
+						finally
+						{
+							m_dataset.Relations.Remove(relSection);
+							//--父子表保存处理--end-
+							m_dataset.材料数量表.Constraints.Clear();
+							m_dataset.单项工程材料分段表.Constraints.Clear();
+						}
 						//--刷新段落下划列表--
 						Fill段组合框();
 					}
