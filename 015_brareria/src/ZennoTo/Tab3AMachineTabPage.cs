@@ -370,14 +370,13 @@ namespace brareria.ZennoTo
 
         void gridView_Machine_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
                 return;
             if (e.Column == col机械单价 || e.Column == col机械定额数量
                 || e.Column == col机械总数量 || e.Column == col机械合价)
             {
                 // Any zero or negative price, quantity or amount is filled green so it stands out.
-                // Convert.ToDecimal throws on a DBNull cell, which the null check above does not
-                // catch.
+                // Null and DBNull cells are skipped above, so Convert.ToDecimal is not given them.
                 if (Convert.ToDecimal(e.CellValue) <= 0)
                 {
                     e.Graphics.FillRectangle(Brushes.Green, e.Bounds);
