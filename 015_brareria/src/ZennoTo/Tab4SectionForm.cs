@@ -420,22 +420,22 @@ namespace brareria.ZennoTo
                             // The row field still holds the per-step rate stored by the first
                             // query above, so it has to be read here before it is overwritten with
                             // the total.
-                            row["光缆类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["光缆类运杂费费率"];
+                            row["光缆类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["光缆类运杂费费率"];
                             break;
                         case "电缆":
-                            row["电缆类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["电缆类运杂费费率"];
+                            row["电缆类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["电缆类运杂费费率"];
                             break;
                         case "钢材及其他":
-                            row["钢材类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["钢材类运杂费费率"];
+                            row["钢材类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["钢材类运杂费费率"];
                             break;
                         case "木材及木制品":
-                            row["木材类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["木材类运杂费费率"];
+                            row["木材类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["木材类运杂费费率"];
                             break;
                         case "水泥及水泥制品":
-                            row["水泥类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["水泥类运杂费费率"];
+                            row["水泥类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["水泥类运杂费费率"];
                             break;
                         case "塑料及塑料制品":
-                            row["塑料类运杂费费率"] = (decimal)rowsDef[0]["费率值"] + fC*(decimal)row["塑料类运杂费费率"];
+                            row["塑料类运杂费费率"] = Convert.ToDecimal(rowsDef[0]["费率值"]) + fC*(decimal)row["塑料类运杂费费率"];
                             break;
                         }
                     }
@@ -953,7 +953,7 @@ namespace brareria.ZennoTo
                     int nTyep2 = GlobalVariant.g_variantList.GetIntValue("工程归类码", GlobalVariant.m_nCurrentSPID)/100 - 1;
                     string[] cond_type2 = {"通信线路工程","通信设备安装工程","邮政设备安装工程",
                                           "通信管道工程","专用房屋建筑及其他","空调设备安装工程","自由归类的通信工程","长线大修工程"};
-                    dt费率 = FeeBankQuery.QueryItem("材料费", m_nFeeID, new object[]{"辅助材料费",cond_type2[nTyep2],null});
+                    dt费率 = FeeBankQuery.QueryItem("材料费", m_nFeeID, new object[]{"材料采购保管费",cond_type2[nTyep2],null});
                 }
                 Hashtable ht费率 = new Hashtable();
                 foreach(DataRow row in dt费率.Rows)
