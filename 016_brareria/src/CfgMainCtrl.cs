@@ -240,6 +240,22 @@ namespace brareria
                     case "计量单位管理":
                         o = new UnitManager();
                         break;
+
+                    case "货币管理":
+                        o = new MoneyExchangeRate();
+                        break;
+
+                    case "拆扩更系数维护":
+                        o = new 新拆更扩系数Form();
+                        break;
+
+                    case "概预算表格简称维护":
+                        o = new 表格简称维护Form();
+                        break;
+
+                    case "材料去向名称维护":
+                        o = new 材料去向维护Form();
+                        break;
                 }
                 return o;
             }
