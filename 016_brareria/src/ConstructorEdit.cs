@@ -428,8 +428,16 @@ namespace brareria
 			// supplies the DELETE statement that Update needs; without it, Update throws on the
 			// deleted row.
 			OleDbCommandBuilder ocb = new OleDbCommandBuilder(constructorAdapter);
-			constructorAdapter.Update(constructorTable);
-			constructorTable.AcceptChanges();
+			try
+			{
+				constructorAdapter.Update(constructorTable);
+				constructorTable.AcceptChanges();
+			}
+			catch(Exception ex)
+			{
+				constructorTable.RejectChanges();
+				MessageBox.Show(ex.Message);
+			}
 			
 			UpdateDeleteButton();
 		}
@@ -511,6 +519,7 @@ namespace brareria
 						trans.Rollback();
 					}
 					
+					constructorTable.RejectChanges();
 					CommonForm.ShowExceptionInfoForm(249, "增加建设单位错误", ex.Message);
 				}
 			}
@@ -548,6 +557,7 @@ namespace brareria
 					{
 						trans.Rollback();
 					}
+					constructorTable.RejectChanges();
 					CommonForm.ShowExceptionInfoForm(250, "更新建设单位错误", ex.Message);
 				}
 			}
