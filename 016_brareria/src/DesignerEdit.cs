@@ -579,9 +579,17 @@ namespace brareria
 			// the row from the table.
 			dr.Delete();
 
-            OleDbCommandBuilder cb = new OleDbCommandBuilder(this.designerAdapter);
-            this.designerAdapter.Update(this.designerTable);
-            this.designerTable.AcceptChanges();
+			try
+			{
+				OleDbCommandBuilder cb = new OleDbCommandBuilder(this.designerAdapter);
+				this.designerAdapter.Update(this.designerTable);
+				this.designerTable.AcceptChanges();
+			}
+			catch (Exception ex)
+			{
+				dr.RejectChanges();
+				MessageBox.Show(ex.Message);
+			}
 			UpdateDeleteButton();
 		}
 
