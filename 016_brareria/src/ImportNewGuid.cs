@@ -1006,6 +1006,10 @@ namespace brareria
 
                 MessageBox.Show(e2.Message);
             }
+            finally
+            {
+                conDes.Close();
+            }
 
         }
 
