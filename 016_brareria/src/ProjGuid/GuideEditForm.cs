@@ -410,6 +410,10 @@ namespace brareria.ProjGuid
                 return;
             }
 
+            // While editing, UpdateCtrols keeps Delete and Modify disabled.
+            if (bMode_Editing)
+                return;
+
             BindingManagerBase bmb = BindingContext[dataGrid1.DataSource, dataGrid1.DataMember];
             if (bmb.Position < 0)
             {
@@ -645,6 +649,7 @@ namespace brareria.ProjGuid
 
                 Tool.OpenRationConnection();
                 OleDbTransaction trans = Tool.ConnectionRation.BeginTransaction();
+                bool committed = false;
                 try
                 {
                     //
@@ -695,6 +700,7 @@ namespace brareria.ProjGuid
                     importNG.DoImport(Tool.ConnectionRation, Tool.ConnectionRation, trans, trans, ht, htNewGuidID, guidID, dtGuidScrolID);
 
                     trans.Commit();
+                    committed = true;
 
                     // This refresh runs after the commit, so its work is not part of the copy
                     // transaction.
@@ -724,7 +730,8 @@ namespace brareria.ProjGuid
                 }
                 catch (System.Exception exe)
                 {
-                    trans.Rollback();
+                    if (!committed)
+                        trans.Rollback();
                     CommonForm.ShowExceptionInfoForm(249, "增加工程向导错误", exe.Message);
                     return false;
                 }
