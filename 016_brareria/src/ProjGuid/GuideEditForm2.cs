@@ -479,6 +479,7 @@ namespace brareria.ProjGuid
 				SaveData();
 				bMode_Editing = false;
 				UpdateCtrols();
+				UpdateDeleteButton();
 			}
 
 		}
@@ -528,6 +529,7 @@ namespace brareria.ProjGuid
 				
 				NorvaNia.Tool.OpenRationConnection();
 				System.Data.OleDb.OleDbTransaction myTran	= NorvaNia.Tool.ConnectionRation.BeginTransaction();
+				bool committed	= false;
 				try
 				{
 					#region 导入拷贝模板数据
@@ -584,6 +586,7 @@ namespace brareria.ProjGuid
 					// The commit comes before CopyTemplate, and CopyTemplate is given no
 					// transaction.
 					myTran.Commit();
+					committed	= true;
 
 					//超远距离表的导入
 					CLongDistGetFeeRatio newCGIAndCFR		= new CLongDistGetFeeRatio();
@@ -611,7 +614,10 @@ namespace brareria.ProjGuid
 				}
 				catch(Exception ecp)
 				{
-					myTran.Rollback();
+					if(!committed)
+					{
+						myTran.Rollback();
+					}
 					CommonForm.ShowExceptionInfoForm(249, "增加工程向导错误!", ecp.Message);
 				}
 			}
