@@ -207,8 +207,14 @@ namespace brareria
 		}//--end of IniData
 		private void BudgetSelectDlg_Load(object sender, System.EventArgs e)
 		{	
+			if (dt_Ration==null)
+			{
+				this.Close();
+				return;
+			}
 			try
 			{
+				comboBox_RationList.SelectedValue=m_nCodeLibID;
 				m_bHasLoaded=true;
 				m_bInSetup=true;
 
