@@ -118,7 +118,7 @@ namespace brareria
 		/// </summary>
 		protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			if(m.Msg==274 && m.WParam.ToInt32()==61536)
+			if(m.Msg==274 && (m.WParam.ToInt32() & 0xFFF0)==61536)
 			{
 				button_Exit_Click(null,null);	
 			}
