@@ -373,11 +373,23 @@ namespace brareria
 		{
 			新拆更扩系数Dataset.拆扩更系数表Row mainRow = bandedGridView1.GetDataRow( e.RowHandle )
 				as 新拆更扩系数Dataset.拆扩更系数表Row;
-			// The new-item row is still detached while it is being typed, so it is not checked
-			// here.
-			if ( mainRow == null || mainRow.RowState == DataRowState.Detached )
+			// The new-item row is still detached while it is being typed; it is checked here too,
+			// once anything is typed into it: the grid drops it untouched when it is left.
+			if ( mainRow == null )
 			{
 				return;
+			}
+			if ( mainRow.RowState == DataRowState.Detached )
+			{
+				bool bTyped = false;
+				foreach ( DataColumn col in mainRow.Table.Columns )
+				{
+					bTyped |= !col.AutoIncrement && !object.Equals( mainRow[col], col.DefaultValue );
+				}
+				if ( !bTyped )
+				{
+					return;
+				}
 			}
 
 			// Both checks run on purpose, so if both ends are empty the user gets two messages and
