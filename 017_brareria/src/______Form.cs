@@ -51,8 +51,11 @@ namespace brareria
 				gridControl1.DataSource=Utility.MaterialSource;
 			
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show(this,ex.Message,"错误");
+				this.Closing -= new CancelEventHandler(this.材料去向维护Form_Closing);
+				this.BeginInvoke(new MethodInvoker(this.Close));
 			}
 		}
 
