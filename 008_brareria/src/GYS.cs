@@ -735,12 +735,12 @@ namespace brareria
 		//单机版
         protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			// Message 274 with WParam 61536 is sent to OnFileFileExit instead of base.WndProc.
+			// Message 274 with WParam 61536 (low 4 bits masked) goes to OnFileFileExit, not base.WndProc.
 			// Closing from the system menu or caption then goes through the same save prompt,
 			// config write and connection close as the menu exit. Returning here skips the default
 			// handling.
 			if(m.Msg == 274)
-				if(m.WParam.ToInt32() == 61536)
+				if((m.WParam.ToInt32() & 0xFFF0) == 61536)
 				{
 					OnFileFileExit(null, null);
 					return;
@@ -1453,7 +1453,8 @@ namespace brareria
 			if(! garletorMainWnd1.PropmtToSaveModified())
 				return ;
 
-			CloseProjectFile(false);
+			if(! CloseProjectFile(false))
+				return ;
 
 			Dialog_OpenOrNewFile dialog = new Dialog_OpenOrNewFile(false);
 			if(dialog.ShowDialog(this) == DialogResult.OK)
@@ -1468,7 +1469,8 @@ namespace brareria
 			if(! garletorMainWnd1.PropmtToSaveModified())
 				return ;
 
-			CloseProjectFile(false);
+			if(! CloseProjectFile(false))
+				return ;
 	
 			Dialog_OpenOrNewFile dialog = new Dialog_OpenOrNewFile(true);
 			if(dialog.ShowDialog(this) == DialogResult.OK)

@@ -650,7 +650,7 @@ namespace brareria
 				DialogResult dlgResult;
 				// 0xF060 is SC_CLOSE. Returning without calling base.WndProc swallows the close
 				// when the user picks Cancel; Yes and No both go on to close.
-				if (m.WParam.ToInt32()==0xf060 && bModified)
+				if ((m.WParam.ToInt32() & 0xFFF0)==0xf060 && bModified)
 				{
 					dlgResult=MessageBox.Show(this,"显示信息被修改，是否保存？",GlobalVariant.TitleString,MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
 					if (dlgResult==DialogResult.Yes)//则保存数据

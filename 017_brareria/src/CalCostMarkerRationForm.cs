@@ -74,7 +74,7 @@ namespace brareria
 		{
 			if (m.Msg == 0x112)
 			{
-				if(m.WParam.ToInt32() == 0xF060)
+				if((m.WParam.ToInt32() & 0xFFF0) == 0xF060)
 				{
 					button_Exit_Click(null,null);
 					return;
