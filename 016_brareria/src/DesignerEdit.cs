@@ -665,6 +665,7 @@ namespace brareria
 				}
 				catch (Exception ex)
 				{
+					this.designerTable.RejectChanges();
 					CommonForm.ShowExceptionInfoForm(249, "增加设计人员错误",ex.Message);
 				}
 			}
@@ -689,6 +690,7 @@ namespace brareria
                 }
 				catch (Exception ex)
 				{
+					this.designerTable.RejectChanges();
 					CommonForm.ShowExceptionInfoForm(250, "更新设计人员错误", ex.Message);
 				}
 			}
