@@ -892,6 +892,7 @@ namespace brareria
 			}
 			catch(Exception e1)
 			{
+				conSrc.Close();
 				MessageBox.Show("不能打开数据库连接\n"+e1.Message);
 				this.Close();
 			}

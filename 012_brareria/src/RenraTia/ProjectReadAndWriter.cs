@@ -143,10 +143,11 @@ namespace brareria.RenraTia
 				this.Close();
 				return;
 			}
+			OleDbConnection SourObjConn = null;
 			try
 			{
 				string strConn = "Provider=Microsoft.Jet.OLEDB.4.0;User ID=Admin;Data Source="+m_strProjFile+";Mode=Share Deny None;Extended Properties=\"\";Jet OLEDB:System database=\"\";Jet OLEDB:Registry Path=\"\";Jet OLEDB:Database Password=YOUR_PROJECT_FILE_PASSWORD;Jet OLEDB:Engine Type=5;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Global Bulk Transactions=1;Jet OLEDB:New Database Password=\"\";Jet OLEDB:Create System Database=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:SFP=False";
-				OleDbConnection SourObjConn = new OleDbConnection(strConn);
+				SourObjConn = new OleDbConnection(strConn);
 				SourObjConn.Open();
 				DataTable dt = Utility.Get单项工程_基本信息(SourObjConn,false);
 				foreach(DataRow row in dt.Rows)
@@ -154,13 +155,16 @@ namespace brareria.RenraTia
 					this.listBox1.Items.Add(row["工程名称"]);
 					this.idarr.Add(row["单项工程ID"]);
 				}
-				SourObjConn.Close();
 				
 			}
 			catch (System.Exception ce)
 			{
 				// The list may be partly filled when this is shown. The dialog stays open.
 				MessageBox.Show(this,ce.Message,"错误");
+			}
+			finally
+			{
+				if (SourObjConn != null) SourObjConn.Close();
 			}
 		}
 
