@@ -787,6 +787,8 @@ namespace brareria.RenraTia
 				catch
 				{
 				}
+				if(desTran==null)
+					tran.Commit();
 			}
 			catch(Exception e)
 			{
@@ -862,6 +864,8 @@ namespace brareria.RenraTia
 					row["单项工程ID"]=idDes;
 					comLv3.Execute(row,tran.Connection,tran,false,false,DataRowState.Added);
 				}
+				if(desTran==null)
+					tran.Commit();
 			}
 			catch(Exception e)
 			{
