@@ -856,7 +856,7 @@ namespace ExportExcelTable
 					DataRow dataRow5 = dataTable.Rows[0];
 					num4 = Convert.ToDecimal(dataRow5["计算数量"]);
 					this.SetValue(worksheet, "H53", brareria.Utility.GetDecimalString(num4, "F02"));
-					this.SetValue(worksheet, "I53", (string)dataRow5["备注"]);
+					this.SetValue(worksheet, "I53", dataRow5["备注"].ToString());
 				}
 				// H54 = other-fees total + construction and device total + reserve + import
 				// quantity. Any part whose query found no single row adds 0.
