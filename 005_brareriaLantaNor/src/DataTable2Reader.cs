@@ -2548,7 +2548,7 @@ namespace brareria.LantaNor
                         }
                     case "生产工具用具使用费(普工)":
                         {
-                            if (!m_ControlInfo.IsCalcJiGongGongJuFee)
+                            if (!m_ControlInfo.IsCalcPuGongGongJuFee)
                             {
                                 obj.m_according = "";
                                 obj.m_JG = 0;
