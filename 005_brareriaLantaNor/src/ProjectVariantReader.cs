@@ -970,22 +970,22 @@ using brareria.FeeBank;
                                 case "光缆":
                                     // Uses the increment stored in the row by the first lookup, so
                                     // the two lookups must stay in this order.
-                                    row["光缆类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["光缆类运杂费费率"];
+                                    row["光缆类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["光缆类运杂费费率"];
                                     break;
                                 case "电缆":
-                                    row["电缆类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["电缆类运杂费费率"];
+                                    row["电缆类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["电缆类运杂费费率"];
                                     break;
                                 case "钢材及其他":
-                                    row["钢材类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["钢材类运杂费费率"];
+                                    row["钢材类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["钢材类运杂费费率"];
                                     break;
                                 case "木材及木制品":
-                                    row["木材类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["木材类运杂费费率"];
+                                    row["木材类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["木材类运杂费费率"];
                                     break;
                                 case "水泥及水泥制品":
-                                    row["水泥类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["水泥类运杂费费率"];
+                                    row["水泥类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["水泥类运杂费费率"];
                                     break;
                                 case "塑料及塑料制品":
-                                    row["塑料类运杂费费率"] = (decimal)rs2[0]["费率值"] + nc * (decimal)row["塑料类运杂费费率"];
+                                    row["塑料类运杂费费率"] = Convert.ToDecimal(rs2[0]["费率值"]) + nc * (decimal)row["塑料类运杂费费率"];
                                     break;
                             }
                         }
