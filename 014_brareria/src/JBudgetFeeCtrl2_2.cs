@@ -425,9 +425,6 @@ namespace brareria
 		/// </summary>
 		public override void SaveItemData()
 		{
-			// Cleared before the write, so a failed save below still leaves the textbox flag
-			// reset.
-			bFloatEditChanged=false;
 			int gridRow,gridColumn;
 			// Writes the grid and textbox values back into the same orgTable rows they were loaded
 			// from. The branch structure must stay in step with GetDataFromDB, or a value is saved
@@ -483,6 +480,9 @@ namespace brareria
 					}
 				}
 			}
+			// Cleared after the loop, whose GetInputValue calls rewrite the box texts, and before
+			// the write, so a failed save below still leaves the textbox flag reset.
+			bFloatEditChanged=false;
 
 
 			//开启一个Transaction
