@@ -714,7 +714,7 @@ namespace brareria
 
             private void gridView_NextDevice_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
             {
-                if (e.CellValue == null)
+                if (e.CellValue == null || e.CellValue == DBNull.Value)
                     return;
 
                 if (e.Column.FieldName == col下级设备数量.FieldName && (Convert.ToDecimal(e.CellValue) <= 0))
@@ -1088,15 +1088,21 @@ namespace brareria
                             // carry over to the 段ID of device rows; it is removed again
                             // afterwards.
                             DataRelation relation = m_dataset.Relations.Add(c1, c2);
+                            try
+                            {
                             LANBERIO.OleDbCommandGenerator gen段表 = new LANBERIO.OleDbCommandGenerator(m_dataset.单项工程设备分段表);
                             gen段表.AutoIncField = "ID";
                             gen段表.SetAutoIncFieldAsPKField();
                             gen段表.Execute(trans, true);
+                            }
+                            finally
+                            {
                             m_dataset.Relations.Remove(relation);
                             // Adding the relation created constraints too; they are removed so
                             // later edits are not blocked.
                             m_dataset.设备数量表.Constraints.Remove(m_dataset.设备数量表.Constraints[relation.RelationName]);
                             m_dataset.单项工程设备分段表.Constraints.Clear();
+                            }
                             Fill段描述组合框();
                         }
 
