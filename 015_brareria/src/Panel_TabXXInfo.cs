@@ -632,7 +632,7 @@ namespace brareria {
         }
 
         private void gridView1_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
-            if (e.CellValue != null) {
+            if (e.CellValue != null && e.CellValue != DBNull.Value) {
                 if ((e.Column == this.col数量) || (e.Column == this.col外币单价)) {
                     // A quantity or foreign unit price of zero or less is painted green to flag
                     // it.
@@ -714,7 +714,7 @@ namespace brareria {
                         } catch {
                         }
                         CommonForm.ShowExceptionInfoForm(0x74, "表五乙数据保存处理出错！", exception.Message);
-                        return true;
+                        return false;
                     }
                 }
             } finally {
