@@ -862,7 +862,7 @@ namespace brareria
 
 		private void gridView1_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
 		{
-			if(e.CellValue == null)
+			if(e.CellValue == null || e.CellValue == DBNull.Value)
 				return;
 			if(this.m_b有下级)
 			{
@@ -928,7 +928,7 @@ namespace brareria
 
 		private void gridView2_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
 		{
-			if(e.CellValue == null)
+			if(e.CellValue == null || e.CellValue == DBNull.Value)
 				return;
 			// Detail views are clones, so columns are matched by field name rather than by column
 			// object.

@@ -297,7 +297,7 @@ namespace brareria.ZennoTo {
         //自定义设计的材料,红色标记
         private void gridView_Material_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
             // Empty cells are drawn normally.
-            if (e.CellValue == null) return;
+            if (e.CellValue == null || e.CellValue == DBNull.Value) return;
             if (e.Column == this.col材料单价
               || e.Column == this.col材料定额数量
               || e.Column == this.col材料总数量)

@@ -1451,7 +1451,7 @@ namespace brareria.ZennoTo
 
         private void gridView_Ration_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
             {
                 return;
             }
@@ -2599,7 +2599,7 @@ namespace brareria.ZennoTo
 
         private void gridView_Material_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
             {
                 return;
             }
@@ -2686,7 +2686,7 @@ namespace brareria.ZennoTo
 
         private void gridView_Apparatus_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
             {
                 return;
             }
@@ -2790,7 +2790,7 @@ namespace brareria.ZennoTo
 
         private void gridView_Machine_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue == null)
+            if (e.CellValue == null || e.CellValue == DBNull.Value)
             {
                 return;
             }
