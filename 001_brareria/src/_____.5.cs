@@ -452,9 +452,12 @@ namespace brareria
             {
                 Utility.Initial材料树表();
                 treeView_BottomLeftView.BeginUpdate();
+                TreeNode parent;
+                try
+                {
                 treeView_BottomLeftView.Nodes.Clear();
 
-                TreeNode parent = AddTreeNodeToLBView(treeView_BottomLeftView.Nodes, 0, "所有材料", 0, 1);
+                parent = AddTreeNodeToLBView(treeView_BottomLeftView.Nodes, 0, "所有材料", 0, 1);
                 foreach (DataRow dr in Utility.m_dt材料主类表.Rows)
                 {
                     TreeNode nd = AddTreeNodeToLBView(parent.Nodes, dr["ID"], (string)dr["类别名称"], 2, 3);
@@ -472,7 +475,11 @@ namespace brareria
                     }
                 }
                 treeView_BottomLeftView.SelectedNode = (treeView_BottomLeftView.Nodes.Count > 0 ? treeView_BottomLeftView.Nodes[0] : null);
-                treeView_BottomLeftView.EndUpdate();
+                }
+                finally
+                {
+                    treeView_BottomLeftView.EndUpdate();
+                }
 
                 parent.Expand();
                 m_materialTreeNodeCollection = new TreeNodeCollectionEx(treeView_BottomLeftView.Nodes);
@@ -516,6 +523,8 @@ namespace brareria
             if (m_deviceTreeNodeCollection == null)
             {
                 treeView_BottomLeftView.BeginUpdate();
+                try
+                {
 
                 DataTable dtCodeDisInfo = new DataTable("CODEDISINFO");
                 OleDbDataAdapter myCodeDisCommand = NorvaNia.Tool.GetRationDataAdapter("Select * From 设备类别表");
@@ -528,8 +537,11 @@ namespace brareria
                     AddTreeNodeToLBView(treeView_BottomLeftView.Nodes, dr["ID"], (string)dr["类别名称"], 2, 3);
                 }
                 treeView_BottomLeftView.SelectedNode = (treeView_BottomLeftView.Nodes.Count > 0 ? treeView_BottomLeftView.Nodes[0] : null);
-
-                treeView_BottomLeftView.EndUpdate();
+                }
+                finally
+                {
+                    treeView_BottomLeftView.EndUpdate();
+                }
                 m_deviceTreeNodeCollection = new TreeNodeCollectionEx(treeView_BottomLeftView.Nodes);
             }
             else
@@ -590,6 +602,8 @@ namespace brareria
             else
             {
                 treeView_BottomLeftView.BeginUpdate();
+                try
+                {
                 TreeNodeCollection oTreeNodeRoot = treeView_BottomLeftView.Nodes;
 
                 // Both slots share one node set, so nodes are copied only when the tree shows some
@@ -633,7 +647,11 @@ namespace brareria
                         }
                     }
                 }
-                treeView_BottomLeftView.EndUpdate();
+                }
+                finally
+                {
+                    treeView_BottomLeftView.EndUpdate();
+                }
             }
             treeView_BottomLeftView.Tag = arrCollection[nCollectionIndex];
 
