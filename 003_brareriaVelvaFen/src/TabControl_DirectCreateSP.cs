@@ -629,9 +629,9 @@ namespace brareria.VelvaFen
 		
 		private void listBox_Wizard_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-            // e is null only when the handler is invoked directly rather than by the list box. The
-            // remark comes from column 3 of the template row at the selected index.
-            if (e != null)
+            // The remark comes from column 3 of the template row at the selected index; with no
+            // selection or no remark the box shows <空>.
+            if (listBox_Wizard.SelectedIndex >= 0 && m_dataSetWizard.Tables["工程向导名称表"].Rows[listBox_Wizard.SelectedIndex][3] != DBNull.Value)
             {
                 // 读取当前数据向导表的备注
                 string strWizardTable_Name = "工程向导名称表";
@@ -639,7 +639,7 @@ namespace brareria.VelvaFen
             }
             else
             {
-                label_Wizard.Text = "<空>";
+                textBox_Remark.Text = "<空>";
             }
 
 		}
