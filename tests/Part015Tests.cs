@@ -219,7 +219,7 @@ namespace brareria.Tests
 				using (Form host = Host(panel))
 				{
 					GridView view = View(panel, "gridControl1");
-					Assert.Equal(28, view.RowCount);
+					Assert.Equal(21, view.RowCount);
 					Edit(view, Handle(view, "表格名称", "表六"), "是否打印", true);
 					Assert.True(panel.IsModified);
 					Find<Button>(panel, "MIndex").PerformClick();

@@ -106,7 +106,7 @@ namespace brareria
 					bool bint = GlobalVariant.g_variantList.GetBoolValue("引进工程",GlobalVariant.m_nCurrentSPID);
 					if(!bint)
 					{
-						filterStr=" And 表格名称 Not Like '*引进*'";
+						filterStr=" And 表格名称 Not Like '%引进%'";
 					}
 					else
 					{
