@@ -133,8 +133,8 @@ namespace QuameDex.PrintReport {
             }
             else {
                 // Pads up to a whole page. For example, 23 rows at 10 per page gives 3 extra, so 7
-                // blank rows are added. nRowsPerPage must not be zero.
-                int nExceed = nCount % nRowsPerPage;
+                // blank rows are added. With nRowsPerPage zero (no fixed rows per page) none are.
+                int nExceed = nRowsPerPage > 0 ? nCount % nRowsPerPage : 0;
                 if(nExceed > 0) {
                     nAddCount = nRowsPerPage - nExceed;
                 }
