@@ -327,7 +327,7 @@ namespace brareria.RenraTia.导旧版成捷迅 {
         }
         
         /// <summary>
-        ///表示类型化 DataTable（单项工程设备分段表的列字段、构造函数和行事件，其余在 DatasetImport.2.Designer.cs）。
+        ///表示类型化 DataTable（单项工程设备分段表的列字段、构造函数和行事件，其余在 DatasetImport.单项工程设备分段表Row.Designer.cs）。
         ///</summary>
         public partial class 单项工程设备分段表DataTable {
             
