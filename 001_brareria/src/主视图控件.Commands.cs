@@ -451,9 +451,9 @@ namespace brareria
 
         private void Do表四材料(TreeNodeInfo infoNew, TREEITEMDATA data, ref bool bNeedRefresh, Type type)
         {
-            // Reselecting the same material table for the project already loaded returns early and
-            // leaves bNeedRefresh untouched. A different SPID, or any other item type, always
-            // rebuilds the panel.
+            // A node of this table whose SPID is not the current project's returns early and leaves
+            // bNeedRefresh untouched. The tree's caller makes the node's project the current one
+            // first, so a selected node always rebuilds the panel.
             if (infoNew.ItemType == data)
             {
                 if (infoNew.SPID != GlobalVariant.m_nCurrentSPID)
