@@ -158,6 +158,43 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// 控制信息, 引进工程 page: with the settlement currency on, the contract rate is shown and
+		/// saved per settlement unit (美元 6.83 RMB, 欧元 8 RMB: 1美元 = 0.8538欧元).
+		/// </summary>
+		[Fact]
+		public void ImportProjectInfo_ContractRatePerSettlementUnit()
+		{
+			int nControlID;
+			int nSPID = CreateSingleProject("引进设备安装工程", out nControlID);
+			GlobalVariant.m_nCurrentSPID = nSPID;
+			Tool.GetProjectCommand("Insert Into 单项工程引进工程控制信息表 (单项工程ID, 结算外币ID, 结算外币名称, 合同外币ID, 合同外币名称, 合同外币兑换, 结算外币兑换, 使用合同外币) Values ("
+				+ nSPID + ", 2, '欧元', 1, '美元', 6.83, 8, 0)").ExecuteNonQuery();
+			Tool.OpenRationConnection();
+			Tool.GetRationCommand("Insert Into 货币名称表 (ID, 外币名称, 美元兑换费率, 人民币兑换费率) Values (2, '欧元', 1.2, 8.0)").ExecuteNonQuery();
+			try
+			{
+				Sta(() =>
+				{
+					using (Form host = new Form())
+					{
+						TabControl_ImportProjectInfo page = new TabControl_ImportProjectInfo();
+						host.Controls.Add(page);
+						host.Show();
+						Assert.True(page.GetFromDatabase());
+						((CheckBox)page.Controls.Find("checkBox_JS", true)[0]).Checked = true;
+						Assert.Equal("0.8538", page.Controls.Find("textBox_HTDollor", true)[0].Text);
+						Assert.True(page.UpdateDatabase());
+					}
+				});
+			}
+			finally
+			{
+				Tool.GetRationCommand("Delete From 货币名称表 Where ID = 2").ExecuteNonQuery();
+			}
+			Assert.Equal(0.8538m, Convert.ToDecimal(Scalar("Select 合同外币兑换 From 单项工程引进工程控制信息表 Where 单项工程ID = " + nSPID)));
+		}
+
+		/// <summary>
 		/// 搜索工程文件: a search of the folder lists the project file with its construction project
 		/// and single project.
 		/// </summary>

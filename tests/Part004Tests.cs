@@ -148,6 +148,41 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// 表三甲 with 每页最后一行为该页小计 (the preview's step on its copy of the rows, whose
+		/// setting is a hidden string): each page ends in the subtotal of its data rows, the last
+		/// page's after its last row; trailing rows with no 序号 end the pass.
+		/// </summary>
+		[Fact]
+		public void Table3A_PageSubtotals()
+		{
+			object printTable = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(
+				typeof(PrintAllReportPage).Assembly.GetType("brareria.RenveZa.PrintTable"));
+			MethodInfo subtotals = printTable.GetType().GetMethod("处理表三甲每页最后一行为该页小计", BindingFlags.NonPublic | BindingFlags.Instance);
+			Func<string[], DataTable> rows = nums =>
+			{
+				DataTable dt = new DataTable();
+				foreach (string c in new[] { "序号", "定额编号", "概预算技工工日", "概预算普工工日" })
+					dt.Columns.Add(c);
+				foreach (string n in nums)
+					dt.Rows.Add(n, "TXL1-001", "1", "");
+				return dt;
+			};
+
+			// Five rows at five a page: four and a subtotal, then the fifth and its subtotal.
+			DataTable five = rows(new[] { "1", "2", "3", "4", "5" });
+			subtotals.Invoke(printTable, new object[] { five, 5 });
+			DataRow[] sums = five.Select("定额编号 = '小计'");
+			Assert.Equal("小计", five.Rows[five.Rows.Count - 1]["定额编号"]);
+			Assert.Equal(5m, sums.Sum(r => Convert.ToDecimal(r["概预算技工工日"])));
+
+			// A page with only unnumbered rows is passed over.
+			DataTable tail = rows(new[] { "1", "2", "3", "", "", "", "", "" });
+			Thread t = new Thread(() => subtotals.Invoke(printTable, new object[] { tail, 3 })) { IsBackground = true };
+			t.Start();
+			Assert.True(t.Join(TimeSpan.FromSeconds(5)), "the subtotal pass did not end");
+		}
+
+		/// <summary>
 		/// No hardware key: the preview still opens, marked as the demo edition (grey background, the
 		/// title wrapped in "brareria…演示版", names over 20 characters suffixed "(演示版)").
 		/// </summary>

@@ -197,6 +197,27 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// A row the user added to table 一 after its last fee row is read back at the end and
+		/// written again on the save.
+		/// </summary>
+		[Fact]
+		public void Table一_CustomRowAfterLastFeeRow_KeptOnSave()
+		{
+			int spID = CreateSingleProject();
+			new TableTreatCls(spID).Read变量表();
+			Exec("Insert Into 表一附加数据 (单项工程ID, 后ID, 概预算表编号, 工程或费用名称) Values (" + spID
+				+ ", (Select Max(费用ID) From 单项工程表一数据项 Where 单项工程ID = " + spID + "), 'XL-10', '光缆保护费')");
+			DataTable1Reader t1 = new DataTable1Reader(spID);
+			Assert.Empty(Dialogs(() =>
+			{
+				Assert.True(t1.ReadData());
+				Assert.True(t1.WriteDataTable());
+			}));
+			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 表一附加数据 Where 工程或费用名称 = '光缆保护费' And 单项工程ID = " + spID)));
+			Assert.True(t1.HasName("光缆保护费"));
+		}
+
+		/// <summary>
 		/// The discount strings of the discount form (Tab4PreferentialForm): 直接优惠 C, and 核减 B with
 		/// 比例 A applied in the order written.
 		/// </summary>
