@@ -85,7 +85,7 @@ namespace brareria.Tests
 
 		/// <summary>
 		/// J19b: the dialog opens on the project's control information with Apply/OK off; edits on
-		/// the basic page and on the pages 直接费(二), 其他工程费、预备费 and 表三取费 turn them on, OK
+		/// the basic page and on the pages 直接费(一) (a 劳务费率 of 150%), 直接费(二), 其他工程费、预备费 and 表三取费 turn them on, OK
 		/// stores the data in the project file, and the control information read back from the file
 		/// gives the split of labour, the instrument fee and the table-3 surcharge.
 		/// </summary>
@@ -110,6 +110,7 @@ namespace brareria.Tests
 				Find<NumericUpDown>(basic, "NUD04").Value = 30;	//占普工 30%
 				Find<NumericUpDown>(basic, "NUD05").Value = 48;	//光缆芯数
 				Find<NumericUpDown>(basic, "NUD06").Value = 12;	//光缆公里数
+				Find<NumericUpDown>(Find<Control>(frm, "UCZhiJieFee01"), "NUD01").Value = 150;	//劳务费率 150%
 				Control direct2 = Find<Control>(frm, "UCZhiJieFee02");
 				Find<CheckBox>(direct2, "CHK08").Checked = false;	//不计工程干扰费
 				Control other = Find<Control>(frm, "UCQiTaGongChengFeeAndYuBeiFee");
@@ -128,6 +129,7 @@ namespace brareria.Tests
 
 			CLongDistGetFeeRatio saved = new CLongDistGetFeeRatio(Tool.ConnectionProject, SPID);
 			Assert.Equal(0.03m, saved.YuBeiFL);
+			Assert.Equal(1.5m, saved.LaoWuFL);
 			Assert.False(saved.IsCalcGongChengGanRaoFee);
 			Assert.Equal(CheckState.Indeterminate, saved.IsIncludeChenJianZhi);
 			Assert.Equal(300m, saved.GetRealChengJianZhiPuGongGongRi(1000m));

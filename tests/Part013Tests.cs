@@ -156,6 +156,35 @@ namespace brareria.Tests
             return cells;
         }
 
+        /// <summary>
+        /// Exports one table through the export dialog. The menu command begins with the key check;
+        /// the run starts behind it, with the exporter the command would have made.
+        /// </summary>
+        private static void ExportToExcel(CExportExcelTable exporter, string outFile, string table)
+        {
+            bool result = false;
+            RunUi(() => result = exporter.DoExportExcel(null),
+                () =>
+                {
+                    Form f = OpenForm("frmExportToExcel");
+                    if (f == null) return false;
+                    foreach (ListViewItem item in Find<ListView>(f, "listMain").Items)
+                        item.Checked = item.Text == table;
+                    Find<TextBox>(f, "textBoxFileName").Text = outFile;
+                    Click(f, Find<Button>(f, "btnExport"));
+                    return true;
+                },
+                () =>
+                {
+                    Form f = OpenForm("frmExportToExcel");
+                    ListViewItem done = Find<ListView>(f, "listMain").Items.Cast<ListViewItem>().First(i => i.Text == table);
+                    if (done.SubItems[1].Text != "完成！" || !File.Exists(outFile)) return false;
+                    f.Close();
+                    return true;
+                });
+            Assert.True(result, exporter.LastError);
+        }
+
         [Fact]
         public void ExcelExportOfSingleProjectWritesTableOneValues()
         {
@@ -171,30 +200,7 @@ namespace brareria.Tests
                 Exec(conn, "Create Table 单项工程表一控制信息表 (单项工程ID int, 合计价格计算到元 int)");
                 Exec(conn, "Insert Into 单项工程表一控制信息表 Values (1, 1)");
 
-                // The menu command begins with the key check; the run starts behind it, with the
-                // exporter the command would have made.
-                CExportExcelTable exporter = new CExportExcelTable(conn, 1);
-                bool result = false;
-                RunUi(() => result = exporter.DoExportExcel(null),
-                    () =>
-                    {
-                        Form f = OpenForm("frmExportToExcel");
-                        if (f == null) return false;
-                        foreach (ListViewItem item in Find<ListView>(f, "listMain").Items)
-                            item.Checked = item.Text == "表一";
-                        Find<TextBox>(f, "textBoxFileName").Text = outFile;
-                        Click(f, Find<Button>(f, "btnExport"));
-                        return true;
-                    },
-                    () =>
-                    {
-                        Form f = OpenForm("frmExportToExcel");
-                        ListViewItem table1 = Find<ListView>(f, "listMain").Items.Cast<ListViewItem>().First(i => i.Text == "表一");
-                        if (table1.SubItems[1].Text != "完成！" || !File.Exists(outFile)) return false;
-                        f.Close();
-                        return true;
-                    });
-                Assert.True(result, exporter.LastError);
+                ExportToExcel(new CExportExcelTable(conn, 1), outFile, "表一");
             }
 
             Dictionary<string, string> table1Cells = ReadSheet(outFile, "表一");
@@ -212,6 +218,32 @@ namespace brareria.Tests
             Assert.Equal("=\"光缆线路工程\"", info["C6"]);
             Assert.Equal("=\"赵六\"", info["C10"]);
             Assert.Equal("=\"城区光缆网\"", info["C5"]);
+        }
+
+        /// <summary>
+        /// 表二 names its two added items (增项一, 增项二) as the project's 表二 control row calls them.
+        /// </summary>
+        [Fact]
+        public void ExcelExportOfTableTwoNamesBothAddedItems()
+        {
+            string dir = TempDir();
+            string outFile = Path.Combine(dir, "光缆线路工程.xls");
+            using (var conn = NorvaNia.Tool.OleDbTool.CreateLibConnection(NewProject(dir)))
+            {
+                conn.Open();
+                // 表二 is read by row position up to its 26th row, and the added items by fee name.
+                Exec(conn, "Create Table 表二显示表 (ID int Primary Key, 单项工程ID int, 费用名称 varchar(100), 依据和计算方法 varchar(100), 技工费 varchar(20), 普工费 varchar(20), 合计 varchar(20))");
+                for (int i = 1; i <= 40; i++)
+                    Exec(conn, string.Format("Insert Into 表二显示表 Values ({0}, 1, '{1}', '', '', '', '')", i, i == 38 ? "增项一" : i == 39 ? "增项二" : ""));
+                Exec(conn, "Create Table 单项工程表二控制信息表 (单项工程ID int, 有增项一 int, 有增项二 int, 增项一名称 varchar(50), 增项二名称 varchar(50))");
+                Exec(conn, "Insert Into 单项工程表二控制信息表 Values (1, 1, 1, '青苗补偿', '线路迁改')");
+
+                ExportToExcel(new CExportExcelTable(conn, 1), outFile, "表二");
+            }
+
+            Dictionary<string, string> table2Cells = ReadSheet(outFile, "表二");
+            Assert.Equal("青苗补偿", table2Cells["O21"]);
+            Assert.Equal("线路迁改", table2Cells["O22"]);
         }
 
         [Fact]

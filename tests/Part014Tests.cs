@@ -115,6 +115,28 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// An edit dropped with CancelChanges: the box shows the stored rate again and the page has
+		/// nothing left to save.
+		/// </summary>
+		[Fact]
+		public void RateBox_EditCancelled_ShowsRateBeforeAndNoChange()
+		{
+			OpenLibrary();
+			FeeBankInfo.feeBankID = 1;
+			using (JBudgetFeeCtrl_3 page = new JBudgetFeeCtrl_3())
+			{
+				CfgFloatEdit box = (CfgFloatEdit)page.Controls.Find("floatBox1_22", true)[0];
+				string shown = box.Text;
+				box.Text = (double.Parse(shown) + 0.5).ToString();
+				Assert.True(page.HaveChanged());
+				page.CancelChanges();
+
+				Assert.Equal(shown, box.Text);
+				Assert.False(page.HaveChanged());
+			}
+		}
+
+		/// <summary>
 		/// An other direct-cost table (财务费, one rate column per project class) edited in its grid
 		/// and saved: the cell goes to the stored row of its project kind and column.
 		/// </summary>

@@ -512,6 +512,34 @@ namespace brareria.Tests
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 表六显示表 Where 小型建筑物名称 = '手孔' And 单项工程ID = " + m_nSPID)));
 		}
 
+		/// <summary>
+		/// J30: a stored 表六 item without quantity or price is painted like any other row, when the
+		/// panel is shown (an error there goes to the thread's exception handler) and when the grid
+		/// is drawn again.
+		/// </summary>
+		[Fact]
+		public void Table6_RowWithoutQuantityOrPrice_Painted()
+		{
+			Exec("Insert Into 单项工程表六数据项 (单项工程ID, 编号, 小型建筑物名称, 单位, 数量, 单价, 合价) Values (" + m_nSPID + ", 'JZ-002', '手孔', '个', NULL, NULL, 0)");
+			List<string> errors = new List<string>();
+			ThreadExceptionEventHandler paintError = (s, e) => errors.Add(e.Exception.Message);
+			Application.ThreadException += paintError;
+			try
+			{
+				Assert.Empty(Run(() =>
+				{
+					Panel_Tab6Info panel = new Panel_Tab6Info();
+					using (Form host = Host(panel))
+					{
+						DataGridView grid = All<DataGridView>(panel).Single();
+						grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
+					}
+				}));
+			}
+			finally { Application.ThreadException -= paintError; }
+			Assert.Empty(errors);
+		}
+
 		// ---- J24: 表三乙 ----
 
 		/// <summary>
