@@ -14,9 +14,9 @@ namespace brareria.Tests
 {
 	/// <summary>
 	/// Part 001, the main view (主视图控件) as the main window holds it: a project file opened and
-	/// its tree built (J02), a table node selected and its panel shown (J21), a single project
-	/// deleted through its command (J12), the project password set and asked on open (J17), and
-	/// project information written to text files (J42), a single project's information edited (J11).
+	/// its tree built, a table node selected and its panel shown, a single project
+	/// deleted through its command, the project password set and asked on open, and
+	/// project information written to text files, a single project's information edited.
 	/// Modal dialogs are answered on the UI thread as a user would answer them. Opening a project
 	/// reads its fee rates through a text kept in the native part, which fails with an error form:
 	/// the tests that open one close it (strict false).
@@ -258,7 +258,7 @@ namespace brareria.Tests
 				mv.Open(m_strFile);
 				TreeView tree = Find<TreeView>(mv, "treeView_LeftUpControl");
 				Panel right = Find<Panel>(mv, "panel_UpRightView");
-				// The single project's node shows its table list (J20).
+				// The single project's node shows its table list.
 				tree.SelectedNode = SPNode(mv);
 				Assert.IsType<NewPanel_TableControl>(right.Controls[0]);
 				// 报表编制.概预算总表(表一) selects the table's node, which shows its panel.
@@ -342,7 +342,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// 单项综合信息 (J08; its command needs the key, so this begins behind the check): the page
+		/// 单项综合信息 (its command needs the key, so this begins behind the check): the page
 		/// saves a construction project and its single project, written today (编制日期, a date).
 		/// </summary>
 		[Fact]
@@ -368,7 +368,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// 项目管理.单项工程信息 (J11): the dialog's page saves the new name and the request it raises
+		/// 项目管理.单项工程信息: the dialog's page saves the new name and the request it raises
 		/// renames the node.
 		/// </summary>
 		[Fact]

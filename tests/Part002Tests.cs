@@ -7,11 +7,11 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 002, the shared library: the About box (J46) and the rules its callers rest on.
+	/// Part 002, the shared library: the About box and the rules its callers rest on.
 	/// </summary>
 	public class Part002Tests
 	{
-		// J46: 帮助.关于 calls CommonForm.ShowAboutForm, which opens the About box modally.
+		// 帮助.关于 calls CommonForm.ShowAboutForm, which opens the About box modally.
 		[Fact]
 		public void J46_ShowAboutForm_OpensTheAboutBox()
 		{

@@ -11,7 +11,7 @@ using Xunit;
 namespace brareria.Tests
 {
     /// <summary>
-    /// Part 003, library manager (J47): the library editor the 系统工具 tree opens, driven on its
+    /// Part 003, library manager: the library editor the 系统工具 tree opens, driven on its
     /// own thread as a user drives it. The system libraries are read-only, so each test copies
     /// one, edits the copy and saves; GYS.lib beside the tests is put back afterwards.
     /// </summary>

@@ -12,8 +12,8 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 003: a single project made from the library's template (J10), a control page saving a
-	/// changed value (J19), the project-file search (J06) and the command framework the main window
+	/// Part 003: a single project made from the library's template, a control page saving a
+	/// changed value, the project-file search and the command framework the main window
 	/// routes its menus and toolbar through.
 	/// </summary>
 	public class Part003Tests : IDisposable

@@ -16,7 +16,7 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Parts 004 and 007: a table of a project file previewed as 文件.预览 does it (J33), with no
+	/// Parts 004 and 007: a table of a project file previewed as 文件.预览 does it, with no
 	/// hardware key present. (Previews of the single-project tables and 全部打印 first read
 	/// Utility.NeedTotalIndex, whose setting name is a hidden string, so they stop there.)
 	/// </summary>

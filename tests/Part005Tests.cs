@@ -13,9 +13,9 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 005: a single project made from the library's template (J10, ProjectVariantReader) in a
+	/// Part 005: a single project made from the library's template (ProjectVariantReader) in a
 	/// project file made from the template, and the recalculation of tables 二, 五甲 and 一 as the
-	/// panel saves run it (J22, J28, J21). Tables 三 and 四 rest on texts hidden in the native part,
+	/// panel saves run it. Tables 三 and 四 rest on texts hidden in the native part,
 	/// so the variables they leave are set as they would leave them.
 	/// </summary>
 	public class Part005Tests : IDisposable
@@ -87,7 +87,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J10: a single project row, then the template's control tables copied to it in the caller's
+		/// A single project row, then the template's control tables copied to it in the caller's
 		/// transaction.
 		/// </summary>
 		int CreateSingleProject(out List<string> messages, out ProjectVariantReader reader)
@@ -154,7 +154,7 @@ namespace brareria.Tests
 			GlobalVariant.g_variantList.Add("国内主要材料费", 5000m, DataType.Decimal, spID);
 			GlobalVariant.g_variantList.Add("国内需要安装设备费", 20000m, DataType.Decimal, spID);
 
-			// J22: table 二 worked out row by row in the order of 计算公式表.
+			// Table 二 worked out row by row in the order of 计算公式表.
 			Assert.Empty(Dialogs(() => new TableTreatCls(spID).UpdateSingleTable(TREEITEMDATA.表二)));
 			DataRow labour = Row("Select * From 表二显示表 Where 费用名称 = '人工费' And 单项工程ID = " + spID);
 			Assert.Equal(new object[] { "  1.", 5000m, 4000m, 9000m }, new[] { labour["序号"], labour["技工费"], labour["普工费"], labour["合计"] });
@@ -162,7 +162,7 @@ namespace brareria.Tests
 			Assert.Equal(20085m, Convert.ToDecimal(Scalar("Select 合计 From 表二显示表 Where 费用名称 = '建筑安装工程费' And 单项工程ID = " + spID)));
 			Assert.Equal(20085m, GlobalVariant.g_variantList.GetDecimalValue("建筑安装工程费", spID));
 
-			// J28: a fixed compensation and a design fee of 2% of the project cost (建安费 + equipment).
+			// A fixed compensation and a design fee of 2% of the project cost (建安费 + equipment).
 			Exec("Update 单项工程表五甲数据项 Set 控制类型 = 1, 费率值 = '8000' Where 费用ID = (Select ID From 单项工程表五费用列表 Where 费用名称 = '建设用地及综合赔补费')");
 			Exec("Update 单项工程表五甲数据项 Set 控制类型 = 2, 费率值 = '工程费*费率', 单价 = 0.02 Where 费用ID = (Select ID From 单项工程表五费用列表 Where 费用名称 = '勘察设计费')");
 			Assert.Empty(Dialogs(() => new TableTreatCls(spID).UpdateSingleTable(TREEITEMDATA.表五甲)));
@@ -170,7 +170,7 @@ namespace brareria.Tests
 			Assert.Equal("8801.70", Scalar("Select 合价 From 表五甲显示表 Where 费用名称 = '合计' And 单项工程ID = " + spID));
 			Assert.Equal(8801.70m, GlobalVariant.g_variantList.GetDecimalValue("国内工程建设其它费", spID));
 
-			// J21: table 一 gathers them, with a reserve of 3% (表一控制信息); its display table
+			// Table 一 gathers them, with a reserve of 3% (表一控制信息); its display table
 			// rests on a hidden text, so the reader's steps before it are run as UpdateTable1 runs them.
 			GlobalVariant.g_variantList.Add("预备费费率控制", 1, DataType.EnumInListBox, spID);
 			GlobalVariant.g_variantList.Add("预备费费率", "0.03", DataType.RationControl, spID);

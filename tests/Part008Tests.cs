@@ -250,7 +250,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J05: 文件.退出 ends the program, which then writes its own file name into LastExe.txt
+		/// 文件.退出 ends the program, which then writes its own file name into LastExe.txt
 		/// beside it.
 		/// </summary>
 		[Fact]

@@ -13,8 +13,8 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 012: a single project exported to a new project file (J13, 导出单项工程) and that file's
-	/// single project imported into another project file (J14, 导入单项工程), through the dialogs the
+	/// Part 012: a single project exported to a new project file (导出单项工程) and that file's
+	/// single project imported into another project file (导入单项工程), through the dialogs the
 	/// menu commands open; and an old version's FoxPro tables imported into a single project. The
 	/// dialogs are driven from a timer on their own thread.
 	/// </summary>
@@ -149,7 +149,7 @@ namespace brareria.Tests
 			Exec("Insert Into 工程项目信息表 (建设项目名称) Values ('城区光缆网')");
 			int srcID = AddSingleProject("光缆线路工程");
 
-			// J13: 导出单项工程 asks for the new file, copies the template beside the program there
+			// 导出单项工程 asks for the new file, copies the template beside the program there
 			// and writes the single project into it.
 			string exported = Path.Combine(m_strFolder, "导出.bud");
 			var messages = new System.Collections.Generic.List<string>();
@@ -172,7 +172,7 @@ namespace brareria.Tests
 			Exec("Insert Into 工程项目信息表 (建设项目名称) Values ('目标项目')");
 			AddSingleProject("已有工程");
 
-			// J14: 导入单项工程 lists the single projects of the chosen file; 导入 copies the selected one.
+			// 导入单项工程 lists the single projects of the chosen file; 导入 copies the selected one.
 			DialogResult result = DialogResult.None;
 			int createdID = 0;
 			RunUi(() =>

@@ -14,8 +14,8 @@ using Xunit;
 namespace brareria.Tests
 {
     /// <summary>
-    /// Part 013: the Excel and Word exports of a single project (J36, J37), the 编制说明 document (J38)
-    /// and the survey/design fee (J28). The dialogs are driven the way a user does it, from a timer on the
+    /// Part 013: the Excel and Word exports of a single project, the 编制说明 document
+    /// and the survey/design fee. The dialogs are driven the way a user does it, from a timer on the
     /// dialog's own thread.
     /// </summary>
     public class Part013Tests
@@ -144,7 +144,7 @@ namespace brareria.Tests
             form.BeginInvoke(new MethodInvoker(button.PerformClick));
         }
 
-        // ---- J36: 单项工程转EXCEL ----
+        // ---- 单项工程转EXCEL ----
 
         private static Dictionary<string, string> ReadSheet(string file, string sheet)
         {
@@ -259,7 +259,7 @@ namespace brareria.Tests
             }
         }
 
-        // ---- J37: 单项工程转WORD ----
+        // ---- 单项工程转WORD ----
 
         [Fact]
         public void WordExportOfSingleProjectWritesTableOneValues()
@@ -330,7 +330,7 @@ namespace brareria.Tests
             Assert.Equal("张三", footer[footer.IndexOf("设计负责人:") + 1]);
         }
 
-        // ---- J38: 编制说明 ----
+        // ---- 编制说明 ----
 
         [Fact]
         public void WeaveDescriptionExportWritesTheProjectTextsIntoTheDocument()
@@ -386,7 +386,7 @@ namespace brareria.Tests
             }
         }
 
-        // ---- J28: 勘察设计费 ----
+        // ---- 勘察设计费 ----
 
         [Fact]
         public void DesignFeeIsComputedFromTheFeeBaseAndKeptWithTheProject()

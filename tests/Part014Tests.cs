@@ -7,7 +7,7 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 014, the fee-rate libraries (J48): the fee banks of the ration library listed in
+	/// Part 014, the fee-rate libraries: the fee banks of the ration library listed in
 	/// CfgSysFeeForm, one browsed in FeeBankBrowser and its rates edited through the fee controls.
 	/// Each test puts the rate it changed back.
 	/// </summary>
@@ -44,7 +44,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J48: the first fee bank picked in the list of 工程费率库, browsed, the 2000米以上 labour
+		/// The first fee bank picked in the list of 工程费率库, browsed, the 2000米以上 labour
 		/// coefficient on its 人工机械调增费 page changed and saved (the browser's 保存 saves the page
 		/// shown).
 		/// </summary>

@@ -18,7 +18,7 @@ namespace brareria.Tests
 {
 	/// <summary>
 	/// Part 015, 表三甲 and 表四: the panels on a single project made from the library's template
-	/// (J10) in a project file made from the template, driven through their grids, buttons and
+	/// in a project file made from the template, driven through their grids, buttons and
 	/// dialogs as a user does it.
 	/// </summary>
 	public class Part015Tab3A4Tests : IDisposable
@@ -37,7 +37,7 @@ namespace brareria.Tests
 			GlobalVariant.g_activeCn = Tool.ConnectionProject;
 			GlobalVariant.m_bReadOnly = false;
 
-			// J10: the single project row, then the template's control rows copied to it.
+			// The single project row, then the template's control rows copied to it.
 			Exec("Insert Into 工程项目信息表 (建设项目名称) Values ('城区光缆网')");
 			Exec("Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '光缆线路工程')");
 			m_nSPID = Convert.ToInt32(Scalar("Select @@IDENTITY"));
@@ -189,10 +189,10 @@ namespace brareria.Tests
 			throw new Exception(value + " is not in the grid");
 		}
 
-		// ---- J23: 表三甲 ----
+		// ---- 表三甲 ----
 
 		/// <summary>
-		/// J23: 表三甲 reads the single project's ration sections with a text hidden in the native
+		/// 表三甲 reads the single project's ration sections with a text hidden in the native
 		/// part, so opening the panel stops there and reports the project as damaged.
 		/// </summary>
 		[Fact]
@@ -207,10 +207,10 @@ namespace brareria.Tests
 			Assert.Contains(texts, t => t.Contains("打开的是一个旧有的有错误关联关系的工程！"));
 		}
 
-		// ---- J25: 表四甲 equipment ----
+		// ---- 表四甲 equipment ----
 
 		/// <summary>
-		/// J25: the equipment tables read their rows with a text hidden in the native part, so
+		/// the equipment tables read their rows with a text hidden in the native part, so
 		/// opening 国内需安设备表 stops there with a message and shows no rows.
 		/// </summary>
 		[Fact]
@@ -230,10 +230,10 @@ namespace brareria.Tests
 			Assert.Equal(0, nRows);
 		}
 
-		// ---- J26: 表四甲 materials ----
+		// ---- 表四甲 materials ----
 
 		/// <summary>
-		/// J26: opening 国内主要材料表 gives the single project a first section for each supply
+		/// opening 国内主要材料表 gives the single project a first section for each supply
 		/// source; a material typed into the new-item row is priced (合价 = 单价 × 数量). Saving then
 		/// reaches texts hidden in the native part (材料转设备, the material display tables), so the
 		/// save is rolled back and nothing is written.
@@ -269,7 +269,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J26: 移动复制 (Tab4CopyMoveForm) copies the selected material into another section of the
+		/// 移动复制 (Tab4CopyMoveForm) copies the selected material into another section of the
 		/// table; the copy is a new row in that section.
 		/// </summary>
 		[Fact]
@@ -307,10 +307,10 @@ namespace brareria.Tests
 			Assert.Equal(1, nRowsInSection2);
 		}
 
-		// ---- J27: 表四乙 ----
+		// ---- 表四乙 ----
 
 		/// <summary>
-		/// J27: opening 引进需安设备表 gives the table its first section; an item typed into the
+		/// opening 引进需安设备表 gives the table its first section; an item typed into the
 		/// new-item row is reckoned (外币合价 = 外币单价 × 数量, to 3 places) and 保存 writes it to
 		/// the project file.
 		/// </summary>
@@ -339,7 +339,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J27: 分段费率 (Tab4bSectionForm) adds a section; 保存 writes it with its new identity.
+		/// 分段费率 (Tab4bSectionForm) adds a section; 保存 writes it with its new identity.
 		/// </summary>
 		[Fact]
 		public void Table4BImported_SectionAdded_Saved()
@@ -369,10 +369,10 @@ namespace brareria.Tests
 			Assert.Equal(2, Convert.ToInt32(Scalar("Select 序号 From 引进材料设备分段表 Where 描述 = '第二段' And 单项工程ID = " + m_nSPID)));
 		}
 
-		// ---- J22: 水电蒸汽费 of 表二 ----
+		// ---- 水电蒸汽费 of 表二 ----
 
 		/// <summary>
-		/// J22: 水电蒸汽费 copies the library's rates to the single project and shows them in
+		/// 水电蒸汽费 copies the library's rates to the single project and shows them in
 		/// SDZQFForm; a rate edited there is saved with the others.
 		/// </summary>
 		[Fact]

@@ -18,12 +18,12 @@ namespace brareria.Tests
 {
 	/// <summary>
 	/// Part 015: the table panels of the main view's upper right, each on a single project made
-	/// from the library's template (J10) in a project file made from the template. Rows are shown,
+	/// from the library's template in a project file made from the template. Rows are shown,
 	/// edited and added through the panels' grids as a user does it, saved with the panels' own
-	/// buttons and read back from the project file: the table list (J20), 表二 (J22), 表五甲 and
-	/// 赔补费 (J28), 表五乙 (J29) and 表六 (J30). 表一 (J21) and 表三乙 (J24) stop at texts hidden
-	/// in the native part when they save. Then the 工程参考 import page (J15) and the welcome page
-	/// (J63).
+	/// buttons and read back from the project file: the table list, 表二, 表五甲 and
+	/// 赔补费, 表五乙 and 表六. 表一 and 表三乙 stop at texts hidden
+	/// in the native part when they save. Then the 工程参考 import page and the welcome page
+	///.
 	/// </summary>
 	public class Part015Tests : IDisposable
 	{
@@ -41,7 +41,7 @@ namespace brareria.Tests
 			GlobalVariant.g_activeCn = Tool.ConnectionProject;
 			GlobalVariant.m_bReadOnly = false;
 
-			// J10: the single project row, then the template's control rows copied to it.
+			// The single project row, then the template's control rows copied to it.
 			Exec("Insert Into 工程项目信息表 (建设项目名称) Values ('城区光缆网')");
 			Exec("Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '光缆线路工程')");
 			m_nSPID = Convert.ToInt32(Scalar("Select @@IDENTITY"));
@@ -201,10 +201,10 @@ namespace brareria.Tests
 			return (string)m.Invoke(view, new object[] { view.Columns[fieldName] });
 		}
 
-		// ---- J20: the table list ----
+		// ---- the table list ----
 
 		/// <summary>
-		/// J20: the table list shows the single project's tables; 表六 is marked for printing in the
+		/// the table list shows the single project's tables; 表六 is marked for printing in the
 		/// grid, the tables are numbered GL-1, GL-2 ... through the 表格编号 dialog, and 保存 writes
 		/// both to the project file and tells the main view (Updated).
 		/// </summary>
@@ -242,10 +242,10 @@ namespace brareria.Tests
 			Assert.Equal("GL-9", Scalar("Select 表格编号 From 概预算表格编号 Where 表格ID = 20 And 单项工程ID = " + m_nSPID));
 		}
 
-		// ---- J21: 表一 ----
+		// ---- 表一 ----
 
 		/// <summary>
-		/// J21: 添加 opens the new-item dialog and the item typed there goes in above the focused row
+		/// 添加 opens the new-item dialog and the item typed there goes in above the focused row
 		/// as the user's own item. Saving writes table 1's display table, whose layout setting
 		/// (表一工程费分行输出) is a text hidden in the native part, so the save stops there with the
 		/// error shown, rolled back, and the item still waiting to be saved.
@@ -296,7 +296,7 @@ namespace brareria.Tests
 			Assert.Equal(0, Convert.ToInt32(Scalar("Select Count(*) From 表一附加数据 Where 单项工程ID = " + m_nSPID)));
 		}
 
-		/// <summary>J21: the dialog refuses a name the table already has.</summary>
+		/// <summary>the dialog refuses a name the table already has.</summary>
 		[Fact]
 		public void Table1_NewItem_ExistingNameRefused()
 		{
@@ -329,9 +329,9 @@ namespace brareria.Tests
 			});
 		}
 
-		// ---- J22: 表二 ----
+		// ---- 表二 ----
 
-		/// <summary>J22: the basis text of a fee edited in the grid is saved with the table.</summary>
+		/// <summary>the basis text of a fee edited in the grid is saved with the table.</summary>
 		[Fact]
 		public void Table2_BasisEdited_Saved()
 		{
@@ -351,9 +351,9 @@ namespace brareria.Tests
 			Assert.Equal("技工总工日×48元(含调整)", Scalar("Select A.依据和计算方法 From 单项工程表二数据项 A, 单项工程表二费用列表 B Where A.费用ID = B.ID And B.费用名称 = '技工费' And A.单项工程ID = " + m_nSPID));
 		}
 
-		// ---- J28: 表五甲 and 赔补费 ----
+		// ---- 表五甲 and 赔补费 ----
 
-		/// <summary>J28: a fee's remark edited in the grid is saved with the table.</summary>
+		/// <summary>a fee's remark edited in the grid is saved with the table.</summary>
 		[Fact]
 		public void Table5A_RemarkEdited_Saved()
 		{
@@ -395,7 +395,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J28, 赔补费: an item typed into the compensation dialog is saved there, its total becomes
+		/// 赔补费: an item typed into the compensation dialog is saved there, its total becomes
 		/// the 建设用地及综合赔补费 of 表五甲, and 保存 writes that to the project file.
 		/// </summary>
 		[Fact]
@@ -419,7 +419,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J28, 赔补费: when 表五's control information does not reckon 建设用地及综合赔补费 as a
+		/// 赔补费: when 表五's control information does not reckon 建设用地及综合赔补费 as a
 		/// value, the dialog's items are kept but the total is refused with a message.
 		/// </summary>
 		[Fact]
@@ -442,10 +442,10 @@ namespace brareria.Tests
 			Assert.Equal(500m, Convert.ToDecimal(Scalar("Select 合价 From 赔补费明细表 Where 费用名称 = '青苗赔补' And 单项工程ID = " + m_nSPID)));
 		}
 
-		// ---- J29: 表五乙 ----
+		// ---- 表五乙 ----
 
 		/// <summary>
-		/// J29: a fee typed into the new-item row is reckoned in RMB at the project's exchange rate
+		/// a fee typed into the new-item row is reckoned in RMB at the project's exchange rate
 		/// (6.83 in the template) and saved.
 		/// </summary>
 		[Fact]
@@ -471,10 +471,10 @@ namespace brareria.Tests
 			Assert.Equal(1366m, Convert.ToDecimal(Scalar("Select 折合人民币合价 From 单项工程表五乙数据项 Where 费用名称 = '技术服务费' And 单项工程ID = " + m_nSPID)));
 		}
 
-		// ---- J30: 表六, through the stand-in grid ----
+		// ---- 表六, through the stand-in grid ----
 
 		/// <summary>
-		/// J30 (and the grid's "done when"): the stored 表六 item is shown, its quantity edited (合价
+		/// The stored 表六 item is shown, its quantity edited (合价
 		/// follows), a new item typed into the new-item row, and the footer sums 合价; 保存 writes
 		/// both items to the project file.
 		/// </summary>
@@ -513,7 +513,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J30: a stored 表六 item without quantity or price is painted like any other row, when the
+		/// a stored 表六 item without quantity or price is painted like any other row, when the
 		/// panel is shown (an error there goes to the thread's exception handler) and when the grid
 		/// is drawn again.
 		/// </summary>
@@ -540,10 +540,10 @@ namespace brareria.Tests
 			Assert.Empty(errors);
 		}
 
-		// ---- J24: 表三乙 ----
+		// ---- 表三乙 ----
 
 		/// <summary>
-		/// J24: the machine rows are shown and an edited quantity is reckoned (总数量 = 定额数量 ×
+		/// the machine rows are shown and an edited quantity is reckoned (总数量 = 定额数量 ×
 		/// 数量, 合价 = 单价 × 总数量); saving writes the changes back to the initial table first,
 		/// which needs the key columns hidden in the native part, so the save stops there with the
 		/// error shown and nothing written.
@@ -571,10 +571,10 @@ namespace brareria.Tests
 			Assert.Equal(200m, Convert.ToDecimal(Scalar("Select 合价 From 机械数量表 Where 单项工程ID = " + m_nSPID)));
 		}
 
-		// ---- J15: 工程参考 ----
+		// ---- 工程参考 ----
 
 		/// <summary>
-		/// J15: the 工程参考 page takes another project file, the single project chosen there and the
+		/// the 工程参考 page takes another project file, the single project chosen there and the
 		/// data items checked on the page, and imports them into the current single project.
 		/// </summary>
 		[Fact]
@@ -619,9 +619,9 @@ namespace brareria.Tests
 			Assert.Equal(400m, Convert.ToDecimal(Scalar("Select 合价 From 单项工程表六数据项 Where 小型建筑物名称 = '标石' And 单项工程ID = " + m_nSPID)));
 		}
 
-		// ---- J63: the welcome page ----
+		// ---- the welcome page ----
 
-		/// <summary>J63: the welcome page lists the news kept beside the program.</summary>
+		/// <summary>the welcome page lists the news kept beside the program.</summary>
 		[Fact]
 		public void WelcomePage_ListsNews()
 		{

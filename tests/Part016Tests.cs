@@ -10,7 +10,7 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 016, the 系统工具 tab (J47–J57): each editor opened from the command tree of CfgMainCtrl
+	/// Part 016, the 系统工具 tab: each editor opened from the command tree of CfgMainCtrl
 	/// by its menu command, driven as a user does it from a timer on the UI thread, and what it
 	/// saved read back from the ration library. Each test puts back what it changed.
 	/// </summary>
@@ -140,7 +140,7 @@ namespace brareria.Tests
 			};
 		}
 
-		/// <summary>J49: 系统维护.设计人员 — a designer added in DesignerEdit and saved.</summary>
+		/// <summary>系统维护.设计人员 — a designer added in DesignerEdit and saved.</summary>
 		[Fact]
 		public void Designer_AddedAndSaved_ReadBackFromLibrary()
 		{
@@ -191,7 +191,7 @@ namespace brareria.Tests
 			Assert.Equal(before, Convert.ToInt32(Scalar("select count(*) from 设计人员表")));
 		}
 
-		/// <summary>J49: 系统维护.建设单位 — a client organisation added in ConstructorEdit and saved.</summary>
+		/// <summary>系统维护.建设单位 — a client organisation added in ConstructorEdit and saved.</summary>
 		[Fact]
 		public void ClientOrganisation_AddedAndSaved_ReadBackFromLibrary()
 		{
@@ -220,7 +220,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J51: 系统维护.打印控制编辑 — the left margin of the system print profile changed and saved.
+		/// 系统维护.打印控制编辑 — the left margin of the system print profile changed and saved.
 		/// The editor lists the paper sizes of the default printer as it loads, so it needs a printer
 		/// (the CUPS PDF printer here).
 		/// </summary>
@@ -252,7 +252,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J50: 系统维护.工程模板 — in GuideEditForm a template added as a copy of the first one, its
+		/// 系统维护.工程模板 — in GuideEditForm a template added as a copy of the first one, its
 		/// note edited, then the template deleted; each step read back from the ration library.
 		/// </summary>
 		[Fact]
@@ -321,7 +321,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J55: 导入系统库 — the material library of a library file imported into the ration library
+		/// 导入系统库 — the material library of a library file imported into the ration library
 		/// as a new library in ImportForm.
 		/// </summary>
 		[Fact]
@@ -363,7 +363,7 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
-		/// J54: 拆扩更系数维护 — the 扩建 page shows the library's KJ row; 1.2 typed over its labour
+		/// 拆扩更系数维护 — the 扩建 page shows the library's KJ row; 1.2 typed over its labour
 		/// coefficient in the grid and saved is what the library holds.
 		/// </summary>
 		[Fact]
@@ -402,7 +402,7 @@ namespace brareria.Tests
 			}
 		}
 
-		/// <summary>J47: 系统维护.材料库编辑 opens the material library editor (its tree node is 材料库管理).</summary>
+		/// <summary>系统维护.材料库编辑 opens the material library editor (its tree node is 材料库管理).</summary>
 		[Fact]
 		public void MaterialLibraryMenuCommand_OpensMaterialLibraryEditor()
 		{

@@ -10,8 +10,8 @@ using Xunit;
 namespace brareria.Tests
 {
 	/// <summary>
-	/// Part 017: units of measure edited in UnitManager (J53) and the cost indices of a single
-	/// project computed in CalCostMarkerForm (J40). The dialogs are shown and driven through their
+	/// Part 017: units of measure edited in UnitManager and the cost indices of a single
+	/// project computed in CalCostMarkerForm. The dialogs are shown and driven through their
 	/// buttons and the tables their grids edit; a message box they put up is closed and reported.
 	/// </summary>
 	public class Part017Tests : IDisposable
@@ -84,7 +84,7 @@ namespace brareria.Tests
 			cmd.ExecuteNonQuery();
 		}
 
-		// ---- J53: 计量单位管理 ----
+		// ---- 计量单位管理 ----
 
 		/// <summary>
 		/// A unit added on the 定额 and on the 材料 tab is saved with the tab's category and its
@@ -155,7 +155,7 @@ namespace brareria.Tests
 			}
 		}
 
-		// ---- J40: 计算造价指标 ----
+		// ---- 计算造价指标 ----
 
 		/// <summary>
 		/// Rations of a library of the test's own, so only they join the project's quantities.
