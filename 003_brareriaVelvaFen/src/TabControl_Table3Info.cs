@@ -700,7 +700,7 @@ namespace brareria.VelvaFen
                 {
                     LANBERIO.OleDbCommandGenerator gen1 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程表四甲控制信息表");
                     gen1.SetIFFromUF("机械台班单价");
-                    gen1.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
+                    gen1.AddRangePK("单项工程ID");
                     gen1.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
                 }
                 else
@@ -715,7 +715,7 @@ namespace brareria.VelvaFen
                 {
                     LANBERIO.OleDbCommandGenerator gen2 = new LANBERIO.OleDbCommandGenerator(dt, "单项工程总体取费信息表");
                     gen2.SetIFFromUF("设备类工程人工工日按技工工日处理", "线路小时工取工日调整费");
-                    gen2.AddRangePK(GlobalVariant.g_bSPPage ? "单项工程ID" : "信息ID");
+                    gen2.AddRangePK("单项工程ID");
                     gen2.Execute(dt.Rows[0], trans.Connection, trans, false, false, DataRowState.Modified);
                 }
                 else
