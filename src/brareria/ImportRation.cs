@@ -428,7 +428,7 @@ namespace brareria
                     {
                         try
                         {
-                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                            this.InsideRollback();
                         }
                         catch
                         {
@@ -836,7 +836,7 @@ namespace brareria
                     {
                         try
                         {
-                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                            this.InsideRollback();
                         }
                         catch
                         {
@@ -1025,7 +1025,7 @@ namespace brareria
                     {
                         try
                         {
-                            if (m_bSelfCreateTransaction) this.InsideRollback();
+                            this.InsideRollback();
                         }
                         catch
                         {
@@ -1637,7 +1637,7 @@ namespace brareria
                         {
                             try
                             {
-                                if (m_bSelfCreateTransaction) this.InsideRollback();
+                                this.InsideRollback();
                             }
                             catch
                             {
