@@ -211,23 +211,30 @@ namespace brareria.Tests
 
 		/// <summary>
 		/// the equipment tables read their rows with a text hidden in the native part, so
-		/// opening 国内需安设备表 stops there with a message and shows no rows.
+		/// opening 国内需安设备表 stops there with a message and shows no rows. The new-item row
+		/// can still take a device: its code column can be focused.
 		/// </summary>
 		[Fact]
 		public void Table4ADevice_OpenStopsAtHiddenText()
 		{
 			int nRows = -1;
+			DevExpress.XtraGrid.Columns.ColumnOptions options = 0;
 			List<string> texts = Run(() =>
 			{
 				Panel_Tab4XAInfo panel = new Panel_Tab4XAInfo();
 				using (Form host = Host(panel))
 				{
-					nRows = View(panel, "gridControl_Device").GetDataRow(0) == null ? 0 : 1;
+					GridView view = View(panel, "gridControl_Device");
+					nRows = view.GetDataRow(0) == null ? 0 : 1;
+					view.FocusedRowHandle = 0;
+					view.FocusedRowHandle = GridControl.NewItemRowHandle;
+					options = view.Columns["部标编码"].Options;
 				}
 			});
 
 			Assert.Single(texts);
 			Assert.Equal(0, nRows);
+			Assert.NotEqual((DevExpress.XtraGrid.Columns.ColumnOptions)0, options & DevExpress.XtraGrid.Columns.ColumnOptions.CanFocused);
 		}
 
 		// ---- 表四甲 materials ----
@@ -265,6 +272,77 @@ namespace brareria.Tests
 			foreach (int nType in new int[] { 4, 5, 6 })
 			{
 				Assert.Equal("第1段", Scalar("Select 描述 From 单项工程材料分段表 Where 主要材料 = " + nType + " And 单项工程ID = " + m_nSPID));
+			}
+		}
+
+		/// <summary>
+		/// 刷新价格 looks each material up in the material library by its code; materials whose
+		/// code has no library price, such as two typed without a code, keep their own prices.
+		/// </summary>
+		[Fact]
+		public void Table4AMaterial_PriceRefresh_KeepsPricesNotInLibrary()
+		{
+			decimal[] prices = null;
+			Run(() =>
+			{
+				Panel_Tab4ZCInfo panel = new Panel_Tab4ZCInfo();
+				using (Form host = Host(panel))
+				{
+					GridView view = View(panel, "gridControl_Material");
+					Edit(view, GridControl.NewItemRowHandle, "材料名称", "光缆", "单位", "米", "单价", 3.2m, "总数量", 1000m);
+					Edit(view, GridControl.NewItemRowHandle, "材料名称", "标石", "单位", "个", "单价", 20m, "总数量", 10m);
+					view.FocusedRowHandle = 0;
+					Find<Button>(panel, "button_RefreshPrice").PerformClick();
+					prices = new decimal[] { (decimal)view.GetDataRow(Handle(view, "材料名称", "光缆"))["单价"], (decimal)view.GetDataRow(Handle(view, "材料名称", "标石"))["单价"] };
+				}
+			});
+
+			Assert.Equal(new decimal[] { 3.2m, 20m }, prices);
+		}
+
+		/// <summary>
+		/// 存价 writes the panel's material prices into the material library; a material deleted
+		/// from the panel before that leaves its library price as it was.
+		/// </summary>
+		[Fact]
+		public void Table4AMaterial_DeletedRowPriceNotStoredInLibrary()
+		{
+			string strPriceField = GlobalVariant.g_variantList.GetStringValue("国内主材单价", m_nSPID);
+			int nLibID = GlobalVariant.g_variantList.GetIntValue("材料库ID", m_nSPID);
+			string strCode = (string)Tool.GetRationCommand("Select 部标编码 From 标准材料表 Where 材料库ID = " + nLibID).ExecuteScalar();
+			string strPriceSQL = "Select " + strPriceField + " From 标准材料表 Where 材料库ID = " + nLibID + " And 部标编码 = '" + strCode + "'";
+			object oPrice = Tool.GetRationCommand(strPriceSQL).ExecuteScalar();
+			Exec("Insert Into 材料数量表 (单项工程ID, 主要材料, 材料编号, 材料名称, 单价, 总数量) Values (" + m_nSPID + ", 1, '" + strCode + "', '旧材料', 999, 1)");
+			try
+			{
+				Run(() =>
+				{
+					Panel_Tab4ZCInfo panel = new Panel_Tab4ZCInfo();
+					using (Form host = Host(panel))
+					{
+						GridView view = View(panel, "gridControl_Material");
+						view.FocusedRowHandle = Handle(view, "材料名称", "旧材料");
+						view.SelectRow(view.FocusedRowHandle);
+						Find<Button>(panel, "button_Del").PerformClick();
+						Find<Button>(panel, "button_Price").PerformClick();
+					}
+				},
+				() =>
+				{
+					Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
+					if (box == null) return false;
+					box.DialogResult = DialogResult.OK;
+					return true;
+				});
+
+				Assert.Equal(Convert.ToDecimal(oPrice), Convert.ToDecimal(Tool.GetRationCommand(strPriceSQL).ExecuteScalar()));
+			}
+			finally
+			{
+				var cmd = Tool.GetRationCommand("Update 标准材料表 Set " + strPriceField + " = ? Where 材料库ID = " + nLibID + " And 部标编码 = ?");
+				cmd.Parameters.AddWithValue("@p0", oPrice);
+				cmd.Parameters.AddWithValue("@p1", strCode);
+				cmd.ExecuteNonQuery();
 			}
 		}
 

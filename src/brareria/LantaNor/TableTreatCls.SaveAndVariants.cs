@@ -110,9 +110,8 @@ namespace brareria.LantaNor
 				}
 				// Sorting by code and then by price descending puts rows with the same 材料编号 next
 				// to each other, highest price first. Only the first row of each run is written,
-				// so the highest price wins. Deleted also brings in the original values of
-				// rows deleted from dtU.
-				DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows | DataViewRowState.Deleted);
+				// so the highest price wins. Rows deleted from dtU are left out.
+				DataView dv = new DataView(dtU, "", "材料编号 ASC,材料主类  ASC,材料类别  ASC,单价 DESC", DataViewRowState.CurrentRows);
 				string strSQL = "";
 				string strNum = "";
 				trans = Tool.ConnectionRation.BeginTransaction();
@@ -170,8 +169,9 @@ namespace brareria.LantaNor
 			foreach (DataRowView row in dv)
 			{
 				// A repeat of the previous code reuses the price fetched for the first row of its
-				// run and recomputes 合价 without another query.
-				if (strNum.CompareTo(row["材料编号"].ToString()) == 0)
+				// run and recomputes 合价 without another query. A code without a price, or with a
+				// price of 0, is looked up again.
+				if (dPrice != 0 && strNum.CompareTo(row["材料编号"].ToString()) == 0)
 				{
 					row.BeginEdit();
 					row["单价"] = dPrice;
@@ -191,8 +191,7 @@ namespace brareria.LantaNor
 					{
 						object o = cmd.ExecuteScalar();
 						// The price is reset before the lookup. When a code has no price in the
-						// library, the first row keeps its own values, but later rows with that
-						// code are set to price 0 and amount 0.
+						// library, every row of that code keeps its own values.
 						dPrice = 0;
 						if (o != null && o != DBNull.Value)
 						{
