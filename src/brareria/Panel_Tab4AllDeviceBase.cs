@@ -476,10 +476,11 @@ namespace brareria
 
                 if (dr == null || !IsMaterial转Device(dr))
                 {
-                    // Plain device rows lock the code column against focus and selection; the same
-                    // options are then copied to the other editable columns below.
-                    col部标编码.Options = col部标编码.Options & ~(ColumnOptions.CanFocused | ColumnOptions.CanSelected);
-                    col部标编码.Options |= ColumnOptions.TabStopBelowReadOnly;
+                    // Plain device rows and the new-item row open the code column to focus and
+                    // selection; the same options are then copied to the other editable columns
+                    // below.
+                    col部标编码.Options |= ColumnOptions.CanFocused | ColumnOptions.CanSelected;
+                    col部标编码.Options = col部标编码.Options & ~(ColumnOptions.TabStopBelowReadOnly);
                     // The lock box stops catalogue navigation from following the grid focus;
                     // delete and save set it temporarily for that reason.
                     if (dr != null && !checkBoxLock.Checked)
@@ -490,9 +491,9 @@ namespace brareria
                 }
                 else
                 {
-                    // Material-sourced rows get the opposite settings.
-                    col部标编码.Options |= ColumnOptions.CanFocused | ColumnOptions.CanSelected;
-                    col部标编码.Options = col部标编码.Options & ~(ColumnOptions.TabStopBelowReadOnly);
+                    // Material-sourced rows, drawn read-only, get the opposite settings.
+                    col部标编码.Options = col部标编码.Options & ~(ColumnOptions.CanFocused | ColumnOptions.CanSelected);
+                    col部标编码.Options |= ColumnOptions.TabStopBelowReadOnly;
                 }
                 col规格型号.Options = col单价.Options = col单位.Options = col备注.Options = col总数量.Options = col设备名称.Options = col输出顺序.Options = col部标编码.Options;
             } //光标格变化,锁定格改变
