@@ -252,6 +252,45 @@ namespace brareria.Tests
 		}
 
 		/// <summary>
+		/// 系统维护.打印控制编辑 — a margin changed, then a message box shown over the editor (the
+		/// system profile refused for delete): 退出 still asks whether to save the change.
+		/// </summary>
+		[Fact]
+		public void PrintProfile_EditedThenMessageBox_QuitAsksToSave()
+		{
+			int before = Convert.ToInt32(Scalar("select 左边距 from 打印设置控制表 where 信息ID=1"));
+			// Xvfb has no window manager to activate the editor when it shows and again when the
+			// box has gone, so the event is raised here as the framework raises it.
+			Action<Form> activate = f => typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+			RunCommand("打印控制编辑",
+				() =>
+				{
+					Form f = OpenForm("PrintControlEdit");
+					if (f == null) return false;
+					activate(f);
+					NumericUpDown left = Find<NumericUpDown>(f, "numericUpDown_Left");
+					left.Focus();
+					left.Value = before + 5;
+					Find<Button>(f, "buttonDel").Focus();
+					Click(f, "buttonDel");
+					return true;
+				},
+				Answer(DialogResult.No),
+				() =>
+				{
+					Form f = OpenForm("PrintControlEdit");
+					if (f == null || OpenForm("MessageBoxForm") != null) return false;
+					activate(f);
+					Click(f, "buttonQuit");
+					return true;
+				},
+				Answer(DialogResult.No),		// 保存打印设置数据吗？
+				() => OpenForm("PrintControlEdit") == null);
+
+			Assert.Equal(before, Convert.ToInt32(Scalar("select 左边距 from 打印设置控制表 where 信息ID=1")));
+		}
+
+		/// <summary>
 		/// 系统维护.工程模板 — in GuideEditForm a template added as a copy of the first one, its
 		/// note edited, then the template deleted; each step read back from the ration library.
 		/// </summary>

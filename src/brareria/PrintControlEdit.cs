@@ -1009,14 +1009,26 @@ namespace brareria
 			pcTable.Rows.Add(rNew);
 
 			OleDbTransaction   trans = null;
-			trans = Tool.ConnectionRation.BeginTransaction();
+			try
+			{
+				trans = Tool.ConnectionRation.BeginTransaction();
 
 
-			OleDbCommandGenerator  cmdGenerator1 = new OleDbCommandGenerator(pcTable, "打印设置控制表");
-			cmdGenerator1.AutoIncField = "信息ID";
-			cmdGenerator1.SetAutoIncFieldAsPKField();
-			cmdGenerator1.Execute(trans,false,false,false);
-			trans.Commit();
+				OleDbCommandGenerator  cmdGenerator1 = new OleDbCommandGenerator(pcTable, "打印设置控制表");
+				cmdGenerator1.AutoIncField = "信息ID";
+				cmdGenerator1.SetAutoIncFieldAsPKField();
+				cmdGenerator1.Execute(trans,false,false,false);
+				trans.Commit();
+			}
+			catch( System.Exception ex )
+			{
+				// A failed insert is rolled back and its row taken out of the local table again.
+				if ( trans != null )
+					trans.Rollback();
+				pcTable.Rows.Remove(rNew);
+				MessageBox.Show(this,"增加操作执行错误！\n" + ex.Message, GlobalVariant.TitleString);
+				return;
+			}
 
 			// The new ID is written only into the local row. It must be the last row, which holds
 			// because it was just added with Rows.Add.
@@ -1035,12 +1047,13 @@ namespace brareria
 		private void buttonDel_Click(object sender, System.EventArgs e)
 		{
 			OleDbTransaction   trans = null;
+			DataRow             row = null;
 			try
 			{
 				BindingManagerBase  currencyManager1 = 
 					this.BindingContext[dataGrid1.DataSource, dataGrid1.DataMember];
 				DataRowView row1 = (DataRowView)currencyManager1.Current; 
-				DataRow             row = row1.Row ;
+				row = row1.Row ;
 				// Equals on the boxed value also compares the type, so this matches only when 信息ID
 				// holds an Int32 equal to 1.
 				if ( row["信息ID"].Equals(1) )
@@ -1077,6 +1090,9 @@ namespace brareria
 				catch( System.Exception )
 				{
 				}
+				// The row that could not be deleted is restored, so a later save can read it.
+				if ( row != null )
+					row.RejectChanges();
 				MessageBox.Show(this,"删除操作执行错误！\n" + ex.Message, GlobalVariant.TitleString);
 				return;
 			}
@@ -1131,17 +1147,19 @@ namespace brareria
 		}
 
 		/// <summary>
-		/// Entering or re-activating the form clears the flag, so the quit prompt covers only edits
-		/// made since the last activation.
+		/// The first entry and activation, right after the load, clear the flag; later ones, such
+		/// as after a message box, leave the user's edits marked.
 		/// </summary>
 		private void PrintControlEdit_Enter(object sender, System.EventArgs e)
 		{
 			IsModified = false;
+			this.Enter -= new System.EventHandler(this.PrintControlEdit_Enter);
 		}
 
 		private void PrintControlEdit_Activated(object sender, System.EventArgs e)
 		{
 			IsModified = false;
+			this.Activated -= new System.EventHandler(this.PrintControlEdit_Activated);
 		}
 
 		private void numericUpDown_CaptionSize_TextChanged(object sender, System.EventArgs e)
