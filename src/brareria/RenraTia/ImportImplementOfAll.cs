@@ -653,11 +653,11 @@ namespace brareria.RenraTia
                         break;
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                // Exceptions from a reader are reported through the end event and not rethrown, so
-                // DoImport goes on to write whatever the dataset holds.
-                this.ah(this, new RenraTiaInfoChangedArgs(exception.Message));
+                // Exceptions from a reader go on to DoImport, which reports them and stops before
+                // writing the incomplete dataset.
+                throw;
             }
         }
 
@@ -1212,6 +1212,23 @@ namespace brareria.RenraTia
                     DataTable table2 = ds.Tables["引进材料设备分段表"];
                     DataTable table3 = ds.Tables["引进费率库"];
                     DataTable table4 = ds.Tables["引进材料设备下级表"];
+                    if (delOldData && table2.Rows.Count > 0)
+                    {
+                        // A re-import replaces this project's rows of the sheet's 表格ID: the rates
+                        // and sub-items through their parents first, then the rows and the pieces.
+                        foreach (string strSQL in new string[] {
+                            "Delete From 引进费率库 Where 段ID In (Select IID From 引进材料设备分段表 Where 单项工程ID = ? And 表格ID = ?)",
+                            "Delete From 引进材料设备下级表 Where 上级ID In (Select IID From 引进材料设备表 Where 单项工程ID = ? And 表格ID = ?)",
+                            "Delete From 引进材料设备表 Where 单项工程ID = ? And 表格ID = ?",
+                            "Delete From 引进材料设备分段表 Where 单项工程ID = ? And 表格ID = ?" })
+                        {
+                            OleDbCommand cmd = NorvaNia.Tool.GetProjectCommand(strSQL);
+                            cmd.Transaction = transaction;
+                            cmd.Parameters.AddWithValue("@单项工程ID", this.m_nSPID);
+                            cmd.Parameters.AddWithValue("@表格ID", table2.Rows[0]["表格ID"]);
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
                     DataColumn column = table2.Columns["IID"];
                     DataColumn column2 = table.Columns["段ID"];
                     // Each relation links the piece IID to a child 段ID column. Adding a relation
