@@ -102,9 +102,11 @@ namespace brareria
             }
             catch (Exception exce)
             {
-                // A failure here only shows the message. The panel is still created, with whatever
-                // rates were loaded before the error.
+                // A failure here shows the message and returns before the handlers are attached.
+                // The panel is still created, but it never counts as changed, so neither save nor
+                // cancel works on tables that are missing or partly loaded.
                 MessageBox.Show(exce.Message);
+                return;
             }
 
             // Handlers are attached only after the first load, so SetDefaultValue during
@@ -290,7 +292,6 @@ namespace brareria
                 }
             }
 
-            bFloatEditChanged = false;
             {
                 OleDbTransaction ta = null;
                 try
@@ -319,6 +320,7 @@ namespace brareria
                     contractTable2.AcceptChanges();
 
                     ta.Commit();
+                    bFloatEditChanged = false;
                 }
                 catch (Exception exce)
                 {
@@ -328,8 +330,8 @@ namespace brareria
                     {
                         ta.Rollback();
                     }
-                    // The failure is reported without rethrowing, so the caller cannot tell a
-                    // failed save from a successful one.
+                    // The failure is reported without rethrowing. The changed flag stays set, so
+                    // the edits still count as unsaved.
                     CommonForm.ShowExceptionInfoForm(220,
                         "保存费率库施工承包费失败", exce.Message);
                 }

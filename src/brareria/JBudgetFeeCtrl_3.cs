@@ -68,7 +68,7 @@ namespace brareria
 
 			// A failure in the resource load, any binding or any read shows one message and skips
 			// every later step. The control is still built, so some boxes may keep the designer
-			// text "70".
+			// text "70"; it returns before the handlers are attached, so those are never saved.
 			try
 			{
                 backgroundRTB.LoadFile(System.Reflection.Assembly.GetAssembly(this.GetType()).GetManifestResourceStream("brareria.非正常施工条件下人工机械调增量.rtf"),RichTextBoxStreamType.RichText);
@@ -98,10 +98,11 @@ namespace brareria
 			catch(Exception err)
 			{
 				MessageBox.Show(err.Message);
+				return;
 			}
 
 			// Handlers are attached only after GetDataFromDB, so filling the boxes from storage
-			// does not mark the page as changed. They are attached even when loading failed.
+			// does not mark the page as changed.
 			floatBox1_22.TextChanged		+= new EventHandler(FeeCtrl3_FloatTextChanged);
 			floatBox1_23.TextChanged		+= new EventHandler(FeeCtrl3_FloatTextChanged);
 			floatBox1_24.TextChanged		+= new EventHandler(FeeCtrl3_FloatTextChanged);
