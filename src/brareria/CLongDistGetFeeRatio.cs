@@ -336,13 +336,17 @@ namespace brareria
                 decValue = decimal.Parse(rowsRen[0]["费率值"].ToString());
             else
             {
-                // Here the step base is 20000 instead of 30000. This branch does not check for an
-                // empty table before indexing.
+                // Here the step base is 20000 instead of 30000. An empty table gives 0.
                 rowsRen = TableRenShu.Select(null, "费率值");
-                decValue = decimal.Parse(rowsRen[rowsRen.Length - 1]["费率值"].ToString());
-                // For example, 27000 work-days gives (27000-20000)/5000 = 1.4, truncated to 1 step
-                // of the smallest 费率值.
-                decValue += ((int)((decChenJianZhiPuGongGongRi - 20000) / 5000)) * decimal.Parse(rowsRen[0]["费率值"].ToString());
+                if (rowsRen != null && rowsRen.Length > 0)
+                {
+                    decValue = decimal.Parse(rowsRen[rowsRen.Length - 1]["费率值"].ToString());
+                    // For example, 27000 work-days gives (27000-20000)/5000 = 1.4, truncated to 1
+                    // step of the smallest 费率值.
+                    decValue += ((int)((decChenJianZhiPuGongGongRi - 20000) / 5000)) * decimal.Parse(rowsRen[0]["费率值"].ToString());
+                }
+                else
+                    decValue = 0;
             }
             return decValue;
         }

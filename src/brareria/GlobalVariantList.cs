@@ -373,7 +373,7 @@ namespace brareria
 		/// <param name="nSPID">SPID</param>
 		/// <param name="bChanged">改变状态</param>
 		/// <returns>全局变量的值</returns>
-		public int GetIntValue(string name, int nSPID, bool bChanged)
+		public int GetIntValue(string name, int nSPID, ref bool bChanged)
 		{
 			ISKey key = new ISKey(name, nSPID);
 			if(!m_globalList.ContainsKey(key))
