@@ -49,7 +49,10 @@ namespace brareria
 			}
 			catch(Exception exp)
 			{
+				// A failed load returns before the handlers are attached, so the page never counts
+				// as changed and never saves over the stored rates.
 				MessageBox.Show(exp.Message);
+				return;
 			}
 			// The handlers are attached only after the first load, so filling the defaults does
 			// not mark the page as changed.
