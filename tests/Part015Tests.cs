@@ -573,12 +573,8 @@ namespace brareria.Tests
 
 		// ---- 工程参考 ----
 
-		/// <summary>
-		/// the 工程参考 page takes another project file, the single project chosen there and the
-		/// data items checked on the page, and imports them into the current single project.
-		/// </summary>
-		[Fact]
-		public void ReferenceProject_Table6Imported()
+		/// <summary>A reference project file: one single project (ID 1) holding the rows given.</summary>
+		string ReferenceProject(params string[] rows)
 		{
 			string strSource = Path.Combine(m_strFolder, "参考." + Tool.ProjectFileExt);
 			File.Copy(Path.Combine(Utility.SoftPath, "GYS_project.lib"), strSource);
@@ -587,24 +583,29 @@ namespace brareria.Tests
 				conn.Open();
 				foreach (string sql in new string[] {
 					"Insert Into 工程项目信息表 (建设项目名称) Values ('参考项目')",
-					"Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '参考工程')",
-					"Insert Into 单项工程表六数据项 (单项工程ID, 编号, 小型建筑物名称, 单位, 数量, 单价, 合价) Values (1, 'JZ-002', '标石', '个', 5, 80, 400)" })
+					"Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '参考工程')" }.Concat(rows))
 				{
 					System.Data.Common.DbCommand cmd = conn.CreateCommand();
 					cmd.CommandText = sql;
 					cmd.ExecuteNonQuery();
 				}
 			}
+			return strSource;
+		}
 
+		/// <summary>The 工程参考 page imports the one data item named from the reference project's single project.</summary>
+		void ImportFromReference(string strSource, string strItem, bool bDelOld)
+		{
 			Assert.Empty(Run(() =>
 			{
 				TabControl_LoadAndImportData page = new TabControl_LoadAndImportData();
 				using (Form host = Host(page))
 				{
 					Find<TextBox>(page, "textBox_FilePath").Text = strSource;
+					Find<CheckBox>(page, "checkBox_DelOld").Checked = bDelOld;
 					CheckedListBox items = Find<CheckedListBox>(page, "checkedListBox_Items");
 					for (int i = 0; i < items.Items.Count; i++)
-						items.SetItemChecked(i, ((brareria.RenraTia.ImplementFunc)items.Items[i]).CodeDesc == "表六数据");
+						items.SetItemChecked(i, ((brareria.RenraTia.ImplementFunc)items.Items[i]).CodeDesc == strItem);
 					Assert.True(page.ImportDataFromProject());
 				}
 			},
@@ -615,6 +616,19 @@ namespace brareria.Tests
 				Click(dlg, Find<Button>(dlg, "button_OK"));
 				return true;
 			}));
+		}
+
+		/// <summary>
+		/// the 工程参考 page takes another project file, the single project chosen there and the
+		/// data items checked on the page, and imports them into the current single project.
+		/// </summary>
+		[Fact]
+		public void ReferenceProject_Table6Imported()
+		{
+			string strSource = ReferenceProject(
+				"Insert Into 单项工程表六数据项 (单项工程ID, 编号, 小型建筑物名称, 单位, 数量, 单价, 合价) Values (1, 'JZ-002', '标石', '个', 5, 80, 400)");
+
+			ImportFromReference(strSource, "表六数据", false);
 
 			Assert.Equal(400m, Convert.ToDecimal(Scalar("Select 合价 From 单项工程表六数据项 Where 小型建筑物名称 = '标石' And 单项工程ID = " + m_nSPID)));
 		}
@@ -626,46 +640,12 @@ namespace brareria.Tests
 		[Fact]
 		public void ReferenceProject_ImportedMaterialReimportedWithDelete_NotDoubled()
 		{
-			string strSource = Path.Combine(m_strFolder, "参考." + Tool.ProjectFileExt);
-			File.Copy(Path.Combine(Utility.SoftPath, "GYS_project.lib"), strSource);
-			using (System.Data.Common.DbConnection conn = Tool.OleDbTool.CreateLibConnection(strSource))
-			{
-				conn.Open();
-				foreach (string sql in new string[] {
-					"Insert Into 工程项目信息表 (建设项目名称) Values ('参考项目')",
-					"Insert Into 单项工程基本信息表 (项目ID, 工程名称) Values (1, '参考工程')",
-					"Insert Into 引进材料设备分段表 (单项工程ID, 表格ID, 序号, 描述) Values (1, 15, 1, '第一段')",
-					"Insert Into 引进材料设备表 (单项工程ID, 表格ID, 段ID, 名称, 单位, 总数量, 外币单价, 外币合价) Values (1, 15, 1, '光纤', '米', 100, 2, 200)" })
-				{
-					System.Data.Common.DbCommand cmd = conn.CreateCommand();
-					cmd.CommandText = sql;
-					cmd.ExecuteNonQuery();
-				}
-			}
+			string strSource = ReferenceProject(
+				"Insert Into 引进材料设备分段表 (单项工程ID, 表格ID, 序号, 描述) Values (1, 15, 1, '第一段')",
+				"Insert Into 引进材料设备表 (单项工程ID, 表格ID, 段ID, 名称, 单位, 总数量, 外币单价, 外币合价) Values (1, 15, 1, '光纤', '米', 100, 2, 200)");
 
-			for (int n = 0; n < 2; n++)
-			{
-				Assert.Empty(Run(() =>
-				{
-					TabControl_LoadAndImportData page = new TabControl_LoadAndImportData();
-					using (Form host = Host(page))
-					{
-						Find<TextBox>(page, "textBox_FilePath").Text = strSource;
-						Find<CheckBox>(page, "checkBox_DelOld").Checked = true;
-						CheckedListBox items = Find<CheckedListBox>(page, "checkedListBox_Items");
-						for (int i = 0; i < items.Items.Count; i++)
-							items.SetItemChecked(i, ((brareria.RenraTia.ImplementFunc)items.Items[i]).CodeDesc == "引进工程主材数据");
-						Assert.True(page.ImportDataFromProject());
-					}
-				},
-				() =>
-				{
-					Form dlg = OpenForm("SelSPID");
-					if (dlg == null) return false;
-					Click(dlg, Find<Button>(dlg, "button_OK"));
-					return true;
-				}));
-			}
+			ImportFromReference(strSource, "引进工程主材数据", true);
+			ImportFromReference(strSource, "引进工程主材数据", true);
 
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 引进材料设备表 Where 名称 = '光纤' And 单项工程ID = " + m_nSPID)));
 			Assert.Equal(1, Convert.ToInt32(Scalar("Select Count(*) From 引进材料设备分段表 Where 表格ID = 15 And 单项工程ID = " + m_nSPID)));
